@@ -9,7 +9,6 @@
  */
 using Android.Graphics;
 using Android.Graphics.Drawables;
-using Android.Graphics.Drawables.Shapes;
 using Android.OS;
 using Android.Views;
 using Google.Android.Material.Shape;

@@ -11,7 +11,7 @@ using Android.Content.Res;
 using Android.Text;
 using migapp;
 using migapp.Classes;
-using migapp.Global;
+using static migapp.Global;
 using Android.Util;
 
 /// <summary>

@@ -9,7 +9,6 @@ using Android.Views;
 using Android.Widget;
 using Google.Android.Material.Button;
 using migapp.Helpers;
-using migapp.Enum;
 using System;
 using ZXing.Mobile;
 using ZXing;
@@ -26,7 +25,7 @@ namespace migapp
         string Title;
         bool toDismiss = false;
 
-        public AskScanDialog(Activity activity,INFCscan scanner, string Title) : base(activity)
+        public AskScanDialog(Activity activity,INFCscan scanner, string Title = null) : base(activity)
         {
             this.activity = activity;
             this.scanner = scanner;

@@ -18,6 +18,10 @@ namespace migapp
     /// </summary>
     public class ChaMan_Dettagli : InitFragment
     {
+        public override void TAGScanned(string result)
+        {
+        }
+
         private int idman;
         private int F_stato;
         private int idstr;

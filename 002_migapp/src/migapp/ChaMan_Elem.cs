@@ -4,7 +4,6 @@ using Android.Runtime;
 using Android.Views;
 using Android.Widget;
 using AndroidX.RecyclerView.Widget;
-using Java.Util;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -18,6 +17,10 @@ namespace migapp
     /// </summary>
     public class ChaMan_Elem : InitFragment
     {
+        public override void TAGScanned(string result)
+        {
+        }
+
         private int idman;
         private int F_stato;
         private int idstr;

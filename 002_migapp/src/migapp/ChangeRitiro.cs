@@ -20,12 +20,14 @@ using AndroidX.Fragment.App;
 using AndroidX.RecyclerView.Widget;
 using AndroidX.ViewPager2.Widget;
 using BumpTech.GlideLib;
+using BumpTech.GlideLib.Requests;
+using BumpTech.GlideLib.Load.Engines;
+using BumpTech.GlideLib.Load.Resources.Bitmap;
 using Google.Android.Material.Button;
 using Google.Android.Material.Card;
 using migapp.Helpers;
 using Xamarin.Essentials;
 using Toolbar = AndroidX.AppCompat.Widget.Toolbar;
-using static MigUtility.Functions;
 
 namespace migapp
 {

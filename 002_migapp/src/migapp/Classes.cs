@@ -15,7 +15,6 @@ using System.Text;
 using System.Threading;
 
 using Android.App;
-using Android.Bluetooth;
 using Android.Content;
 using Android.Content.PM;
 using Android.Graphics;
@@ -28,11 +27,8 @@ using Android.Util;
 using Android.Views;
 using Android.Widget;
 
-using Com.Handheld.Barcodescanner;
 using Com.Handheld.UHF;
-using CN.Pda.Serialport;
 
-using Migapp2Core;
 using Microsoft.Data.Sqlite;
 
 namespace migapp

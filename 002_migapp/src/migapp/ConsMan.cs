@@ -11,9 +11,7 @@ using Android.OS;
 using Android.Runtime;
 using Android.Views;
 using Android.Widget;
-using AndroidX.AppCompat.View.Menu;
 using Google.Android.Material.Button;
-using Google.Android.Material.Dialog;
 using Google.Android.Material.TextField;
 namespace migapp
 {
@@ -392,7 +390,7 @@ namespace migapp
                             // The new request's note joins the original request note, this closure
                             // note and the chosen appointment date, for example "Rimandato al:
                             // 05/03/2025 14:30".
-                            string nota = Convert.ToString(rone["NotaRic"]) + Environment.NewLine + NotaCons.Text + Environment.NewLine + "Rimandato al: " + dataora.ToString("dd/MM/yyyy HH:mm");
+                            string nota = Convert.ToString(rone["NotaRic"]) + System.Environment.NewLine + NotaCons.Text + System.Environment.NewLine + "Rimandato al: " + dataora.ToString("dd/MM/yyyy HH:mm");
                             System.Data.DataSet dstop = LocalQuery.GetTipOpera();
                             var rett = LocalQuery.NewRequest(migapp.Helpers.Settings.Username, lastId, Global.GIdAnaPers, Global.GMatricola, Global.GFesterno, Convert.ToInt32(dstop.Tables[0].Rows[0]["Id"]), "App", lastId, Convert.ToInt32(rone["IdStruttur"]), Convert.ToInt32(rone["F_TipMan"]), idpriorita, idente, IdModoGuas, DateTime.Now, Global.GNomeEst, nota, Global.GPermessi.CanSeeNewMan, new List<(string, string, string)>());
                             if (rett.Item1)
@@ -411,7 +409,7 @@ namespace migapp
                                     {
                                         // Users who cannot see new jobs get a confirmation and go
                                         // back to ManList instead of opening the new job.
-                                        Global.PopDialog(this, GetString(Resource.String.ManSave), Resource.Drawable.mig, 16973892, GravityFlags.Center, notCancelable: true, false, buoIntent);
+                                        Global.PopDialog(this, GetString(Resource.String.ManSave), Resource.Drawable.mig, 16973892, GravityFlags.Center, WithOk: true, false, buoIntent);
                                     }
                                 }
                                 else
@@ -424,7 +422,7 @@ namespace migapp
                                     }
                                     else
                                     {
-                                        Global.PopDialog(this, GetString(Resource.String.exception) + "\n" + GetString(Resource.String.Error) + "\n" + err, Resource.Drawable.mig, 16973892, GravityFlags.Center, notCancelable: true, false, buoIntent);
+                                        Global.PopDialog(this, GetString(Resource.String.exception) + "\n" + GetString(Resource.String.Error) + "\n" + err, Resource.Drawable.mig, 16973892, GravityFlags.Center, WithOk: true, false, buoIntent);
                                     }
                                 }
                             }

@@ -341,8 +341,8 @@ namespace migapp
         {
             try
             {
-                long MagDa = TxtMagazzinoDa.selectedItem.ID;
-                long MagA = TxtMagazzinoA.selectedItem.ID;
+                long MagDa = Convert.ToInt64(TxtMagazzinoDa.selectedItem.ID);
+                long MagA = Convert.ToInt64(TxtMagazzinoA.selectedItem.ID);
                 // Moving to the same warehouse is refused before any insert.
                 if (MagDa == MagA)
                 {

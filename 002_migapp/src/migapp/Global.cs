@@ -54,6 +54,13 @@ namespace migapp
             Contatore = 1
         }
 
+        // F_Stato of a work order waiting for its programming approval and its validation.
+        public enum ODLState
+        {
+            Controllato = 2,
+            Validato = 3
+        }
+
         public enum F_TipLavor
         {
             NonIsp = 0,
@@ -933,7 +940,7 @@ namespace migapp
         /// On OK the dialog starts intent. If finish is set, it also closes the calling activity,
         /// so context must then be an Activity or the cast throws.
         /// </summary>
-        public static void PopDialog(Context context, string msg, Intent intent, bool finish, bool IsError = true)
+        public static void PopDialog(Context context, string msg, Intent intent, bool finish = true, bool IsError = true)
         {
             Dialog dialog = new Dialog(context);
             dialog.RequestWindowFeature((int)WindowFeatures.NoTitle);

@@ -1,10 +1,5 @@
 using Android.Database;
-using Android.Service.Voice;
 using Android.Util;
-using Android.Views.Accessibility;
-using Java.Security;
-using Java.Security.Cert;
-using Org.Xmlpull.V1;
 using System;
 using System.Security.Cryptography;
 using migapp;

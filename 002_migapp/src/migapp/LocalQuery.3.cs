@@ -7,7 +7,7 @@ using Microsoft.Data.Sqlite;
 
 namespace migapp
 {
-    public static class LocalQuery
+    public static partial class LocalQuery
     {
         #region sync
         public static Tuple<int, string, string, string> AllSync(MigService.WebServC servizio, DBManager dbmgr, int GDatabase, string GUsername, string GPassword, SyncDialog Sdiag = null)

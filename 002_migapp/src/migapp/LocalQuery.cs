@@ -12,7 +12,7 @@ namespace migapp
     /// Local database helpers. The upgrade uses the shared Global.Gdbmgr connection and checks its
     /// HasError flag after every statement.
     /// </summary>
-    public static class LocalQuery
+    public static partial class LocalQuery
     {
         /// <summary>
         /// Brings the local database schema up to the installed app version. Returns (true, "")

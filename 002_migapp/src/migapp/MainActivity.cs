@@ -25,7 +25,6 @@ using Google.Android.Material.Button;
 using Google.Android.Material.CheckBox;
 using Google.Android.Material.TextField;
 using Java.IO;
-using Java.Net;
 using migapp.Helpers;
 using Microsoft.Identity.Client;
 using Newtonsoft.Json.Linq;
@@ -1099,7 +1098,7 @@ namespace migapp {
           }
 
           Global.ServiceUpdater.Timeout = 10 * 60 * 1000;
-          if (Global.ServiceUpdater.UpdateMIGAppService(login)) {
+          if (Global.ServiceUpdater.UpdateIxtaNixService(login)) {
             RunOnUiThread(() => { dialog.Dismiss(); Global.PopDialog(this, "Servizio aggiornato. La app verrà riavviata", Resource.Drawable.icon, 16973890, GravityFlags.Center, false, false, null, null); });
             Global.IsConn();
 

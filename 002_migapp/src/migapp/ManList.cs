@@ -18,7 +18,6 @@ using Google.Android.Material.Button;
 using Google.Android.Material.CheckBox;
 using Google.Android.Material.TextField;
 using Android.Util;
-using System.Diagnostics;
 using Android.Net;
 using System.Threading;
 using Android.Content.PM;

@@ -9,7 +9,6 @@ using Android.Graphics.Drawables;
 using Android.OS;
 using Android.Views;
 using Android.Widget;
-using migapp.Connected_Services;
 using migapp.Helpers;
 using AndroidX.RecyclerView.Widget;
 using AndroidX.Core.Widget;
@@ -317,7 +316,7 @@ namespace migapp
 
                 try
                 {
-                    if (Global.GlobalService.UploadMovimenti(Settings.Database, Settings.Username, Settings.Password, out msgErr, Ds))
+                    if (Global.GlobalService.UploadMovimenti(Settings.Database, Settings.Username, Settings.Password, ref msgErr, Ds))
                     {
                         dBManager.OpenConnection();
                         // Local rows are removed only after the server reports success. If the
@@ -596,7 +595,7 @@ namespace migapp
                             string CodRicChiave = "";
                             int? IdLegRicChiave = null;
 
-                            if (!Global.GlobalService.GetRicambio(Settings.Database, Settings.Username, Settings.Password, text.ToString(), out IdRicam, out PrzListCod, out Description, out Active, out IdLegRicChiave, out CodRicChiave))
+                            if (!Global.GlobalService.GetRicambio(Settings.Database, Settings.Username, Settings.Password, text.ToString(), ref IdRicam, ref PrzListCod, ref Description, ref Active, ref IdLegRicChiave, ref CodRicChiave))
                             {
                                 Global.PopDialog(this, this.GetString(Resource.String.Opps), false);
                                 return;

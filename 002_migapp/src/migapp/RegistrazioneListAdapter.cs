@@ -93,7 +93,7 @@ namespace migapp
 
             // Limits are shown and checked only for range-type readings. A missing Max or Min
             // skips just that side.
-            if (objects[position].TipRegis == Global.TipRegis.Range)
+            if (objects[position].TipRegis == Global.TipRegis.Misura)
             {
                 if (objects[position].Max != null)
                 {

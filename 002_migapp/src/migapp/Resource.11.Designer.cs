@@ -2,12 +2,14 @@
 
 namespace migapp
 {
-	[global::System.CodeDom.Compiler.GeneratedCodeAttribute("Xamarin.Android.Build.Tasks", "13.2.2.120")]
 	public partial class Resource
 	{
 		
 		public partial class Style
 		{
+			
+			// aapt resource value: 0x7f100000
+			public const int OutlinedNo = 2131755008;
 			
 			static Style()
 			{

@@ -10,6 +10,38 @@ namespace migapp {
 		/// </summary>
 		public partial class Styleable {
 			
+			public static int[] CardDoubleOutlined = new int[] {
+					2130903045,
+					2130903046,
+					2130903040,
+					2130903041,
+					2130903042,
+					2130903043};
+			
+			// aapt resource value: 0
+			public const int CardDoubleOutlined_label0i = 0;
+			
+			// aapt resource value: 1
+			public const int CardDoubleOutlined_label1i = 1;
+			
+			// aapt resource value: 2
+			public const int CardEntry_canBeError0 = 2;
+			
+			// aapt resource value: 3
+			public const int CardEntry_canBeError1 = 3;
+			
+			// aapt resource value: 4
+			public const int CardEntry_errorMarginX0 = 4;
+			
+			// aapt resource value: 5
+			public const int CardEntry_errorMarginX1 = 5;
+			
+			public static int[] CardOutlined = new int[] {
+					2130903044};
+			
+			// aapt resource value: 0
+			public const int CardOutlined_label0 = 0;
+			
 			private Styleable() {
 			}
 		}

@@ -179,6 +179,18 @@ namespace migapp {
 			// aapt resource value: 0x7f010038
 			public const int slide_up = 2130772024;
 			
+			// aapt resource value: 0x7f010039
+			public const int act_slide_in_right = 2130772025;
+			
+			// aapt resource value: 0x7f01003a
+			public const int act_slide_out_left = 2130772026;
+			
+			// aapt resource value: 0x7f01003b
+			public const int default_close_to_left = 2130772027;
+			
+			// aapt resource value: 0x7f01003c
+			public const int list_slide_in_up = 2130772028;
+			
 			static Animation() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
 			}

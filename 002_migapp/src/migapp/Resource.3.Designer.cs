@@ -5,6 +5,27 @@ namespace migapp {
 		
 		public partial class Attribute {
 			
+			// aapt resource value: 0x7f030000
+			public const int canBeError0 = 2130903040;
+			
+			// aapt resource value: 0x7f030001
+			public const int canBeError1 = 2130903041;
+			
+			// aapt resource value: 0x7f030002
+			public const int errorMarginX0 = 2130903042;
+			
+			// aapt resource value: 0x7f030003
+			public const int errorMarginX1 = 2130903043;
+			
+			// aapt resource value: 0x7f030004
+			public const int label0 = 2130903044;
+			
+			// aapt resource value: 0x7f030005
+			public const int label0i = 2130903045;
+			
+			// aapt resource value: 0x7f030006
+			public const int label1i = 2130903046;
+			
 			static Attribute() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
 			}

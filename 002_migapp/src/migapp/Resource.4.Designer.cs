@@ -15,7 +15,6 @@ namespace migapp {
 		///  Changes to this file may cause incorrect behavior and will be lost if 
 		/// the code is regenerated.
 	/// </summary>
-	[global::System.CodeDom.Compiler.GeneratedCodeAttribute("Xamarin.Android.Build.Tasks", "13.2.2.120")]
     public partial class Resource {
         public partial class Color {
             static Color() {

@@ -2019,6 +2019,120 @@ namespace migapp {
 			
 			// aapt resource value: 0x7f0702c5
 			public const int zip = 2131165893;
+			
+			// aapt resource value: 0x7f0702c6
+			public const int AskImage = 2131165894;
+			
+			// aapt resource value: 0x7f0702c7
+			public const int background_rectangle_selrazo_red = 2131165895;
+			
+			// aapt resource value: 0x7f0702c8
+			public const int backup_line = 2131165896;
+			
+			// aapt resource value: 0x7f0702c9
+			public const int biglogo = 2131165897;
+			
+			// aapt resource value: 0x7f0702ca
+			public const int expand_down_arrow = 2131165898;
+			
+			// aapt resource value: 0x7f0702cb
+			public const int expand_up_arrow = 2131165899;
+			
+			// aapt resource value: 0x7f0702cc
+			public const int file_document_blue_48px = 2131165900;
+			
+			// aapt resource value: 0x7f0702cd
+			public const int file_document_red_48px = 2131165901;
+			
+			// aapt resource value: 0x7f0702ce
+			public const int ic_down = 2131165902;
+			
+			// aapt resource value: 0x7f0702cf
+			public const int ic_error = 2131165903;
+			
+			// aapt resource value: 0x7f0702d0
+			public const int ic_file_download = 2131165904;
+			
+			// aapt resource value: 0x7f0702d1
+			public const int ic_filter = 2131165905;
+			
+			// aapt resource value: 0x7f0702d2
+			public const int ic_filter_remove = 2131165906;
+			
+			// aapt resource value: 0x7f0702d3
+			public const int ic_information = 2131165907;
+			
+			// aapt resource value: 0x7f0702d4
+			public const int ic_no_network_black_24dp = 2131165908;
+			
+			// aapt resource value: 0x7f0702d5
+			public const int ic_qr_code_scanner = 2131165909;
+			
+			// aapt resource value: 0x7f0702d6
+			public const int ic_up = 2131165910;
+			
+			// aapt resource value: 0x7f0702d7
+			public const int ic_update = 2131165911;
+			
+			// aapt resource value: 0x7f0702d8
+			public const int icon = 2131165912;
+			
+			// aapt resource value: 0x7f0702d9
+			public const int iconMIG = 2131165913;
+			
+			// aapt resource value: 0x7f0702da
+			public const int image_48px = 2131165914;
+			
+			// aapt resource value: 0x7f0702db
+			public const int Information = 2131165915;
+			
+			// aapt resource value: 0x7f0702dc
+			public const int iteCamera = 2131165916;
+			
+			// aapt resource value: 0x7f0702dd
+			public const int iteLibrary = 2131165917;
+			
+			// aapt resource value: 0x7f0702de
+			public const int mig = 2131165918;
+			
+			// aapt resource value: 0x7f0702df
+			public const int MIG_ICO = 2131165919;
+			
+			// aapt resource value: 0x7f0702e0
+			public const int MIGMessageStatus = 2131165920;
+			
+			// aapt resource value: 0x7f0702e1
+			public const int minus = 2131165921;
+			
+			// aapt resource value: 0x7f0702e2
+			public const int plus = 2131165922;
+			
+			// aapt resource value: 0x7f0702e3
+			public const int popInfo = 2131165923;
+			
+			// aapt resource value: 0x7f0702e4
+			public const int questionmark48px = 2131165924;
+			
+			// aapt resource value: 0x7f0702e5
+			public const int RightArrow = 2131165925;
+			
+			// aapt resource value: 0x7f0702e6
+			public const int round_done_24 = 2131165926;
+			
+			// aapt resource value: 0x7f0702e7
+			public const int round_expand_less_24 = 2131165927;
+			
+			// aapt resource value: 0x7f0702e8
+			public const int round_expand_more_24 = 2131165928;
+			
+			// aapt resource value: 0x7f0702e9
+			public const int round_visibility_24 = 2131165929;
+			
+			// aapt resource value: 0x7f0702ea
+			public const int shape_dot_one = 2131165930;
+			
+			// aapt resource value: 0x7f0702eb
+			public const int shape_dot_two = 2131165931;
 		}
 	}
 }

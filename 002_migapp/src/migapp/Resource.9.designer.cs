@@ -2148,6 +2148,633 @@ namespace migapp {
 			
 			// aapt resource value: 0x7f11019c
 			public const int Yes = 2131689884;
+			
+			// aapt resource value: 0x7f0f02ca
+			public const int Accounting = 2131690186;
+			
+			// aapt resource value: 0x7f0f02cb
+			public const int AcquisisciFoto = 2131690187;
+			
+			// aapt resource value: 0x7f0f02cc
+			public const int AddLavRes = 2131690188;
+			
+			// aapt resource value: 0x7f0f02cd
+			public const int AddLavScan = 2131690189;
+			
+			// aapt resource value: 0x7f0f02ce
+			public const int all_man = 2131690190;
+			
+			// aapt resource value: 0x7f0f02cf
+			public const int AllElem = 2131690191;
+			
+			// aapt resource value: 0x7f0f02d0
+			public const int AlreadyAlleg = 2131690192;
+			
+			// aapt resource value: 0x7f0f02d1
+			public const int Approval = 2131690193;
+			
+			// aapt resource value: 0x7f0f02d2
+			public const int apri_maps = 2131690194;
+			
+			// aapt resource value: 0x7f0f02d3
+			public const int AskStART = 2131690195;
+			
+			// aapt resource value: 0x7f0f02d4
+			public const int assegnate_a_me = 2131690196;
+			
+			// aapt resource value: 0x7f0f02d5
+			public const int attivita_pregresse = 2131690197;
+			
+			// aapt resource value: 0x7f0f02d6
+			public const int attivita_senza_ordine = 2131690198;
+			
+			// aapt resource value: 0x7f0f02d7
+			public const int AutoNewManList = 2131690199;
+			
+			// aapt resource value: 0x7f0f02d8
+			public const int backToExit = 2131690200;
+			
+			// aapt resource value: 0x7f0f02d9
+			public const int btn_loginservice = 2131690201;
+			
+			// aapt resource value: 0x7f0f02da
+			public const int btn_Si = 2131690202;
+			
+			// aapt resource value: 0x7f0f02db
+			public const int btn_upldb = 2131690203;
+			
+			// aapt resource value: 0x7f0f02dc
+			public const int campione = 2131690204;
+			
+			// aapt resource value: 0x7f0f02dd
+			public const int Caricamento = 2131690205;
+			
+			// aapt resource value: 0x7f0f02de
+			public const int CausaleMagEC = 2131690206;
+			
+			// aapt resource value: 0x7f0f02df
+			public const int CausaleMagSA = 2131690207;
+			
+			// aapt resource value: 0x7f0f02e0
+			public const int CausaleMagUS = 2131690208;
+			
+			// aapt resource value: 0x7f0f02e1
+			public const int CERWthQNtZ = 2131690209;
+			
+			// aapt resource value: 0x7f0f02e2
+			public const int changelog = 2131690210;
+			
+			// aapt resource value: 0x7f0f02e3
+			public const int check_Empty = 2131690211;
+			
+			// aapt resource value: 0x7f0f02e4
+			public const int check_mask = 2131690212;
+			
+			// aapt resource value: 0x7f0f02e5
+			public const int check_OK = 2131690213;
+			
+			// aapt resource value: 0x7f0f02e6
+			public const int check_wrong = 2131690214;
+			
+			// aapt resource value: 0x7f0f02e7
+			public const int CheckConnection = 2131690215;
+			
+			// aapt resource value: 0x7f0f02e8
+			public const int Chiuso = 2131690216;
+			
+			// aapt resource value: 0x7f0f02e9
+			public const int Client_Programmed = 2131690217;
+			
+			// aapt resource value: 0x7f0f02ea
+			public const int Closed = 2131690218;
+			
+			// aapt resource value: 0x7f0f02eb
+			public const int colRicambio = 2131690219;
+			
+			// aapt resource value: 0x7f0f02ec
+			public const int colRicamQta = 2131690220;
+			
+			// aapt resource value: 0x7f0f02ed
+			public const int completamento = 2131690221;
+			
+			// aapt resource value: 0x7f0f02ee
+			public const int condizione = 2131690222;
+			
+			// aapt resource value: 0x7f0f02ef
+			public const int conferma = 2131690223;
+			
+			// aapt resource value: 0x7f0f02f0
+			public const int Confermato = 2131690224;
+			
+			// aapt resource value: 0x7f0f02f1
+			public const int Confirmation = 2131690225;
+			
+			// aapt resource value: 0x7f0f02f2
+			public const int Consuntday = 2131690226;
+			
+			// aapt resource value: 0x7f0f02f3
+			public const int contenitori = 2131690227;
+			
+			// aapt resource value: 0x7f0f02f4
+			public const int create_da_me = 2131690228;
+			
+			// aapt resource value: 0x7f0f02f5
+			public const int dbAndUserDifferent = 2131690229;
+			
+			// aapt resource value: 0x7f0f02f6
+			public const int dbSwitchDialog = 2131690230;
+			
+			// aapt resource value: 0x7f0f02f7
+			public const int depoziton = 2131690231;
+			
+			// aapt resource value: 0x7f0f02f8
+			public const int Description = 2131690232;
+			
+			// aapt resource value: 0x7f0f02f9
+			public const int DescritteTxt = 2131690233;
+			
+			// aapt resource value: 0x7f0f02fa
+			public const int Destinazione_Recupero = 2131690234;
+			
+			// aapt resource value: 0x7f0f02fb
+			public const int Destinazione_Smaltimento = 2131690235;
+			
+			// aapt resource value: 0x7f0f02fc
+			public const int Dettaglio = 2131690236;
+			
+			// aapt resource value: 0x7f0f02fd
+			public const int documents = 2131690237;
+			
+			// aapt resource value: 0x7f0f02fe
+			public const int doubleback = 2131690238;
+			
+			// aapt resource value: 0x7f0f02ff
+			public const int drawings = 2131690239;
+			
+			// aapt resource value: 0x7f0f0300
+			public const int elemento = 2131690240;
+			
+			// aapt resource value: 0x7f0f0301
+			public const int ElemNotFound = 2131690241;
+			
+			// aapt resource value: 0x7f0f0302
+			public const int Emesso = 2131690242;
+			
+			// aapt resource value: 0x7f0f0303
+			public const int Error = 2131690243;
+			
+			// aapt resource value: 0x7f0f0304
+			public const int eseguite = 2131690244;
+			
+			// aapt resource value: 0x7f0f0305
+			public const int EseguiteTxt = 2131690245;
+			
+			// aapt resource value: 0x7f0f0306
+			public const int everylev = 2131690246;
+			
+			// aapt resource value: 0x7f0f0307
+			public const int exception = 2131690247;
+			
+			// aapt resource value: 0x7f0f0308
+			public const int FirmT = 2131690248;
+			
+			// aapt resource value: 0x7f0f0309
+			public const int fmtATag_Asserzione = 2131690249;
+			
+			// aapt resource value: 0x7f0f030a
+			public const int GenericFieldError = 2131690250;
+			
+			// aapt resource value: 0x7f0f030b
+			public const int guasti = 2131690251;
+			
+			// aapt resource value: 0x7f0f030c
+			public const int images = 2131690252;
+			
+			// aapt resource value: 0x7f0f030d
+			public const int InsertMovimento = 2131690253;
+			
+			// aapt resource value: 0x7f0f030e
+			public const int installnfc = 2131690254;
+			
+			// aapt resource value: 0x7f0f030f
+			public const int internet_no = 2131690255;
+			
+			// aapt resource value: 0x7f0f0310
+			public const int IT_Date = 2131690256;
+			
+			// aapt resource value: 0x7f0f0311
+			public const int IT_SendPhoto = 2131690257;
+			
+			// aapt resource value: 0x7f0f0312
+			public const int IT_Time = 2131690258;
+			
+			// aapt resource value: 0x7f0f0313
+			public const int itemattachments_list = 2131690259;
+			
+			// aapt resource value: 0x7f0f0314
+			public const int LastRilev = 2131690260;
+			
+			// aapt resource value: 0x7f0f0315
+			public const int lb_Fatto = 2131690261;
+			
+			// aapt resource value: 0x7f0f0316
+			public const int lbl_ritRifiuto = 2131690262;
+			
+			// aapt resource value: 0x7f0f0317
+			public const int lblMagazzino = 2131690263;
+			
+			// aapt resource value: 0x7f0f0318
+			public const int lblMovAggiornaSaldi = 2131690264;
+			
+			// aapt resource value: 0x7f0f0319
+			public const int lblMovCaricoAltro = 2131690265;
+			
+			// aapt resource value: 0x7f0f031a
+			public const int lblMovScaricoAltro = 2131690266;
+			
+			// aapt resource value: 0x7f0f031b
+			public const int lblODL = 2131690267;
+			
+			// aapt resource value: 0x7f0f031c
+			public const int lblWOrk = 2131690268;
+			
+			// aapt resource value: 0x7f0f031d
+			public const int libere = 2131690269;
+			
+			// aapt resource value: 0x7f0f031e
+			public const int load_msg_err = 2131690270;
+			
+			// aapt resource value: 0x7f0f031f
+			public const int loading = 2131690271;
+			
+			// aapt resource value: 0x7f0f0320
+			public const int loading_Storico = 2131690272;
+			
+			// aapt resource value: 0x7f0f0321
+			public const int loading_uploadRemoteDb = 2131690273;
+			
+			// aapt resource value: 0x7f0f0322
+			public const int login_not_autheticated = 2131690274;
+			
+			// aapt resource value: 0x7f0f0323
+			public const int loginError_serviceNR = 2131690275;
+			
+			// aapt resource value: 0x7f0f0324
+			public const int ManSave = 2131690276;
+			
+			// aapt resource value: 0x7f0f0325
+			public const int manutenzioni = 2131690277;
+			
+			// aapt resource value: 0x7f0f0326
+			public const int Materiali_Rifiuti = 2131690278;
+			
+			// aapt resource value: 0x7f0f0327
+			public const int minlev = 2131690279;
+			
+			// aapt resource value: 0x7f0f0328
+			public const int miss_signs = 2131690280;
+			
+			// aapt resource value: 0x7f0f0329
+			public const int modo_guasto = 2131690281;
+			
+			// aapt resource value: 0x7f0f032a
+			public const int ms_annulla = 2131690282;
+			
+			// aapt resource value: 0x7f0f032b
+			public const int ms_attendere = 2131690283;
+			
+			// aapt resource value: 0x7f0f032c
+			public const int ms_chiudiRitiro = 2131690284;
+			
+			// aapt resource value: 0x7f0f032d
+			public const int ms_datiMancanti = 2131690285;
+			
+			// aapt resource value: 0x7f0f032e
+			public const int ms_riprovaPiuTardi = 2131690286;
+			
+			// aapt resource value: 0x7f0f032f
+			public const int ms_si = 2131690287;
+			
+			// aapt resource value: 0x7f0f0330
+			public const int msg_AutistNOScad = 2131690288;
+			
+			// aapt resource value: 0x7f0f0331
+			public const int msg_AutistScadRitOdierno = 2131690289;
+			
+			// aapt resource value: 0x7f0f0332
+			public const int msg_AutistScaduto = 2131690290;
+			
+			// aapt resource value: 0x7f0f0333
+			public const int msg_datiaggiorna = 2131690291;
+			
+			// aapt resource value: 0x7f0f0334
+			public const int msg_errAssCert_noConn = 2131690292;
+			
+			// aapt resource value: 0x7f0f0335
+			public const int msg_inserisciTrasportatore = 2131690293;
+			
+			// aapt resource value: 0x7f0f0336
+			public const int msg_no_conn_save = 2131690294;
+			
+			// aapt resource value: 0x7f0f0337
+			public const int msg_salvaChiusuraRitiro = 2131690295;
+			
+			// aapt resource value: 0x7f0f0338
+			public const int msg_StessaTarga = 2131690296;
+			
+			// aapt resource value: 0x7f0f0339
+			public const int MsgTickLavOnlyOdlOpen = 2131690297;
+			
+			// aapt resource value: 0x7f0f033a
+			public const int NFCerror_reading = 2131690298;
+			
+			// aapt resource value: 0x7f0f033b
+			public const int no_conn = 2131690299;
+			
+			// aapt resource value: 0x7f0f033c
+			public const int no_st = 2131690300;
+			
+			// aapt resource value: 0x7f0f033d
+			public const int NoArtRhLikeN = 2131690301;
+			
+			// aapt resource value: 0x7f0f033e
+			public const int noClient = 2131690302;
+			
+			// aapt resource value: 0x7f0f033f
+			public const int NoConn = 2131690303;
+			
+			// aapt resource value: 0x7f0f0340
+			public const int NoConnection = 2131690304;
+			
+			// aapt resource value: 0x7f0f0341
+			public const int NoInternet = 2131690305;
+			
+			// aapt resource value: 0x7f0f0342
+			public const int Nointernetmessage = 2131690306;
+			
+			// aapt resource value: 0x7f0f0343
+			public const int non_eseguite = 2131690307;
+			
+			// aapt resource value: 0x7f0f0344
+			public const int Nonlette = 2131690308;
+			
+			// aapt resource value: 0x7f0f0345
+			public const int NumNonInviate = 2131690309;
+			
+			// aapt resource value: 0x7f0f0346
+			public const int NumNonInviati = 2131690310;
+			
+			// aapt resource value: 0x7f0f0347
+			public const int NumRichRit = 2131690311;
+			
+			// aapt resource value: 0x7f0f0348
+			public const int ODL_ButNextAperto = 2131690312;
+			
+			// aapt resource value: 0x7f0f0349
+			public const int ODL_ButNextApprovato = 2131690313;
+			
+			// aapt resource value: 0x7f0f034a
+			public const int ODL_ButNextConsuntivo = 2131690314;
+			
+			// aapt resource value: 0x7f0f034b
+			public const int ODL_ButNextSospeso = 2131690315;
+			
+			// aapt resource value: 0x7f0f034c
+			public const int ODL_EticCompPianFrazionatoManutenzioni_ETIC = 2131690316;
+			
+			// aapt resource value: 0x7f0f034d
+			public const int ODL_EticCompPianPrev = 2131690317;
+			
+			// aapt resource value: 0x7f0f034e
+			public const int ODL_EticCompPianRipetitivo = 2131690318;
+			
+			// aapt resource value: 0x7f0f034f
+			public const int ODL_EticCompPluriPrevBatch = 2131690319;
+			
+			// aapt resource value: 0x7f0f0350
+			public const int ODL_EticCompPluriPrevUnico = 2131690320;
+			
+			// aapt resource value: 0x7f0f0351
+			public const int ODL_EticCompPrev = 2131690321;
+			
+			// aapt resource value: 0x7f0f0352
+			public const int ODL_EticCompProgr = 2131690322;
+			
+			// aapt resource value: 0x7f0f0353
+			public const int ODL_EticPianFrazionatoManutenzioni_ETIC = 2131690323;
+			
+			// aapt resource value: 0x7f0f0354
+			public const int ODL_EticPianPrev = 2131690324;
+			
+			// aapt resource value: 0x7f0f0355
+			public const int ODL_EticPianRipetitivo = 2131690325;
+			
+			// aapt resource value: 0x7f0f0356
+			public const int ODL_EticPluriPrevBatch = 2131690326;
+			
+			// aapt resource value: 0x7f0f0357
+			public const int ODL_EticPluriPrevMulti = 2131690327;
+			
+			// aapt resource value: 0x7f0f0358
+			public const int ODL_EticPluriPrevUnico = 2131690328;
+			
+			// aapt resource value: 0x7f0f0359
+			public const int ODL_EticPrev = 2131690329;
+			
+			// aapt resource value: 0x7f0f035a
+			public const int ODL_EticProgr = 2131690330;
+			
+			// aapt resource value: 0x7f0f035b
+			public const int ODL_StatoAnnullatiWGrid = 2131690331;
+			
+			// aapt resource value: 0x7f0f035c
+			public const int ODL_StatoApertiWGrid = 2131690332;
+			
+			// aapt resource value: 0x7f0f035d
+			public const int ODL_StatoChiusiWGrid = 2131690333;
+			
+			// aapt resource value: 0x7f0f035e
+			public const int ODL_StatoConsuntivatiWBtn = 2131690334;
+			
+			// aapt resource value: 0x7f0f035f
+			public const int ODL_StatoCreatiWGrid = 2131690335;
+			
+			// aapt resource value: 0x7f0f0360
+			public const int ODL_StatoSospesiWGrid = 2131690336;
+			
+			// aapt resource value: 0x7f0f0361
+			public const int Offline = 2131690337;
+			
+			// aapt resource value: 0x7f0f0362
+			public const int oggi = 2131690338;
+			
+			// aapt resource value: 0x7f0f0363
+			public const int only_collected_man = 2131690339;
+			
+			// aapt resource value: 0x7f0f0364
+			public const int Opps = 2131690340;
+			
+			// aapt resource value: 0x7f0f0365
+			public const int ordini_di_lavoro = 2131690341;
+			
+			// aapt resource value: 0x7f0f0366
+			public const int priorita = 2131690342;
+			
+			// aapt resource value: 0x7f0f0367
+			public const int programmate = 2131690343;
+			
+			// aapt resource value: 0x7f0f0368
+			public const int Programmato = 2131690344;
+			
+			// aapt resource value: 0x7f0f0369
+			public const int progressDialog_2 = 2131690345;
+			
+			// aapt resource value: 0x7f0f036a
+			public const int progressDialog_db = 2131690346;
+			
+			// aapt resource value: 0x7f0f036b
+			public const int progressDialog_olddb = 2131690347;
+			
+			// aapt resource value: 0x7f0f036c
+			public const int QRBarcode = 2131690348;
+			
+			// aapt resource value: 0x7f0f036d
+			public const int quantita = 2131690349;
+			
+			// aapt resource value: 0x7f0f036e
+			public const int questo_mese = 2131690350;
+			
+			// aapt resource value: 0x7f0f036f
+			public const int raggruppamento = 2131690351;
+			
+			// aapt resource value: 0x7f0f0370
+			public const int RdaTitle = 2131690352;
+			
+			// aapt resource value: 0x7f0f0371
+			public const int RebuildCatalog = 2131690353;
+			
+			// aapt resource value: 0x7f0f0372
+			public const int ResoValidationMagDaMagAError = 2131690354;
+			
+			// aapt resource value: 0x7f0f0373
+			public const int ResoValidationQtaError = 2131690355;
+			
+			// aapt resource value: 0x7f0f0374
+			public const int RitiroArrivato = 2131690356;
+			
+			// aapt resource value: 0x7f0f0375
+			public const int RitiroConfermato = 2131690357;
+			
+			// aapt resource value: 0x7f0f0376
+			public const int RitiroDaFare = 2131690358;
+			
+			// aapt resource value: 0x7f0f0377
+			public const int RitiroMancante = 2131690359;
+			
+			// aapt resource value: 0x7f0f0378
+			public const int ScegliFotoGalleria = 2131690360;
+			
+			// aapt resource value: 0x7f0f0379
+			public const int search = 2131690361;
+			
+			// aapt resource value: 0x7f0f037a
+			public const int search_element = 2131690362;
+			
+			// aapt resource value: 0x7f0f037b
+			public const int SearchString = 2131690363;
+			
+			// aapt resource value: 0x7f0f037c
+			public const int select_this = 2131690364;
+			
+			// aapt resource value: 0x7f0f037d
+			public const int serviceSwitchDialog = 2131690365;
+			
+			// aapt resource value: 0x7f0f037e
+			public const int sharecurrent = 2131690366;
+			
+			// aapt resource value: 0x7f0f037f
+			public const int si = 2131690367;
+			
+			// aapt resource value: 0x7f0f0380
+			public const int signTitle = 2131690368;
+			
+			// aapt resource value: 0x7f0f0381
+			public const int sin_inet = 2131690369;
+			
+			// aapt resource value: 0x7f0f0382
+			public const int str_cliente = 2131690370;
+			
+			// aapt resource value: 0x7f0f0383
+			public const int str_tempoRitiro = 2131690371;
+			
+			// aapt resource value: 0x7f0f0384
+			public const int StrElements = 2131690372;
+			
+			// aapt resource value: 0x7f0f0385
+			public const int svolto_mask = 2131690373;
+			
+			// aapt resource value: 0x7f0f0386
+			public const int switchver = 2131690374;
+			
+			// aapt resource value: 0x7f0f0387
+			public const int SyncERR = 2131690375;
+			
+			// aapt resource value: 0x7f0f0388
+			public const int SyncFatalKO = 2131690376;
+			
+			// aapt resource value: 0x7f0f0389
+			public const int tempo = 2131690377;
+			
+			// aapt resource value: 0x7f0f038a
+			public const int title_activity_DetailRitiro = 2131690378;
+			
+			// aapt resource value: 0x7f0f038b
+			public const int ToWhichStatus = 2131690379;
+			
+			// aapt resource value: 0x7f0f038c
+			public const int Tree = 2131690380;
+			
+			// aapt resource value: 0x7f0f038d
+			public const int tutti = 2131690381;
+			
+			// aapt resource value: 0x7f0f038e
+			public const int UpdatedMovimento = 2131690382;
+			
+			// aapt resource value: 0x7f0f038f
+			public const int UpdateMovimento = 2131690383;
+			
+			// aapt resource value: 0x7f0f0390
+			public const int UpdateNo = 2131690384;
+			
+			// aapt resource value: 0x7f0f0391
+			public const int UpdateYes = 2131690385;
+			
+			// aapt resource value: 0x7f0f0392
+			public const int upload = 2131690386;
+			
+			// aapt resource value: 0x7f0f0393
+			public const int UploadDone = 2131690387;
+			
+			// aapt resource value: 0x7f0f0394
+			public const int UploadMov = 2131690388;
+			
+			// aapt resource value: 0x7f0f0395
+			public const int Validation = 2131690389;
+			
+			// aapt resource value: 0x7f0f0396
+			public const int Wait = 2131690390;
+			
+			// aapt resource value: 0x7f0f0397
+			public const int WantClsResPaper = 2131690391;
+			
+			// aapt resource value: 0x7f0f0398
+			public const int yes = 2131690392;
+			
+			// aapt resource value: 0x7f0f0399
+			public const int YesAdd = 2131690393;
+			
+			// aapt resource value: 0x7f0f039a
+			public const int YesDel = 2131690394;
 		}
 	}
 }

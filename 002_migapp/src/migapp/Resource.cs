@@ -803,6 +803,11 @@ namespace migapp
 			public const int tooltip_background_light = 2131034906;
 			public const int vector_tint_color = 2131034907;
 			public const int vector_tint_theme_color = 2131034908;
+			public const int dark_blue = 2131034909;
+			public const int generalIconColor = 2131034910;
+			public const int LightGray = 2131034911;
+			public const int redRIPalColor = 2131034912;
+			public const int selrazo_red = 2131034913;
 		}
 	}
 }

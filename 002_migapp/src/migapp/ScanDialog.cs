@@ -9,7 +9,6 @@ using Android.Views;
 using Android.Widget;
 using Google.Android.Material.Button;
 using migapp.Helpers;
-using migapp.Enum;
 using System;
 using ZXing.Mobile;
 using ZXing;

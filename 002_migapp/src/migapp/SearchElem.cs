@@ -16,6 +16,10 @@ namespace migapp
     [Activity(Label = "", Icon = "@drawable/Icon", Theme = "@style/MIGTheme", ConfigurationChanges = Android.Content.PM.ConfigChanges.Orientation | Android.Content.PM.ConfigChanges.ScreenSize)]
     public class SearchElem : InitFragActivity
     {
+        public override void TAGScanned(string result)
+        {
+        }
+
         private TabLayout tabLayout;
         private ViewPager2 viewPager;
 

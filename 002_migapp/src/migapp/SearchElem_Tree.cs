@@ -8,7 +8,6 @@ using Android.OS;
 using Android.Runtime;
 using Android.Views;
 using Android.Widget;
-using Google.Android.Material.Chip;
 
 namespace migapp
 {

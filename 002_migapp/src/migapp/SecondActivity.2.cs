@@ -8,9 +8,9 @@ using AndroidX.Core.App;
 using AndroidX.Lifecycle;
 using AndroidX.ViewPager2.Widget;
 using Google.Android.Material.BottomNavigation;
-using Google.Android.Material.Navigation;
 using migapp.Adapter;
 using migapp.Helpers;
+using com.dorlelor.mig7app;
 using System;
 using System.Linq;
 using static migapp.Global;
@@ -20,6 +20,10 @@ namespace migapp
     [Activity(Label = "MIGApp", Icon = "@drawable/Icon", Theme = "@style/MIGTheme", ConfigurationChanges = Android.Content.PM.ConfigChanges.Orientation | Android.Content.PM.ConfigChanges.ScreenSize)]
     public class SecondActivity : InitFragActivity
     {
+        public override void TAGScanned(string result)
+        {
+        }
+
         private bool doubleBackToExitPressedOnce;
         private ViewPager2 pagger;
         private Sync sync;

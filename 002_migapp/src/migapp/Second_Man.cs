@@ -10,7 +10,6 @@ using Android.Text;
 using Android.Views;
 using Android.Widget;
 using Google.Android.Material.Button;
-using Google.Android.Material.Textview;
 using Google.Android.Material.Card;
 using migapp._7Interfaces;
 

@@ -6,7 +6,6 @@ using Android.OS;
 using Android.Runtime;
 using Android.Views;
 using Android.Widget;
-using Google.Android.Material.Textview;
 using Google.Android.Material.Card;
 using migapp._7Interfaces;
 

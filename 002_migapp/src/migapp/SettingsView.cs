@@ -20,6 +20,10 @@ namespace migapp
     [Activity(Label = "Settings")]
     public class SettingsView : InitActivity
     {
+        public override void TAGScanned(string result)
+        {
+        }
+
         EditText TxtLog, TxtLogServer;
         #region overrides
         protected override void OnCreate(Bundle savedInstanceState)

@@ -8,7 +8,6 @@ using Microsoft.Data.Sqlite;
 using System;
 using System.Collections.Generic;
 using File = Java.IO.File;
-using static Android.Provider.ContactsContract.CommonDataKinds;
 using ImageViews.Photo;
 using BumpTech.GlideLib;
 using AndroidX.ViewPager.Widget;

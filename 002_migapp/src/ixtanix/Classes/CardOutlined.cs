@@ -17,7 +17,7 @@ using Google.Android.Material.TextView;
 using System;
 using static Android.Graphics.Drawables.Drawable;
 
-namespace ixtanix.Classes
+namespace migapp.Classes
 {
     public class CardOutlined : ConstraintLayout
     {

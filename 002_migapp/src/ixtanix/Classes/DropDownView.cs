@@ -10,7 +10,7 @@ using Android.Util;
 using Google.Android.Material.TextField;
 using System;
 
-namespace ixtanix.Classes
+namespace migapp.Classes
 {
     [System.ComponentModel.DesignTimeVisible(true)]
     public class DropDownView : MaterialAutoCompleteTextView

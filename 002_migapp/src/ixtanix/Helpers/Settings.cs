@@ -6,7 +6,7 @@
  */
 using Xamarin.Essentials;
 
-namespace ixtanix.Helpers
+namespace migapp.Helpers
 {
 	public static class Settings
     {

@@ -1,6 +1,6 @@
 #pragma warning disable 1591
 
-namespace ixtanix.IxtaNixServiceUpdater {
+namespace migapp.MIGAppServiceUpdater {
     using System;
     using System.Web.Services;
     using System.Diagnostics;
@@ -128,6 +128,9 @@ namespace ixtanix.IxtaNixServiceUpdater {
     }
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.8.9032.0")]
+    public delegate void IsOnlineCompletedEventHandler(object sender, IsOnlineCompletedEventArgs e);
+    
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.8.9032.0")]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     public partial class IsOnlineCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
@@ -146,6 +149,9 @@ namespace ixtanix.IxtaNixServiceUpdater {
             }
         }
     }
+    
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.8.9032.0")]
+    public delegate void UpdateIxtaNixServiceCompletedEventHandler(object sender, UpdateIxtaNixServiceCompletedEventArgs e);
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.8.9032.0")]
     [System.Diagnostics.DebuggerStepThroughAttribute()]

@@ -18,6 +18,7 @@ using Android.Graphics;
 using Android.Content;
 using Android.Runtime;
 using System.Globalization;
+using migapp;
 
 namespace com.dorlelor.migapp
 {

@@ -1,0 +1,109 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Linq;
+using Android.App;
+using Android.OS;
+using Android.Views;
+using Android.Widget;
+using Google.Android.Material.Button;
+using Google.Android.Material.TextField;
+using migapp.Classes;
+using migapp.Helpers;
+
+namespace migapp
+{
+    /// <summary>
+    /// New maintenance request on the element passed in the "Bundle" extra (Id, Cod, Desc): priority,
+    /// requesting body, failure mode and note. The request is created locally with a negative id,
+    /// as ConsMan does for a re-planned job, and reaches the server with the next sync.
+    /// </summary>
+    [Activity(Label = "MIGApp", Icon = "@drawable/Icon", Theme = "@style/MIGTheme", WindowSoftInputMode = SoftInput.AdjustPan, ConfigurationChanges = Android.Content.PM.ConfigChanges.Orientation | Android.Content.PM.ConfigChanges.ScreenSize)]
+    public class NewReq : InitActivity
+    {
+        private int IdStruttur;
+        private DropDownView SpnPriorita, SpnEnteRich, SpnMG;
+        private TextInputEditText TxtNote;
+
+        protected override void OnCreate(Bundle savedInstanceState)
+        {
+            base.OnCreate(savedInstanceState);
+            SetContentView(Resource.Layout.NewReq);
+            ActionBar.Title = GetString(Resource.String.Richiesta);
+
+            Bundle Val = Intent.GetBundleExtra("Bundle");
+            if (Val == null)
+            {
+                Global.PopDialog(this, "Error GetBundleExtra", true);
+                return;
+            }
+            IdStruttur = Val.GetInt("Id");
+            ((TextView)FindViewById<TextInputEditText>(Resource.Id.edtElem)).Text = Val.GetString("Cod");
+            FindViewById<TextInputLayout>(Resource.Id.tilElem).HelperText = Val.GetString("Desc");
+
+            SpnPriorita = FindViewById<DropDownView>(Resource.Id.edtPriorita);
+            SpnEnteRich = FindViewById<DropDownView>(Resource.Id.edtEnteRich);
+            SpnMG = FindViewById<DropDownView>(Resource.Id.edtMG);
+            TxtNote = FindViewById<TextInputEditText>(Resource.Id.edtNoteRich);
+            Fill(SpnPriorita, LocalQuery.GetPriorita(), -1);
+            Fill(SpnEnteRich, LocalQuery.GetEnteRichiedente(), LocalQuery.GetUserEnteRich());
+            Fill(SpnMG, LocalQuery.GetMGuasto(), -1);
+
+            FindViewById<MaterialButton>(Resource.Id.btnConfirm).Click += delegate { Salva(); };
+        }
+
+        /// <summary>
+        /// Lists "Codice - Descrizione" with the row Id, preselecting idSel when it is present.
+        /// </summary>
+        private void Fill(DropDownView spn, DataSet ds, int idSel)
+        {
+            if (ds == null)
+                return;
+            ListItem[] items = ds.Tables[0].Rows.Cast<DataRow>().Select(r => new ListItem(Convert.ToInt32(r["Id"]), r["Codice"] + " - " + r["Descrizione"])).ToArray();
+            spn.Adapter = new ListItemAdapter(this, Android.Resource.Layout.SimpleDropDownItem1Line, items);
+            int pos = Array.FindIndex(items, x => (int)x.ID == idSel);
+            if (pos >= 0)
+                spn.setSelectedIndex(pos);
+        }
+
+        private static int Selected(DropDownView spn)
+        {
+            return spn.selectedItem == null ? -1 : (int)spn.selectedItem.ID;
+        }
+
+        private void Salva()
+        {
+            string nota = ((TextView)TxtNote).Text;
+            int idPriorita = Selected(SpnPriorita);
+            if ((Global.GPermessi.PriorOblg && idPriorita == -1) || (Global.GPermessi.RequiredNoteRich && nota == ""))
+            {
+                Global.PopDialog(this, GetString(Resource.String.GenericFieldError), true);
+                return;
+            }
+
+            // Jobs made on the device take the next id below the lowest local one, used as the
+            // number too.
+            int lastId = 0;
+            if (!LocalQuery.LastID(ref lastId))
+            {
+                Global.PopDialog(this, "Cannot get LastID", true);
+                return;
+            }
+            lastId--;
+            // F_TipMan 1: a breakdown request, the type that carries a failure mode.
+            var rett = LocalQuery.NewRequest(Settings.Username, lastId, Global.GIdAnaPers, Global.GMatricola, Global.GFesterno, -1, "App", lastId, IdStruttur, 1,
+                idPriorita, Selected(SpnEnteRich), Selected(SpnMG), DateTime.Now, Global.GNomeEst, nota, Global.GPermessi.CanSeeNewMan, new List<(string, string, string)>());
+            if (!rett.Item1)
+            {
+                Global.PopDialog(this, "Error NewRequest - " + Global.Gdbmgr.ErrorMessage, true);
+                return;
+            }
+            Global.PopToast(this, GetString(Resource.String.ManSave), ToastLength.Short, Android.Graphics.Color.Green);
+            Finish();
+        }
+
+        public override void TAGScanned(string text)
+        {
+        }
+    }
+}

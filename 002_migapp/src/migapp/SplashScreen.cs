@@ -1,0 +1,29 @@
+using Android.App;
+using Android.Content;
+using Android.OS;
+
+namespace migapp
+{
+    /// <summary>
+    /// The launcher. It opens the login screen; with the Reload extra, sent after the local
+    /// database file or the service was replaced, it first reopens the shared connection on the
+    /// new file.
+    /// </summary>
+    [Activity(Label = "MIGApp", Icon = "@drawable/Icon", Theme = "@style/MIGTheme.NoBar", MainLauncher = true, NoHistory = true)]
+    public class SplashScreen : Activity
+    {
+        protected override void OnCreate(Bundle savedInstanceState)
+        {
+            base.OnCreate(savedInstanceState);
+            if (Intent.GetBooleanExtra("Reload", false))
+            {
+                Global.Gdbmgr.CloseConnection();
+                Global.Gdbmgr = new DBManager();
+                Global.Gdbmgr.AutoInit();
+                Global.Gdbmgr.OpenConnection();
+            }
+            StartActivity(new Intent(this, typeof(MainActivity)));
+            Finish();
+        }
+    }
+}

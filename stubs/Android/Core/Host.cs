@@ -1,0 +1,210 @@
+// Stand-in for the Android platform: the device's runtime. It finds the app (its assembly,
+// Resource class, Resources/, Assets/ and AndroidManifest.xml), runs the one UI thread, keeps
+// the activity stack, the open dialogs, the toasts and the intents handed to other apps.
+using System;
+using System.Collections.Concurrent;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Xml.Linq;
+using Android.App;
+using Android.Content;
+
+namespace Android
+{
+    public static class Host
+    {
+        public static Assembly App { get; private set; }
+        public static string AppDir { get; private set; }
+        public static string DataDir { get; private set; }
+        public static string PackageName { get; private set; } = "app";
+        public static string VersionName { get; private set; } = "1.0";
+        public static long VersionCode { get; private set; } = 1;
+        public static Application Application { get; internal set; }
+        public static readonly List<Activity> Activities = new List<Activity>();
+        public static readonly List<Dialog> Dialogs = new List<Dialog>();
+        public static readonly List<string> Toasts = new List<string>();
+        public static readonly List<Intent> Sent = new List<Intent>();
+        public static readonly List<string> Notifications = new List<string>();
+        static readonly BlockingCollection<Action> queue = new BlockingCollection<Action>();
+        static Thread ui;
+        static int busy;
+        public static Tuple<Activity, int, Intent> PendingRequest { get; set; }
+        public static Android.Widget.PopupMenu Popup { get; set; }
+        public static Exception LastError { get; private set; }
+
+        /// <summary>Loads the app from its folder, keeping its data in dataDir.</summary>
+        public static void Load(string appAssemblyPath, string dataDir)
+        {
+            AppDir = Path.GetDirectoryName(Path.GetFullPath(appAssemblyPath));
+            DataDir = Path.GetFullPath(dataDir);
+            Directory.CreateDirectory(DataDir);
+            // Environment.SpecialFolder.Personal is the app's private folder on a device.
+            Environment.SetEnvironmentVariable("HOME", DataDir);
+            // An app already loaded into this process (a test that references it) is the one started.
+            var name = AssemblyName.GetAssemblyName(appAssemblyPath).Name;
+            App = AppDomain.CurrentDomain.GetAssemblies().FirstOrDefault(x => x.GetName().Name == name) ?? Assembly.LoadFrom(appAssemblyPath);
+            var manifest = Path.Combine(AppDir, "AndroidManifest.xml");
+            if (File.Exists(manifest))
+            {
+                XNamespace a = "http://schemas.android.com/apk/res/android";
+                var root = XDocument.Load(manifest).Root;
+                PackageName = (string)root.Attribute("package") ?? PackageName;
+                VersionName = (string)root.Attribute(a + "versionName") ?? VersionName;
+                VersionCode = long.Parse((string)root.Attribute(a + "versionCode") ?? "1");
+            }
+            if (ui == null)
+            {
+                ui = new Thread(Loop) { IsBackground = true, Name = "main" };
+                ui.Start();
+            }
+        }
+
+        /// <summary>Does the device's part of an app start: the Application, then the launcher.</summary>
+        public static void Start()
+        {
+            Run(() =>
+            {
+                var appType = App.GetTypes().FirstOrDefault(t => typeof(Application).IsAssignableFrom(t) && t.GetCustomAttribute<ApplicationAttribute>() != null);
+                var app = appType != null ? (Application)Activator.CreateInstance(appType, IntPtr.Zero, Android.Runtime.JniHandleOwnership.DoNotTransfer) : new Application();
+                Application = app;
+                app.OnCreate();
+                var launcher = App.GetTypes().First(t => t.GetCustomAttribute<ActivityAttribute>()?.MainLauncher == true);
+                new Intent(app, launcher).Launch(null, -1);
+            });
+        }
+
+        static void Loop()
+        {
+            foreach (var a in queue.GetConsumingEnumerable())
+            {
+                try { a(); }
+                catch (Exception e)
+                {
+                    LastError = e;
+                    Console.Error.WriteLine("[error] " + e);
+                }
+                finally { Interlocked.Decrement(ref busy); }
+            }
+        }
+
+        public static bool OnUiThread { get { return Thread.CurrentThread == ui; } }
+
+        public static void Post(Action a)
+        {
+            Interlocked.Increment(ref busy);
+            queue.Add(a);
+        }
+
+        public static void PostDelayed(Action a, long ms)
+        {
+            Timer timer = null;
+            timer = new Timer(_ => { Post(a); timer.Dispose(); }, null, ms, Timeout.Infinite);
+        }
+
+        /// <summary>Runs an action on the UI thread and waits for it.</summary>
+        public static void Run(Action a)
+        {
+            if (OnUiThread) { a(); return; }
+            var done = new ManualResetEventSlim();
+            Exception err = null;
+            Post(() => { try { a(); } catch (Exception e) { err = e; } finally { done.Set(); } });
+            done.Wait();
+            if (err != null) throw new TargetInvocationException(err);
+        }
+
+        /// <summary>Waits until the UI thread has had nothing to do for quietMs.</summary>
+        public static void WaitIdle(int quietMs = 300, int maxMs = 60000)
+        {
+            var start = DateTime.Now;
+            var quietSince = DateTime.Now;
+            while ((DateTime.Now - start).TotalMilliseconds < maxMs)
+            {
+                if (Volatile.Read(ref busy) > 0) quietSince = DateTime.Now;
+                else if ((DateTime.Now - quietSince).TotalMilliseconds >= quietMs) return;
+                Thread.Sleep(20);
+            }
+        }
+
+        public static Activity Current { get { lock (Activities) return Activities.LastOrDefault(); } }
+
+        public static Dialog TopDialog { get { lock (Dialogs) return Dialogs.LastOrDefault(d => d.IsShowing); } }
+
+        public static void Toast(string text)
+        {
+            lock (Toasts) Toasts.Add(text);
+        }
+
+        // ---- resources ----
+        static Type resource;
+        public static Type ResourceClass(string category)
+        {
+            if (resource == null)
+                resource = App.GetTypes().First(t => t.Name == "Resource" && t.DeclaringType == null && t.GetNestedTypes().Any(n => n.Name == "Layout"));
+            return resource.GetNestedType(category);
+        }
+
+        public static string ResourceName(string category, int id)
+        {
+            var t = ResourceClass(category);
+            var f = t?.GetFields(BindingFlags.Public | BindingFlags.Static).FirstOrDefault(x => x.FieldType == typeof(int) && (int)x.GetValue(null) == id);
+            return f?.Name;
+        }
+
+        public static int ResourceId(string category, string name)
+        {
+            var f = ResourceClass(category)?.GetField(name, BindingFlags.Public | BindingFlags.Static);
+            return f != null && f.FieldType == typeof(int) ? (int)f.GetValue(null) : 0;
+        }
+
+        static Dictionary<string, string> strings;
+        public static string GetString(int id)
+        {
+            if (strings == null)
+            {
+                strings = new Dictionary<string, string>();
+                var f = Path.Combine(AppDir, "Resources", "values", "strings.xml");
+                if (File.Exists(f))
+                    foreach (var e in XDocument.Load(f).Root.Elements("string"))
+                        strings[(string)e.Attribute("name")] = e.Value.Replace("\\n", "\n").Replace("\\'", "'").Replace("\\\"", "\"");
+            }
+            var name = ResourceName("String", id);
+            if (name == null) throw new Android.Content.Res.Resources.NotFoundException("String resource ID #0x" + id.ToString("x"));
+            return strings.TryGetValue(name, out var s) ? s : name;
+        }
+
+        public static string StringValue(string value)
+        {
+            if (value != null && value.StartsWith("@string/"))
+            {
+                var id = ResourceId("String", value.Substring(8));
+                return id != 0 ? GetString(id) : value.Substring(8);
+            }
+            return value;
+        }
+
+        public static string ResourceFile(string folder, string category, int id)
+        {
+            var name = ResourceName(category, id);
+            if (name == null) throw new Android.Content.Res.Resources.NotFoundException(category + " resource ID #0x" + id.ToString("x"));
+            return Path.Combine(AppDir, "Resources", folder, name + ".xml");
+        }
+
+        public static string AssetPath(string name) { return Path.Combine(AppDir, "Assets", name); }
+
+        /// <summary>Finds the class that a layout tag names: a framework short name, a Java
+        /// qualified name of a bound library, or an app class by its full name.</summary>
+        public static Type ViewType(string tag)
+        {
+            var all = new[] { typeof(Host).Assembly, App }.SelectMany(a => a.GetTypes()).Where(t => typeof(Android.Views.View).IsAssignableFrom(t)).ToList();
+            if (!tag.Contains("."))
+                return all.FirstOrDefault(t => t.Name == tag && (t.Namespace == "Android.Widget" || t.Namespace == "Android.Views"))
+                    ?? all.FirstOrDefault(t => t.Name == tag);
+            var cs = tag.StartsWith("com.google.android.material.") ? "Google.Android.Material." + tag.Substring(28) : tag;
+            return all.FirstOrDefault(t => string.Equals(t.FullName, cs, StringComparison.OrdinalIgnoreCase))
+                ?? all.FirstOrDefault(t => t.Name == tag.Substring(tag.LastIndexOf('.') + 1));
+        }
+    }
+}

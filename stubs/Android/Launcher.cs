@@ -1,0 +1,200 @@
+// Stand-in for the Android platform: the device's launcher and a text screen. It loads the app,
+// creates its Application, starts the launcher activity, prints the current screen and takes
+// typed actions (see Help).
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using Android.App;
+using Android.Views;
+using Android.Widget;
+
+namespace Android
+{
+    public static class Launcher
+    {
+        const string Help = @"actions:
+  type <id> <text>      type into a field          click <id|text>   click a view or a dialog button
+  check <id>            toggle a check box         pick <id> <n>     pick item n of a list/drop-down/spinner
+  tap <id> <n>          tap row n of a list         menu              show the options menu
+  menu <id>             open a menu item            back              the back key
+  nfc <text>            hold an NFC tag with text   uhf <epc-hex>     bring a UHF tag into the reader's field
+  barcode <code>        show a code to the camera   file <path>       answer a file/photo picker (file - cancels)
+  job <n>               run scheduled job n         notification      open the last notification
+  sign                  sign the signature pads     screen            print the screen again
+  quit";
+
+        public static int Main(string[] args)
+        {
+            if (args.Length < 1)
+            {
+                Console.Error.WriteLine("usage: Android.exe <app assembly> [data folder]");
+                return 2;
+            }
+            Host.Load(args[0], args.Length > 1 ? args[1] : Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), ".migapp-device"));
+            Host.Start();
+            Host.WaitIdle();
+            Console.WriteLine(Screen());
+            string line;
+            while ((line = Console.ReadLine()) != null)
+            {
+                line = line.Trim();
+                if (line == "") continue;
+                if (line == "quit") break;
+                string answer;
+                try { answer = Act(line); }
+                catch (Exception e) { answer = "! " + (e.InnerException ?? e).Message; }
+                Host.WaitIdle();
+                if (answer != null) Console.WriteLine(answer);
+                Console.WriteLine(Screen());
+                if (Host.Current == null) break;
+            }
+            return 0;
+        }
+
+        /// <summary>Carries out one typed action; returns a note for the user or null.</summary>
+        public static string Act(string line)
+        {
+            var parts = line.Split(new[] { ' ' }, 3);
+            string cmd = parts[0], a1 = parts.Length > 1 ? parts[1] : null, a2 = parts.Length > 2 ? parts[2] : null;
+            string note = null;
+            switch (cmd)
+            {
+                case "help": return Help;
+                case "screen": return null;
+                case "type": Host.Run(() => ((TextView)Find(a1)).Text = a2 ?? ""); break;
+                case "check": Host.Run(() => ((CompoundButton)Find(a1)).Toggle()); break;
+                case "click": Host.Run(() => Click(a1 + (a2 != null ? " " + a2 : ""))); break;
+                case "pick": Host.Run(() => Pick(Find(a1), int.Parse(a2))); break;
+                case "tap": Host.Run(() => Tap(Find(a1), int.Parse(a2))); break;
+                case "back": Host.Run(() => { var d = Host.TopDialog; if (d != null) d.OnBackPressed(); else Host.Current?.OnBackPressed(); }); break;
+                case "menu":
+                    if (a1 == null) return Host.Current == null ? null : "menu: " + string.Join(", ", ((Menu)Host.Current.BuildMenu()).Items.Where(i => i.IsVisible).Select(i => Host.ResourceName("Id", i.ItemId) + " \"" + i.TitleFormatted + "\""));
+                    Host.Run(() =>
+                    {
+                        var act = Host.Current;
+                        var menu = act.Menu ?? act.BuildMenu();
+                        var item = menu.FindItem(Host.ResourceId("Id", a1)) ?? throw new ArgumentException("no menu item " + a1);
+                        act.OnOptionsItemSelected(item);
+                    });
+                    break;
+                case "nfc": if (!Android.Nfc.NfcAdapter.Present(line.Substring(4))) note = "(no screen is reading NFC tags)"; break;
+                case "uhf": Com.Handheld.UHF.UhfManager.Present(a1); break;
+                case "barcode": if (!ZXing.Mobile.MobileBarcodeScanner.Present(line.Substring(8))) note = "(the camera is not scanning)"; break;
+                case "file": if (!Activity.DeliverPick(a1 == "-" ? null : Path.GetFullPath(line.Substring(5)))) note = "(no picker is open)"; break;
+                case "sign": Host.Run(() => { foreach (var p in Root().Walk().OfType<Xamarin.Controls.SignaturePadView>()) p.Sign(); }); break;
+                case "job": if (!Android.App.Job.JobScheduler.RunJob(int.Parse(a1))) note = "(no such job)"; break;
+                case "notification":
+                    Notification n;
+                    lock (NotificationManager.Posted) n = NotificationManager.Posted.Values.LastOrDefault();
+                    if (n == null) return "(no notification)";
+                    n.ContentIntent?.Send();
+                    break;
+                default: return "? unknown action; type help";
+            }
+            return note;
+        }
+
+        static View Root()
+        {
+            var d = Host.TopDialog;
+            return d != null ? d.ContentView : Host.Current?.ContentView;
+        }
+
+        /// <summary>A view of the top dialog, else of the current screen, by its id name.</summary>
+        public static View Find(string idName)
+        {
+            int id = Host.ResourceId("Id", idName);
+            if (id == 0) throw new ArgumentException("no id " + idName);
+            var d = Host.TopDialog;
+            var v = d?.FindViewById(id) ?? Host.Current?.FindViewById(id);
+            return v ?? throw new ArgumentException(idName + " is not on the screen");
+        }
+
+        static void Click(string what)
+        {
+            var d = Host.TopDialog;
+            if (d is AlertDialog ad)
+            {
+                var b = ad.buttons.FirstOrDefault(x => string.Equals(x.Value.Item1, what, StringComparison.OrdinalIgnoreCase) || x.Key.ToString() == what);
+                if (b.Value != null) { ad.Press(b.Key); return; }
+                int i = ad.Items.ToList().FindIndex(s => string.Equals(s, what, StringComparison.OrdinalIgnoreCase));
+                if (i >= 0) { ad.PickItem(i); return; }
+            }
+            if (Host.Popup != null)
+            {
+                var item = ((Menu)Host.Popup.Menu).Items.FirstOrDefault(x => string.Equals(x.TitleFormatted, what, StringComparison.OrdinalIgnoreCase) || Host.ResourceName("Id", x.ItemId) == what);
+                if (item != null) { Host.Popup.Pick(item.ItemId); return; }
+            }
+            View v;
+            if (Host.ResourceId("Id", what) != 0) v = Find(what);
+            else v = (Root()?.Walk() ?? Enumerable.Empty<View>()).OfType<TextView>().FirstOrDefault(t => t.IsShown && string.Equals(t.Text, what, StringComparison.OrdinalIgnoreCase))
+                ?? throw new ArgumentException("nothing to click named " + what);
+            if (!v.PerformClick() && v is TextView) throw new ArgumentException(what + " does nothing");
+        }
+
+        static void Pick(View v, int n)
+        {
+            if (v is AutoCompleteTextView ac) ac.Pick(n);
+            else if (v is AdapterView av) av.Select(n);
+            else Tap(v, n);
+        }
+
+        static void Tap(View v, int n)
+        {
+            if (v is AdapterView av) av.Tap(n);
+            else if (v is AndroidX.RecyclerView.Widget.RecyclerView rv) rv.Tap(n);
+            else throw new ArgumentException("not a list");
+        }
+
+        /// <summary>The screen as text: title, views with their id names, list rows, the open
+        /// dialog, the toasts since the last look.</summary>
+        public static string Screen()
+        {
+            var sb = new System.Text.StringBuilder();
+            Host.Run(() =>
+            {
+                var act = Host.Current;
+                if (act == null) { sb.AppendLine("== (the app is closed)"); return; }
+                sb.AppendLine("== " + (act.ActionBar.Title ?? act.Title) + (act.ActionBar.Subtitle != null ? " - " + act.ActionBar.Subtitle : "") + " [" + act.GetType().Name + "]");
+                Print(sb, act.ContentView, "  ");
+                foreach (var d in Host.Dialogs.Where(x => x.IsShowing).ToList())
+                {
+                    sb.AppendLine("  -- dialog" + (d.Title != null ? " \"" + d.Title + "\"" : ""));
+                    if (d is AlertDialog ad)
+                    {
+                        if (ad.Message != null) sb.AppendLine("    " + ad.Message.Replace("\n", "\n    "));
+                        foreach (var i in ad.Items) sb.AppendLine("    * " + i);
+                        if (ad.buttons.Count > 0) sb.AppendLine("    buttons: " + string.Join("  ", ad.buttons.OrderByDescending(b => b.Key).Select(b => "[" + b.Value.Item1 + "]")));
+                    }
+                    Print(sb, d.ContentView, "    ");
+                }
+                if (Host.Popup != null) sb.AppendLine("  -- popup menu: " + string.Join(", ", ((Menu)Host.Popup.Menu).Items.Where(i => i.IsVisible).Select(i => "[" + i.TitleFormatted + "]")));
+            });
+            lock (Host.Toasts)
+            {
+                foreach (var t in Host.Toasts) sb.AppendLine("  (toast) " + t);
+                Host.Toasts.Clear();
+            }
+            lock (Host.Notifications)
+            {
+                foreach (var n in Host.Notifications) sb.AppendLine("  (notification) " + n);
+                Host.Notifications.Clear();
+            }
+            return sb.ToString().TrimEnd();
+        }
+
+        static void Print(System.Text.StringBuilder sb, View v, string indent)
+        {
+            if (v == null || v.Visibility != ViewStates.Visible) return;
+            var name = v.Id > 0 ? Host.ResourceName("Id", v.Id) : null;
+            bool show = name != null || (v is TextView t && !string.IsNullOrEmpty(t.Text));
+            if (show) sb.AppendLine(indent + (name != null ? "[" + name + "] " : "") + v.Describe() + (v.Enabled ? "" : " (disabled)"));
+            string inner = show ? indent + "  " : indent;
+            if (v is AdapterView av) foreach (var r in av.Rows().Select((r, i) => i + ": " + r)) sb.AppendLine(inner + r);
+            else if (v is AutoCompleteTextView ac && ac.Adapter != null) sb.AppendLine(inner + "choices: " + string.Join(" | ", ac.Rows().Select((r, i) => i + "=" + r)));
+            else if (v is AndroidX.RecyclerView.Widget.RecyclerView rv) foreach (var r in rv.Rows().Select((r, i) => i + ": " + r)) sb.AppendLine(inner + r);
+            if (v is ViewGroup g) foreach (var c in g.Children.ToList()) Print(sb, c, inner);
+        }
+    }
+}

@@ -1,0 +1,20 @@
+#!/bin/bash
+# Installs what is missing, builds everything and runs the tests under Mono.
+# Closes with the line "N passed, N failed".
+set -uo pipefail
+cd "$(dirname "$0")"
+if ! command -v mono >/dev/null || ! command -v sqlite3 >/dev/null || ! command -v xsp4 >/dev/null || ! ls /usr/lib/x86_64-linux-gnu/libsqlite3.so >/dev/null 2>&1; then
+  export DEBIAN_FRONTEND=noninteractive
+  apt-get update -qq && apt-get install -y -qq mono-complete sqlite3 libsqlite3-dev >/dev/null || exit 1
+fi
+dotnet build tests/tests.csproj -nologo -v q || { echo "0 passed, 1 failed"; exit 1; }
+mkdir -p tests/results
+runner=$(ls ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe)
+mono "$runner" tests/bin/Debug/net48/MIGApp.Tests.dll -noshadow -xml tests/results/results.xml
+python3 - <<'PY'
+import sys, xml.etree.ElementTree as ET
+a = ET.parse('tests/results/results.xml').getroot().find('assembly')
+passed, failed = int(a.get('passed')), int(a.get('failed')) + int(a.get('errors'))
+print(f"{passed} passed, {failed} failed")
+sys.exit(1 if failed or passed == 0 else 0)
+PY

@@ -1,0 +1,74 @@
+// Test helper: starts the app on the stand-in device as the launcher does, and drives its screen.
+using System;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using Android;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace MIGApp.Tests
+{
+    public static class Device
+    {
+        public static readonly string Root = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "..", ".."));
+        static readonly string data = Path.Combine(Path.GetTempPath(), "migapp-tests-" + Environment.GetEnvironmentVariable("USER"));
+        static bool loaded;
+
+        /// <summary>A freshly installed app, started from the launcher.</summary>
+        public static void StartFresh()
+        {
+            Stop();
+            if (Directory.Exists(data)) Directory.Delete(data, true);
+            if (!loaded)
+            {
+                Host.Load(Path.Combine(Root, "002_migapp", "bin", "Debug", "net48", "migapp.dll"), data);
+                loaded = true;
+            }
+            Xamarin.Essentials.Preferences.Clear();
+            Restart();
+        }
+
+        /// <summary>Closes every screen and starts the app again, keeping its data.</summary>
+        public static void Restart()
+        {
+            Stop();
+            Host.Start();
+            Host.WaitIdle();
+        }
+
+        static void Stop()
+        {
+            if (!loaded) return;
+            Host.Run(() => { foreach (var a in Host.Activities.ToList()) a.Finish(); });
+            lock (Host.Toasts) Host.Toasts.Clear();
+            if (migapp.Global.Gdbmgr != null) migapp.Global.Gdbmgr.CloseConnection();
+            migapp.Global.GPermessi = default(migapp.Global.Permessi);
+        }
+
+        public static string Act(string line)
+        {
+            var r = Launcher.Act(line);
+            Host.WaitIdle();
+            return r;
+        }
+
+        public static string Screen() { return Launcher.Screen(); }
+
+        /// <summary>Waits until the screen shows the text (work runs on the app's own threads).</summary>
+        public static string WaitFor(string text, int ms = 20000)
+        {
+            var end = DateTime.Now.AddMilliseconds(ms);
+            string s;
+            do
+            {
+                Host.WaitIdle(100);
+                s = Screen();
+                if (s.Contains(text)) return s;
+                Thread.Sleep(100);
+            } while (DateTime.Now < end);
+            throw new Xunit.Sdk.XunitException("screen never showed \"" + text + "\":\n" + s);
+        }
+    }
+}
