@@ -10,7 +10,9 @@ fi
 dotnet build tests/tests.csproj -nologo -v q || { echo "0 passed, 1 failed"; exit 1; }
 mkdir -p tests/results
 runner=$(ls ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe)
-mono "$runner" tests/bin/Debug/net48/MIGApp.Tests.dll -noshadow -xml tests/results/results.xml
+home=$(mktemp -d /tmp/migapp-tests.XXXXXX)
+HOME=$home mono "$runner" tests/bin/Debug/net48/MIGApp.Tests.dll -noshadow -xml tests/results/results.xml
+rm -rf "$home"
 python3 - <<'PY'
 import sys, xml.etree.ElementTree as ET
 a = ET.parse('tests/results/results.xml').getroot().find('assembly')

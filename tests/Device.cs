@@ -13,14 +13,16 @@ namespace MIGApp.Tests
     public static class Device
     {
         public static readonly string Root = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "..", ".."));
-        static readonly string data = Path.Combine(Path.GetTempPath(), "migapp-tests-" + Environment.GetEnvironmentVariable("USER"));
+        // The app's private folder is HOME (test.sh gives the runner a temporary one).
+        static readonly string data = Environment.GetFolderPath(Environment.SpecialFolder.Personal);
         static bool loaded;
 
         /// <summary>A freshly installed app, started from the launcher.</summary>
         public static void StartFresh()
         {
             Stop();
-            if (Directory.Exists(data)) Directory.Delete(data, true);
+            if (!data.Contains("migapp-tests")) throw new InvalidOperationException("run the tests with HOME set to a temporary migapp-tests folder (test.sh does)");
+            foreach (var e in Directory.GetFileSystemEntries(data)) { if (Directory.Exists(e)) Directory.Delete(e, true); else File.Delete(e); }
             if (!loaded)
             {
                 Host.Load(Path.Combine(Root, "002_migapp", "bin", "Debug", "net48", "migapp.dll"), data);

@@ -31,7 +31,18 @@ namespace Android
                 Console.Error.WriteLine("usage: Android.exe <app assembly> [data folder]");
                 return 2;
             }
-            Host.Load(args[0], args.Length > 1 ? args[1] : Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), ".migapp-device"));
+            var data = Path.GetFullPath(args.Length > 1 ? args[1] : Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), ".migapp-device")).TrimEnd('/');
+            if (Path.GetFullPath(Environment.GetFolderPath(Environment.SpecialFolder.Personal)).TrimEnd('/') != data)
+            {
+                // The app's private folder is its HOME: start again with it.
+                Directory.CreateDirectory(data);
+                var psi = new System.Diagnostics.ProcessStartInfo("mono", "\"" + typeof(Launcher).Assembly.Location + "\" \"" + Path.GetFullPath(args[0]) + "\" \"" + data + "\"") { UseShellExecute = false };
+                psi.EnvironmentVariables["HOME"] = data;
+                var p = System.Diagnostics.Process.Start(psi);
+                p.WaitForExit();
+                return p.ExitCode;
+            }
+            Host.Load(args[0], data);
             Host.Start();
             Host.WaitIdle();
             Console.WriteLine(Screen());
@@ -126,6 +137,9 @@ namespace Android
                 var item = ((Menu)Host.Popup.Menu).Items.FirstOrDefault(x => string.Equals(x.TitleFormatted, what, StringComparison.OrdinalIgnoreCase) || Host.ResourceName("Id", x.ItemId) == what);
                 if (item != null) { Host.Popup.Pick(item.ItemId); return; }
             }
+            // An item of a bottom navigation bar on the screen.
+            var nav = (Root()?.Walk() ?? Enumerable.Empty<View>()).OfType<Google.Android.Material.BottomNavigation.BottomNavigationView>().FirstOrDefault(n => n.Menu.FindItem(Host.ResourceId("Id", what)) != null);
+            if (nav != null) { nav.SelectedItemId = Host.ResourceId("Id", what); return; }
             View v;
             if (Host.ResourceId("Id", what) != 0) v = Find(what);
             else v = (Root()?.Walk() ?? Enumerable.Empty<View>()).OfType<TextView>().FirstOrDefault(t => t.IsShown && string.Equals(t.Text, what, StringComparison.OrdinalIgnoreCase))

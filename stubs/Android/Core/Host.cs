@@ -41,8 +41,10 @@ namespace Android
             AppDir = Path.GetDirectoryName(Path.GetFullPath(appAssemblyPath));
             DataDir = Path.GetFullPath(dataDir);
             Directory.CreateDirectory(DataDir);
-            // Environment.SpecialFolder.Personal is the app's private folder on a device.
-            Environment.SetEnvironmentVariable("HOME", DataDir);
+            // Environment.SpecialFolder.Personal is the app's private folder on a device; Mono
+            // reads it from HOME once, when the process starts.
+            if (Path.GetFullPath(Environment.GetFolderPath(Environment.SpecialFolder.Personal)).TrimEnd('/') != DataDir.TrimEnd('/'))
+                throw new InvalidOperationException("the process must run with HOME=" + DataDir);
             // An app already loaded into this process (a test that references it) is the one started.
             var name = AssemblyName.GetAssemblyName(appAssemblyPath).Name;
             App = AppDomain.CurrentDomain.GetAssemblies().FirstOrDefault(x => x.GetName().Name == name) ?? Assembly.LoadFrom(appAssemblyPath);
