@@ -137,6 +137,10 @@ namespace Android
                 var item = ((Menu)Host.Popup.Menu).Items.FirstOrDefault(x => string.Equals(x.TitleFormatted, what, StringComparison.OrdinalIgnoreCase) || Host.ResourceName("Id", x.ItemId) == what);
                 if (item != null) { Host.Popup.Pick(item.ItemId); return; }
             }
+            // A tab of a tab bar on the screen, by its text.
+            foreach (var tabs in (Root()?.Walk() ?? Enumerable.Empty<View>()).OfType<Google.Android.Material.Tabs.TabLayout>().Where(x => x.IsShown))
+                for (int i = 0; i < tabs.TabCount; i++)
+                    if (string.Equals(tabs.GetTabAt(i).Text, what, StringComparison.OrdinalIgnoreCase)) { tabs.GetTabAt(i).Select(); return; }
             // An item of a bottom navigation bar on the screen.
             var nav = (Root()?.Walk() ?? Enumerable.Empty<View>()).OfType<Google.Android.Material.BottomNavigation.BottomNavigationView>().FirstOrDefault(n => n.Menu.FindItem(Host.ResourceId("Id", what)) != null);
             if (nav != null) { nav.SelectedItemId = Host.ResourceId("Id", what); return; }
@@ -190,6 +194,11 @@ namespace Android
                 foreach (var t in Host.Toasts) sb.AppendLine("  (toast) " + t);
                 Host.Toasts.Clear();
             }
+            lock (Host.Sent)
+            {
+                foreach (var i in Host.Sent.Skip(sentShown)) sb.AppendLine("  (to another app) " + i.Action + " " + i.Data + (i.Type != null ? " " + i.Type : ""));
+                sentShown = Host.Sent.Count;
+            }
             lock (Host.Notifications)
             {
                 foreach (var n in Host.Notifications) sb.AppendLine("  (notification) " + n);
@@ -197,6 +206,8 @@ namespace Android
             }
             return sb.ToString().TrimEnd();
         }
+
+        static int sentShown;
 
         static void Print(System.Text.StringBuilder sb, View v, string indent)
         {

@@ -115,7 +115,16 @@ namespace Google.Android.Material.TextField
         public void SetStartIconDrawable(int id) { }
         public void SetEndIconDrawable(int id) { }
         public event EventHandler EndIconClick;
-        public void SetEndIconOnClickListener(View.IOnClickListener l) { }
+        View.IOnClickListener endIconListener;
+        public void SetEndIconOnClickListener(View.IOnClickListener l) { endIconListener = l; }
+        /// <summary>A click on the field's box presses its end icon, when it has one.</summary>
+        public override bool PerformClick()
+        {
+            if (endIconListener == null && EndIconClick == null) return base.PerformClick();
+            EndIconClick?.Invoke(this, EventArgs.Empty);
+            endIconListener?.OnClick(this);
+            return true;
+        }
         protected internal override void Apply(global::Android.Views.XmlAttributes attrs) { var h = attrs.Get("hint"); if (h != null) Hint = Host.StringValue(h); }
         public override string Describe() { return "TextInputLayout" + (Hint != null ? " \"" + Hint + "\"" : "") + (Error != null ? " !" + Error : ""); }
     }
