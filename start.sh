@@ -1,6 +1,8 @@
 #!/bin/bash
-# Builds the app and starts it on the stand-in device's text screen.
+# Starts the replacement MIG servers (keeping their data), builds the app and starts it on the
+# stand-in device's text screen. The device's data folder is the first argument.
 set -e
 cd "$(dirname "$0")"
+MIGSERVER_KEEP=1 bash stubs/MigServer/run.sh >&2
 dotnet build 002_migapp/migapp.csproj -nologo -v q -clp:NoSummary >&2
 exec mono 002_migapp/bin/Debug/net48/Android.exe 002_migapp/bin/Debug/net48/migapp.dll "${1:-$HOME/.migapp-device}"

@@ -3,7 +3,7 @@
 # Closes with the line "N passed, N failed".
 set -uo pipefail
 cd "$(dirname "$0")"
-if ! command -v mono >/dev/null || ! command -v sqlite3 >/dev/null || ! command -v xsp4 >/dev/null || ! ls /usr/lib/x86_64-linux-gnu/libsqlite3.so >/dev/null 2>&1; then
+if ! command -v mono >/dev/null || ! command -v sqlite3 >/dev/null || ! ls /usr/lib/x86_64-linux-gnu/libsqlite3.so >/dev/null 2>&1; then
   export DEBIAN_FRONTEND=noninteractive
   apt-get update -qq && apt-get install -y -qq mono-complete sqlite3 libsqlite3-dev >/dev/null || exit 1
 fi
@@ -13,6 +13,7 @@ runner=$(ls ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/xunit.conso
 home=$(mktemp -d /tmp/migapp-tests.XXXXXX)
 HOME=$home mono "$runner" tests/bin/Debug/net48/MIGApp.Tests.dll -noshadow -xml tests/results/results.xml
 rm -rf "$home"
+bash stubs/MigServer/run.sh stop >/dev/null 2>&1
 python3 - <<'PY'
 import sys, xml.etree.ElementTree as ET
 a = ET.parse('tests/results/results.xml').getroot().find('assembly')

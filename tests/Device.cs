@@ -45,8 +45,11 @@ namespace MIGApp.Tests
             if (!loaded) return;
             Host.Run(() => { foreach (var a in Host.Activities.ToList()) a.Finish(); });
             lock (Host.Toasts) Host.Toasts.Clear();
+            // A new install is a new process: nothing of the last run's may stay.
             if (migapp.Global.Gdbmgr != null) migapp.Global.Gdbmgr.CloseConnection();
+            Microsoft.Data.Sqlite.SqliteConnection.ClearAllPools();
             migapp.Global.GPermessi = default(migapp.Global.Permessi);
+            migapp.Global.GOnline = false;
         }
 
         public static string Act(string line)

@@ -103,16 +103,30 @@ namespace Android.App
             a.Title = type.GetCustomAttributes(typeof(ActivityAttribute), false).Cast<ActivityAttribute>().FirstOrDefault()?.Label ?? type.Name;
             var prev = Host.Current;
             lock (Host.Activities) Host.Activities.Add(a);
-            prev?.OnPause();
+            prev?.Pause();
             a.OnCreate(null);
             Application.Each(c => c.OnActivityCreated(a, null));
             if (a.IsFinishing) return;
             a.OnStart();
             Application.Each(c => c.OnActivityStarted(a));
-            a.OnResume();
-            a.OnPostResume();
-            Application.Each(c => c.OnActivityResumed(a));
-            prev?.OnStop();
+            a.Resume();
+            if (prev != null && !prev.IsFinishing) prev.OnStop();
+        }
+
+        bool resumed;
+        void Resume()
+        {
+            if (resumed) return;
+            resumed = true;
+            OnResume();
+            OnPostResume();
+            Application.Each(c => c.OnActivityResumed(this));
+        }
+        void Pause()
+        {
+            if (!resumed) return;
+            resumed = false;
+            OnPause();
         }
 
         protected virtual void OnCreate(Bundle savedInstanceState) { }
@@ -175,7 +189,7 @@ namespace Android.App
                 bool wasTop = Host.Current == this;
                 lock (Host.Activities) Host.Activities.Remove(this);
                 lock (Host.Dialogs) Host.Dialogs.RemoveAll(d => d.Context == this);
-                OnPause();
+                Pause();
                 OnStop();
                 OnDestroy();
                 IsDestroyed = true;
@@ -186,9 +200,7 @@ namespace Android.App
                 {
                     back.OnRestart();
                     back.OnStart();
-                    back.OnResume();
-                    back.OnPostResume();
-                    Application.Each(c => c.OnActivityResumed(back));
+                    back.Resume();
                 }
             });
         }

@@ -11,7 +11,6 @@ namespace Java.Lang
         public IntPtr Handle { get; protected set; }
         public void Dispose() { Dispose(true); }
         protected virtual void Dispose(bool disposing) { }
-        public virtual new string ToString() { return base.ToString(); }
         public static implicit operator Object(string s) { return new String(s); }
         public static implicit operator Object(bool b) { return new Boolean(b); }
         public static implicit operator Object(int i) { return new Integer(i); }
