@@ -30,7 +30,7 @@ namespace MIGApp.Tests
 
         public void Dispose() { Forget(); }
 
-        static readonly string ServerDb = "/tmp/migserver/migserver.db";
+        static readonly string ServerDb = (Environment.GetEnvironmentVariable("MIGSERVER_HOME") ?? "/tmp/migserver") + "/migserver.db";
         static string DeviceDb { get { return Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), "MIGDB.db"); } }
 
         /// <summary>Starts the server (or keeps the running one) with fresh sample data.</summary>

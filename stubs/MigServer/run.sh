@@ -10,13 +10,14 @@
 #   run.sh stop            stop the server started by run.sh
 #   run.sh status          print the pid, the data folder and the database file
 #
-# Data folder (default /tmp/migserver): migserver.db (the server data), server.pid, server.log.
+# Data folder (default /tmp/migserver, or $MIGSERVER_HOME): migserver.db (the server data), server.pid, server.log.
 # The running server reads the database named by MIGSERVER_DB at every request, so a reset
 # (run.sh again) needs no restart; the server is restarted only when the build changed www/bin
 # or the data folder changed.
 set -euo pipefail
 here="$(cd "$(dirname "$0")" && pwd -P)"
-state=/tmp/migserver.current          # remembers the data folder of the running server
+base="${MIGSERVER_HOME:-/tmp/migserver}"   # default data folder (MIGSERVER_HOME sets another)
+state="$base.current"                # remembers the data folder of the running server
 port=80
 # Build and server run with the account's own HOME (NuGet cache, dotnet and Mono settings),
 # whatever HOME the caller has (the tests give the app's data folder as HOME).
@@ -25,7 +26,7 @@ export HOME="${realhome:-$HOME}"
 
 stop() {
   local dir pid
-  dir="$(cat "$state" 2>/dev/null || echo /tmp/migserver)"
+  dir="$(cat "$state" 2>/dev/null || echo "$base")"
   if [ -f "$dir/server.pid" ]; then
     pid="$(cat "$dir/server.pid")"
     if kill -0 "$pid" 2>/dev/null; then
@@ -64,7 +65,7 @@ case "${1:-}" in
     exit 0 ;;
 esac
 
-data="$(mkdir -p "${1:-/tmp/migserver}" && cd "${1:-/tmp/migserver}" && pwd)"
+data="$(mkdir -p "${1:-$base}" && cd "${1:-$base}" && pwd)"
 bin_sum() { cat "$here"/www/bin/* 2>/dev/null | md5sum; }
 
 before="$(bin_sum)"
@@ -74,7 +75,7 @@ after="$(bin_sum)"
 # the server data, fresh from the sample SQL (MIGSERVER_KEEP=1 keeps data that is there)
 if [ -z "${MIGSERVER_KEEP:-}" ] || [ ! -f "$data/migserver.db" ]; then
   rm -f "$data/migserver.db" "$data/migserver.db-journal" "$data/migserver.db-wal" "$data/migserver.db-shm"
-  sqlite3 "$data/migserver.db" < "$here/data/sample.sql"
+  cat "$here/data/sample.sql" $(ls "$here"/data/*.sql | grep -v '/sample.sql$') | sqlite3 "$data/migserver.db"
 fi
 
 # waits until the three services answer (the first call also compiles the pages)
