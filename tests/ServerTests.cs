@@ -17,7 +17,7 @@ namespace MIGApp.Tests
         /// Global.GOnline set (MainActivity would ask "Cambiare servizio?") and Microsoft.Data.Sqlite's
         /// pool keeps the deleted MIGDB.db open (the "fresh" app would see the earlier user's data).
         /// </summary>
-        static void Forget()
+        internal static void Forget()
         {
             if (migapp.Global.Gdbmgr != null)
             {
@@ -30,17 +30,17 @@ namespace MIGApp.Tests
 
         public void Dispose() { Forget(); }
 
-        static readonly string ServerDb = (Environment.GetEnvironmentVariable("MIGSERVER_HOME") ?? "/tmp/migserver") + "/migserver.db";
-        static string DeviceDb { get { return Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), "MIGDB.db"); } }
+        internal static readonly string ServerDb = (Environment.GetEnvironmentVariable("MIGSERVER_HOME") ?? "/tmp/migserver") + "/migserver.db";
+        internal static string DeviceDb { get { return Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), "MIGDB.db"); } }
 
         /// <summary>Starts the server (or keeps the running one) with fresh sample data.</summary>
-        static void StartServer()
+        internal static void StartServer()
         {
             var r = Run("bash", "\"" + Path.Combine(Device.Root, "stubs", "MigServer", "run.sh") + "\"");
             Assert.True(r.Item1 == 0, "run.sh failed:\n" + r.Item2);
         }
 
-        static Tuple<int, string> Run(string file, string args)
+        internal static Tuple<int, string> Run(string file, string args)
         {
             var p = Process.Start(new ProcessStartInfo(file, args) { UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardError = true });
             var err = p.StandardError.ReadToEndAsync();
@@ -50,14 +50,14 @@ namespace MIGApp.Tests
         }
 
         /// <summary>One value from an SQLite file (sqlite3 shell).</summary>
-        static string Sql(string db, string sql)
+        internal static string Sql(string db, string sql)
         {
-            var r = Run("sqlite3", "\"" + db + "\" \"" + sql.Replace("\"", "\\\"") + "\"");
+            var r = Run("sqlite3", "-cmd \".timeout 20000\" \"" + db + "\" \"" + sql.Replace("\"", "\\\"") + "\"");
             Assert.True(r.Item1 == 0, sql + ": " + r.Item2);
             return r.Item2.Trim();
         }
 
-        static void Connect()
+        internal static void Connect()
         {
             StartServer();
             Forget();
@@ -68,7 +68,7 @@ namespace MIGApp.Tests
         }
 
         /// <summary>Logs in as mario and waits until the first sync has ended well (Opzioni.DataOraSync set).</summary>
-        static void LoginAndSync()
+        internal static void LoginAndSync()
         {
             Connect();
             Device.Act("type Username mario");

@@ -161,9 +161,16 @@ namespace Android.App
         public void InvalidateOptionsMenu() { }
 
         public virtual void SetContentView(int layoutResID) { SetContentView(LayoutInflater.Inflate(layoutResID, null)); }
-        public virtual void SetContentView(View view) { ContentView = view; }
-        public T FindViewById<T>(int id) where T : View { return (T)ContentView?.FindViewById(id); }
-        public View FindViewById(int id) { return ContentView?.FindViewById(id); }
+        public virtual void SetContentView(View view)
+        {
+            ContentView = view;
+            // The window's content frame (android.R.id.content) holds the content view.
+            contentFrame = new FrameLayout(this) { Id = Android.Resource.Id.Content };
+            contentFrame.AddView(view);
+        }
+        FrameLayout contentFrame;
+        public T FindViewById<T>(int id) where T : View { return (T)FindViewById(id); }
+        public View FindViewById(int id) { return contentFrame?.FindViewById(id); }
 
         public void RunOnUiThread(Action action) { if (Host.OnUiThread) action(); else Host.Post(action); }
         public virtual void StartActivityForResult(Intent intent, int requestCode) { intent.Launch(this, requestCode); }

@@ -258,7 +258,18 @@ namespace Google.Android.Material.Snackbar
         public const int LengthShort = -1, LengthLong = 0, LengthIndefinite = -2;
         public Snackbar SetAction(string t, Action<View> a) { return this; }
         public Snackbar SetActionTextColor(global::Android.Graphics.Color c) { return this; }
-        public View View { get { return new View(Host.Application); } }
+        View view;
+        /// <summary>The bar, with its message view (Material's snackbar_text id, as the app names it).</summary>
+        public View View
+        {
+            get
+            {
+                if (view != null) return view;
+                var bar = new LinearLayout(Host.Application);
+                bar.AddView(new global::Android.Widget.TextView(Host.Application) { Id = Host.ResourceId("Id", "snackbar_text"), Text = text });
+                return view = bar;
+            }
+        }
         public void Show() { Host.Toast(text); }
         public void Dismiss() { }
     }
