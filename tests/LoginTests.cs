@@ -107,6 +107,9 @@ namespace MIGApp.Tests
             LoginAndSync();
             Device.Act("menu infositi");
             Device.WaitFor("(toast) " + Host.GetString(migapp.Resource.String.SyncOk), 60000);
+            Run("bash", "\"" + Path.Combine(Device.Root, "stubs", "MigServer", "run.sh") + "\" stop");
+            Device.Act("menu infositi");
+            Device.WaitFor(Host.GetString(migapp.Resource.String.NoConnection), 30000);
         }
     }
 }
