@@ -66,7 +66,7 @@ case "${1:-}" in
 esac
 
 data="$(mkdir -p "${1:-$base}" && cd "${1:-$base}" && pwd)"
-bin_sum() { cat "$here"/www/bin/* 2>/dev/null | md5sum; }
+bin_sum() { { cat "$here"/www/bin/* 2>/dev/null || true; } | md5sum; }
 
 before="$(bin_sum)"
 dotnet build "$here/MigServer.csproj" -nologo -v q >&2
