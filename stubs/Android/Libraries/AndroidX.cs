@@ -302,7 +302,9 @@ namespace AndroidX.RecyclerView.Widget
         public bool NestedScrollingEnabled { get; set; }
         public ItemAnimator GetItemAnimator() { return null; }
         public void SetItemAnimator(ItemAnimator a) { }
-        public int GetChildAdapterPosition(View child) { var h = Holders().FindIndex(x => x.ItemView.Walk().Any(v => v == child)); return h; }
+        // A row's own views (those just tapped) are found among the rows last made.
+        public int GetChildAdapterPosition(View child) { var h = shown.FindIndex(x => x.ItemView.Walk().Any(v => v == child)); return h >= 0 ? h : Holders().FindIndex(x => x.ItemView.Walk().Any(v => v == child)); }
+        List<ViewHolder> shown = new List<ViewHolder>();
 
         /// <summary>The rows as the adapter makes them now: one holder per position.</summary>
         public List<ViewHolder> Holders()
@@ -317,6 +319,7 @@ namespace AndroidX.RecyclerView.Widget
                 adapter.OnBindViewHolder(h, i);
                 l.Add(h);
             }
+            shown = l;
             return l;
         }
 
