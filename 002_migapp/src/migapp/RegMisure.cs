@@ -3,18 +3,22 @@ using System.Collections.Generic;
 using System.Data;
 using System.Data.Common;
 using System.Globalization;
+using System.Threading;
 using Android.App;
 using Android.OS;
 using Android.Text;
 using Android.Widget;
+using migapp.Helpers;
 using AndroidX.RecyclerView.Widget;
 
 namespace migapp
 {
     /// <summary>
     /// Measurements (Misure true) or meter counts (false) to be read on the assets, from the
-    /// synchronised Registrazioni. A tap shows the reading history (MisuContatFragment) and asks
-    /// for the new value; it is stored with the date and is sent by the next sync.
+    /// synchronised Registrazioni. Online, the readings kept on the device are sent at the start
+    /// (SyncRegis), which also brings the current reading points. A tap shows the reading history
+    /// (MisuContatFragment) and asks for the new value: online it is sent at once (SetRegis),
+    /// offline it is kept with the date and sent later (here or by the sync).
     /// </summary>
     [Activity(Label = "MIGApp", Icon = "@drawable/Icon", Theme = "@style/MIGTheme", ConfigurationChanges = Android.Content.PM.ConfigChanges.Orientation | Android.Content.PM.ConfigChanges.ScreenSize)]
     public class RegMisure : InitFragActivity
@@ -30,11 +34,60 @@ namespace migapp
             Tipo = Misure ? Global.TipRegis.Misura : Global.TipRegis.Contatore;
             ActionBar.Title = GetString(Misure ? Resource.String.Misure : Resource.String.Contatori);
 
+            RecyclerView Recycler = FindViewById<RecyclerView>(Resource.Id.RecyclerELements);
+            Recycler.SetLayoutManager(new LinearLayoutManager(this));
+            Adapter = new RegisListAdapter(this, Recycler, new List<Registrazione>());
+            Recycler.SetAdapter(Adapter);
+            Adapter.ItemClick += (s, reg) =>
+            {
+                ShowStorico(reg);
+                AskValore(reg);
+            };
+            if (!Carica())
+                return;
+
+            DataSet dsReg = new DataSet();
+            Global.Gdbmgr.GetDataSetMultiTable(dsReg, "SELECT * FROM Registrazioni WHERE Valore <> '' AND Data <> ''", "Registrazioni");
+            Dialog Load = Global.Loading(this, GetString(Resource.String.Loading));
+            Load.Show();
+            new Thread(new ThreadStart(delegate
+            {
+                // Offline the list stays the one of the last sync.
+                string err = "";
+                bool ok = true;
+                try
+                {
+                    if (Global.IsConn())
+                        ok = Global.GlobalService.SyncRegis(Settings.Database, Settings.Username, Settings.Password, ref err, ref dsReg);
+                    else
+                        dsReg = null;
+                }
+                catch (Exception ex)
+                {
+                    ok = false;
+                    err = ex.Message;
+                }
+                RunOnUiThread(() =>
+                {
+                    Load.Dismiss();
+                    if (!ok)
+                        Global.PopDialog(this, "Error SyncRegis - " + err, true);
+                    else if (dsReg != null && Sostituisci(dsReg.Tables[0]))
+                        Carica();
+                });
+            })).Start();
+        }
+
+        /// <summary>
+        /// Loads the reading points of this type from Registrazioni into the list.
+        /// </summary>
+        private bool Carica()
+        {
             DataTable dt = Global.Gdbmgr.GetDataTable("SELECT * FROM Registrazioni WHERE Tipo = " + (int)Tipo + " ORDER BY CodStruttur, Codice");
             if (dt == null)
             {
                 Global.PopDialog(this, "Error GetRegistrazioni - " + Global.Gdbmgr.ErrorMessage, true);
-                return;
+                return false;
             }
             var items = new List<Registrazione>();
             foreach (DataRow r in dt.Rows)
@@ -60,28 +113,54 @@ namespace migapp
                     MaxVal = r.IsNull("MaxVal") ? (decimal?)null : Convert.ToDecimal(r["MaxVal"], CultureInfo.InvariantCulture)
                 });
             }
-
-            RecyclerView Recycler = FindViewById<RecyclerView>(Resource.Id.RecyclerELements);
-            Recycler.SetLayoutManager(new LinearLayoutManager(this));
-            Adapter = new RegisListAdapter(this, Recycler, items);
-            Recycler.SetAdapter(Adapter);
-            Adapter.ItemClick += (s, reg) =>
-            {
-                SupportFragmentManager.BeginTransaction().Replace(Resource.Id.frmStoRegis, new MisuContatFragment(Tipo, reg.Id, reg.IdStruttur)).Commit();
-                AskValore(reg);
-            };
+            Adapter.ChangeList(items);
+            return true;
         }
 
         /// <summary>
-        /// Asks the value, plus the associated counter's one when the reading has a counter.
+        /// The readings were received: Registrazioni becomes the server's reading points, as after a
+        /// sync, with no reading waiting.
+        /// </summary>
+        private bool Sostituisci(DataTable punti)
+        {
+            Global.Gdbmgr.BeginTrans();
+            try
+            {
+                Global.Gdbmgr.Execute("DELETE FROM Registrazioni");
+                if (Global.Gdbmgr.HasError)
+                    throw new Exception(Global.Gdbmgr.ErrorMessage);
+                foreach (DataRow r in punti.Rows)
+                    Esegui("INSERT INTO Registrazioni (Tipo, Id, IdStruttur, Codice, CodStruttur, TAG, IdContAss, CodContAss, MinVal, MaxVal, DescStruttur, TAGStruttur) VALUES (@Tipo, @Id, @IdStruttur, @Codice, @CodStruttur, @TAG, @IdContAss, @CodContAss, @MinVal, @MaxVal, @DescStruttur, @TAGStruttur)",
+                        "@Tipo", r["Tipo"], "@Id", r["Id"], "@IdStruttur", r["IdStruttur"], "@Codice", Convert.ToString(r["Codice"]), "@CodStruttur", Convert.ToString(r["CodStruttur"]),
+                        "@TAG", Convert.ToString(r["TAG"]), "@IdContAss", r.IsNull("IdContAss") ? -1 : r["IdContAss"], "@CodContAss", Convert.ToString(r["CodContAss"]),
+                        "@MinVal", r["MinVal"], "@MaxVal", r["MaxVal"], "@DescStruttur", r["DescStruttur"], "@TAGStruttur", r["TAGStruttur"]);
+                Global.Gdbmgr.CommitTrans();
+                return true;
+            }
+            catch (Exception ex)
+            {
+                Global.Gdbmgr.RollbackTrans();
+                Global.PopDialog(this, "Error SetRegistrazioni - " + ex.Message, true);
+                return false;
+            }
+        }
+
+        private void ShowStorico(Registrazione reg)
+        {
+            SupportFragmentManager.BeginTransaction().Replace(Resource.Id.frmStoRegis, new MisuContatFragment(Tipo, reg.Id, reg.IdStruttur)).Commit();
+        }
+
+        /// <summary>
+        /// Asks the value, plus the associated counter's one when the reading has a counter. A
+        /// measure outside its minimum or maximum is saved only once confirmed.
         /// </summary>
         private void AskValore(Registrazione reg)
         {
             LinearLayout layout = new LinearLayout(this) { Orientation = Android.Widget.Orientation.Vertical };
-            EditText TxtValore = new EditText(this) { InputType = InputTypes.ClassNumber | InputTypes.NumberFlagDecimal | InputTypes.NumberFlagSigned, Hint = reg.Codice };
+            EditText TxtValore = new EditText(this) { Id = Resource.Id.txtValMis, InputType = InputTypes.ClassNumber | InputTypes.NumberFlagDecimal | InputTypes.NumberFlagSigned, Hint = reg.Codice };
             TxtValore.Text = reg.Valore;
             layout.AddView(TxtValore);
-            EditText TxtValCont = new EditText(this) { InputType = InputTypes.ClassNumber | InputTypes.NumberFlagDecimal, Hint = reg.CodContAss };
+            EditText TxtValCont = new EditText(this) { Id = Resource.Id.txtValConta, InputType = InputTypes.ClassNumber | InputTypes.NumberFlagDecimal, Hint = reg.CodContAss };
             TxtValCont.Text = reg.ValContAss;
             if (reg.IdContAss != -1)
                 layout.AddView(TxtValCont);
@@ -98,7 +177,22 @@ namespace migapp
                         Global.PopDialog(this, GetString(Resource.String.GenericFieldError), true);
                         return;
                     }
-                    Salva(reg, valore, valCont);
+                    decimal v = decimal.Parse(valore, CultureInfo.InvariantCulture);
+                    string fuori = null;
+                    if (Tipo == Global.TipRegis.Misura && reg.MinVal != null && v < reg.MinVal)
+                        fuori = GetString(Resource.String.ValInfMin) + " (" + reg.MinVal.Value.ToString(CultureInfo.InvariantCulture) + ")";
+                    if (Tipo == Global.TipRegis.Misura && reg.MaxVal != null && v > reg.MaxVal)
+                        fuori = GetString(Resource.String.ValIMagMax) + " (" + reg.MaxVal.Value.ToString(CultureInfo.InvariantCulture) + ")";
+                    if (fuori == null)
+                    {
+                        Salva(reg, valore, valCont);
+                        return;
+                    }
+                    new AlertDialog.Builder(this)
+                        .SetMessage(fuori + ". " + GetString(Resource.String.Shure))
+                        .SetPositiveButton(GetString(Resource.String.Save), (s2, a2) => Salva(reg, valore, valCont))
+                        .SetNegativeButton(GetString(Resource.String.cancel), (s2, a2) => { })
+                        .Create().Show();
                 })
                 .SetNegativeButton(GetString(Resource.String.cancel), (s, a) => { })
                 .Create().Show();
@@ -116,38 +210,83 @@ namespace migapp
             return n.ToString(CultureInfo.InvariantCulture);
         }
 
+        /// <summary>
+        /// Online the reading goes to the server (a refusal shows its text and keeps nothing);
+        /// offline, or when the call fails, it is kept on the device for the next send.
+        /// </summary>
         private void Salva(Registrazione reg, string valore, string valCont)
         {
-            string data = Global.DateTimeToSql(DateTime.Now);
+            DateTime now = DateTime.Now;
+            Dialog Load = Global.Loading(this, GetString(Resource.String.upload));
+            Load.Show();
+            new Thread(new ThreadStart(delegate
+            {
+                string err = "";
+                bool online = Global.IsConn(), sent = false;
+                if (online)
+                {
+                    try
+                    {
+                        sent = Global.GlobalService.SetRegis(Settings.Database, Settings.Username, Settings.Password, ref err, (int)Tipo, reg.Id.ToString(), reg.IdStruttur.ToString(), now,
+                            double.Parse(valore, CultureInfo.InvariantCulture), valCont == "" ? 0 : double.Parse(valCont, CultureInfo.InvariantCulture));
+                    }
+                    catch (Exception)
+                    {
+                        online = false;
+                    }
+                }
+                RunOnUiThread(() =>
+                {
+                    Load.Dismiss();
+                    if (sent)
+                    {
+                        Toast.MakeText(this, GetString(Resource.String.UploadDone), ToastLength.Short).Show();
+                        ShowStorico(reg);
+                    }
+                    else if (online)
+                        Global.PopDialog(this, err, true);
+                    else if (Conserva(reg, valore, Global.DateTimeToSql(now), valCont))
+                        Global.PopDialog(this, GetString(Resource.String.msg_no_conn_save), false);
+                });
+            })).Start();
+        }
+
+        private bool Conserva(Registrazione reg, string valore, string data, string valCont)
+        {
             try
             {
-                using (DbCommand cmd = Global.Gdbmgr.Connection.CreateCommand())
-                {
-                    cmd.CommandText = "UPDATE Registrazioni SET Valore = @Valore, Data = @Data, ValoreCont = @ValoreCont WHERE Tipo = @Tipo AND Id = @Id AND IdStruttur = @IdStruttur";
-                    AddParam(cmd, "@Valore", valore);
-                    AddParam(cmd, "@Data", data);
-                    AddParam(cmd, "@ValoreCont", valCont);
-                    AddParam(cmd, "@Tipo", (int)Tipo);
-                    AddParam(cmd, "@Id", reg.Id);
-                    AddParam(cmd, "@IdStruttur", reg.IdStruttur);
-                    cmd.ExecuteNonQuery();
-                }
+                Esegui("UPDATE Registrazioni SET Valore = @Valore, Data = @Data, ValoreCont = @ValoreCont WHERE Tipo = @Tipo AND Id = @Id AND IdStruttur = @IdStruttur",
+                    "@Valore", valore, "@Data", data, "@ValoreCont", valCont, "@Tipo", (int)Tipo, "@Id", reg.Id, "@IdStruttur", reg.IdStruttur);
             }
             catch (Exception ex)
             {
                 Global.PopDialog(this, "Error SetRegistrazione - " + ex.Message, true);
-                return;
+                return false;
             }
             Adapter.UpdateItem(reg.Id, reg.IdStruttur, valore, data, valCont);
             Adapter.NotifyDataSetChanged();
+            return true;
         }
 
-        private static void AddParam(DbCommand cmd, string name, object value)
+        /// <summary>
+        /// Runs a statement with its values as parameters (name, value pairs), inside the open
+        /// transaction if there is one.
+        /// </summary>
+        private static void Esegui(string query, params object[] values)
         {
-            DbParameter p = cmd.CreateParameter();
-            p.ParameterName = name;
-            p.Value = value;
-            cmd.Parameters.Add(p);
+            using (DbCommand cmd = Global.Gdbmgr.Connection.CreateCommand())
+            {
+                cmd.CommandText = query;
+                cmd.Transaction = Global.Gdbmgr.IsTransactionOpen ? Global.Gdbmgr.Transaction : null;
+                for (int i = 0; i < values.Length; i += 2)
+                {
+                    DbParameter p = cmd.CreateParameter();
+                    p.ParameterName = (string)values[i];
+                    p.Value = values[i + 1] ?? DBNull.Value;
+                    cmd.Parameters.Add(p);
+                }
+                cmd.ExecuteNonQuery();
+            }
         }
 
         public override void TAGScanned(string text)

@@ -37,16 +37,13 @@ namespace migapp
 
             int QtaMisu = LocalQuery.GetQtaMisu(Global.Gdbmgr);
             int QtaCont = LocalQuery.GetQtaConta(Global.Gdbmgr);
-            // Each label is hidden when its count is zero; it is not shown again on a later
-            // refresh.
+            // Each label is hidden when its count is zero and shown again on a later refresh.
+            TxtQtaMisu.Visibility = QtaMisu > 0 ? ViewStates.Visible : ViewStates.Gone;
+            TxtQtaConta.Visibility = QtaCont > 0 ? ViewStates.Visible : ViewStates.Gone;
             if (QtaMisu > 0)
                 TxtQtaMisu.Text = Convert.ToString(QtaMisu) + " " + RequireActivity().GetString(Resource.String.NumNonInviate);
-            else
-                TxtQtaMisu.Visibility=ViewStates.Gone;
             if (QtaCont > 0)
                 TxtQtaConta.Text = Convert.ToString(QtaCont) + " " + RequireActivity().GetString(Resource.String.NumNonInviate);
-            else
-                TxtQtaConta.Visibility=ViewStates.Gone;
         }
         public override void OnCreate(Bundle savedInstanceState)
         {
