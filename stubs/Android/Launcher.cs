@@ -138,17 +138,23 @@ namespace Android
                 if (item != null) { Host.Popup.Pick(item.ItemId); return; }
             }
             // A tab of a tab bar on the screen, by its text.
-            foreach (var tabs in (Root()?.Walk() ?? Enumerable.Empty<View>()).OfType<Google.Android.Material.Tabs.TabLayout>().Where(x => x.IsShown))
+            foreach (var tabs in Shown().OfType<Google.Android.Material.Tabs.TabLayout>().Where(x => x.IsShown))
                 for (int i = 0; i < tabs.TabCount; i++)
                     if (string.Equals(tabs.GetTabAt(i).Text, what, StringComparison.OrdinalIgnoreCase)) { tabs.GetTabAt(i).Select(); return; }
             // An item of a bottom navigation bar on the screen.
-            var nav = (Root()?.Walk() ?? Enumerable.Empty<View>()).OfType<Google.Android.Material.BottomNavigation.BottomNavigationView>().FirstOrDefault(n => n.Menu.FindItem(Host.ResourceId("Id", what)) != null);
+            var nav = Shown().OfType<Google.Android.Material.BottomNavigation.BottomNavigationView>().FirstOrDefault(n => n.Menu.FindItem(Host.ResourceId("Id", what)) != null);
             if (nav != null) { nav.SelectedItemId = Host.ResourceId("Id", what); return; }
             View v;
             if (Host.ResourceId("Id", what) != 0) v = Find(what);
             else v = (Root()?.Walk() ?? Enumerable.Empty<View>()).OfType<TextView>().FirstOrDefault(t => t.IsShown && string.Equals(t.Text, what, StringComparison.OrdinalIgnoreCase))
                 ?? throw new ArgumentException("nothing to click named " + what);
             if (!v.PerformClick() && v is TextView) throw new ArgumentException(what + " does nothing");
+        }
+
+        /// <summary>The views of the open dialog, then of the screen.</summary>
+        static IEnumerable<View> Shown()
+        {
+            return (Host.TopDialog?.ContentView?.Walk() ?? Enumerable.Empty<View>()).Concat(Host.Current?.ContentView?.Walk() ?? Enumerable.Empty<View>());
         }
 
         static void Pick(View v, int n)

@@ -5,13 +5,18 @@ using Android.OS;
 namespace migapp
 {
     /// <summary>
-    /// The launcher. It opens the login screen; with the Reload extra, sent after the local
-    /// database file or the service was replaced, it first reopens the shared connection on the
-    /// new file.
+    /// The launcher. As the first InitActivity it runs the app's one-time startup (database,
+    /// service, permissions, scanners), then opens the login screen; with the Reload extra, sent
+    /// after the local database file or the service was replaced, it first reopens the shared
+    /// connection on the new file.
     /// </summary>
     [Activity(Label = "MIGApp", Icon = "@drawable/Icon", Theme = "@style/MIGTheme.NoBar", MainLauncher = true, NoHistory = true)]
-    public class SplashScreen : Activity
+    public class SplashScreen : InitActivity
     {
+        public override void TAGScanned(string result)
+        {
+        }
+
         protected override void OnCreate(Bundle savedInstanceState)
         {
             base.OnCreate(savedInstanceState);
