@@ -16,7 +16,7 @@ namespace Android
         const string Help = @"actions:
   type <id> <text>      type into a field          click <id|text>   click a view or a dialog button
   check <id>            toggle a check box         pick <id> <n>     pick item n of a list/drop-down/spinner
-  tap <id> <n>          tap row n of a list         menu              show the options menu
+  tap <id> <n> [<id2>]  tap row n of a list (at its view id2)    menu   show the options menu
   menu <id>             open a menu item            back              the back key
   nfc <text>            hold an NFC tag with text   uhf <epc-hex>     bring a UHF tag into the reader's field
   barcode <code>        show a code to the camera   file <path>       answer a file/photo picker (file - cancels)
@@ -73,11 +73,11 @@ namespace Android
             {
                 case "help": return Help;
                 case "screen": return null;
-                case "type": Host.Run(() => ((TextView)Find(a1)).Text = a2 ?? ""); break;
+                case "type": Host.Run(() => { var v = Find(a1); if (v is SearchView sv) sv.SetQuery(a2 ?? "", false); else ((TextView)v).Text = a2 ?? ""; }); break;
                 case "check": Host.Run(() => ((CompoundButton)Find(a1)).Toggle()); break;
                 case "click": Host.Run(() => Click(a1 + (a2 != null ? " " + a2 : ""))); break;
                 case "pick": Host.Run(() => Pick(Find(a1), int.Parse(a2))); break;
-                case "tap": Host.Run(() => Tap(Find(a1), int.Parse(a2))); break;
+                case "tap": Host.Run(() => Tap(Find(a1), a2)); break;
                 case "back": Host.Run(() => { var d = Host.TopDialog; if (d != null) d.OnBackPressed(); else Host.Current?.OnBackPressed(); }); break;
                 case "menu":
                     if (a1 == null) return Host.Current == null ? null : "menu: " + string.Join(", ", ((Menu)Host.Current.BuildMenu()).Items.Where(i => i.IsVisible).Select(i => Host.ResourceName("Id", i.ItemId) + " \"" + i.TitleFormatted + "\""));
@@ -155,13 +155,15 @@ namespace Android
         {
             if (v is AutoCompleteTextView ac) ac.Pick(n);
             else if (v is AdapterView av) av.Select(n);
-            else Tap(v, n);
+            else Tap(v, n.ToString());
         }
 
-        static void Tap(View v, int n)
+        static void Tap(View v, string row)
         {
-            if (v is AdapterView av) av.Tap(n);
-            else if (v is AndroidX.RecyclerView.Widget.RecyclerView rv) rv.Tap(n);
+            var p = row.Split(' ');
+            int n = int.Parse(p[0]);
+            if (v is AdapterView av) av.Tap(n, p.Length > 1 ? p[1] : null);
+            else if (v is AndroidX.RecyclerView.Widget.RecyclerView rv) rv.Tap(n, p.Length > 1 ? p[1] : null);
             else throw new ArgumentException("not a list");
         }
 

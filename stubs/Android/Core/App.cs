@@ -162,8 +162,15 @@ namespace Android.App
 
         public virtual void SetContentView(int layoutResID) { SetContentView(LayoutInflater.Inflate(layoutResID, null)); }
         public virtual void SetContentView(View view) { ContentView = view; }
-        public T FindViewById<T>(int id) where T : View { return (T)ContentView?.FindViewById(id); }
-        public View FindViewById(int id) { return ContentView?.FindViewById(id); }
+        public T FindViewById<T>(int id) where T : View { return (T)FindViewById(id); }
+        public View FindViewById(int id) { return id == Android.Resource.Id.Content && ContentView != null ? ContentFrame() : ContentView?.FindViewById(id); }
+        Android.Widget.FrameLayout contentFrame;
+        /// <summary>The window's content frame (android.R.id.content): its one child is the content view.</summary>
+        View ContentFrame()
+        {
+            if (contentFrame == null || contentFrame.GetChildAt(0) != ContentView) { contentFrame = new Android.Widget.FrameLayout(this); contentFrame.AddView(ContentView); }
+            return contentFrame;
+        }
 
         public void RunOnUiThread(Action action) { if (Host.OnUiThread) action(); else Host.Post(action); }
         public virtual void StartActivityForResult(Intent intent, int requestCode) { intent.Launch(this, requestCode); }

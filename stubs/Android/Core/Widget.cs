@@ -319,7 +319,7 @@ namespace Android.Widget
     public partial class ArrayAdapter : BaseAdapter, IFilterable
     {
         protected readonly Context context;
-        readonly IList items;
+        internal readonly IList items;
         public ArrayAdapter(Context context, int resource) : this(context, resource, new List<object>()) { }
         public ArrayAdapter(Context context, int resource, IList objects) { this.context = context; items = objects; }
         public ArrayAdapter(Context context, int resource, int textViewResourceId, IList objects) : this(context, resource, objects) { }
@@ -349,7 +349,7 @@ namespace Android.Widget
         public ArrayAdapter(Context context, int resource, IList<T> objects) : base(context, resource, (IList)new List<T>(objects)) { }
         public ArrayAdapter(Context context, int resource, T[] objects) : base(context, resource, (IList)new List<T>(objects)) { }
         public ArrayAdapter(Context context, int resource, int textViewResourceId, IList<T> objects) : base(context, resource, (IList)new List<T>(objects)) { }
-        public new T GetItem(int position) { return (T)(object)base.GetItem(position)?.ToString(); }
+        public new T GetItem(int position) { return (T)items[position]; }
     }
 
     public partial class AdapterView : ViewGroup
@@ -371,10 +371,14 @@ namespace Android.Widget
             SelectedItemPosition = position;
             if (changed) ItemSelected?.Invoke(this, new ItemSelectedEventArgs(this, null, position, position));
         }
-        /// <summary>Taps row n.</summary>
-        public virtual void Tap(int position)
+        /// <summary>Taps row n; a row whose views take clicks themselves gets the click (the
+        /// first clickable view in it, or the view with the id name given).</summary>
+        public virtual void Tap(int position, string viewId = null)
         {
             var row = AdapterItems?.GetView(position, null, this);
+            var clickable = row?.Walk().FirstOrDefault(v => viewId != null ? v.Id == Host.ResourceId("Id", viewId) : v.HasOnClickListeners);
+            if (clickable != null && (viewId != null || ItemClick == null)) { clickable.PerformClick(); return; }
+            if (viewId != null) throw new ArgumentException("no " + viewId + " in the row");
             ItemClick?.Invoke(this, new ItemClickEventArgs(this, row, position, position));
         }
         public void LongTap(int position) { ItemLongClick?.Invoke(this, new ItemLongClickEventArgs(true, this, null, position, position)); }
@@ -432,7 +436,7 @@ namespace Android.Widget
         public Spinner(Context context) : base(context) { }
         public Spinner(Context context, IAttributeSet attrs) : base(context, attrs) { }
         public ISpinnerAdapter Adapter { get { return AdapterItems as ISpinnerAdapter; } set { AdapterItems = value; if (value != null && value.Count > 0 && SelectedItemPosition < 0) Select(0); } }
-        public override void Tap(int position) { Select(position); }
+        public override void Tap(int position, string viewId = null) { Select(position); }
     }
 
     public partial class AutoCompleteTextView : EditText
@@ -512,6 +516,8 @@ namespace Android.Widget
         public event EventHandler<CloseEventArgs> Close;
         public event EventHandler SearchClick;
         public void SetMaxWidth(int px) { }
+        /// <summary>A click on the search icon opens the field.</summary>
+        public override bool PerformClick() { Iconified = false; SearchClick?.Invoke(this, EventArgs.Empty); return true; }
         public void OnActionViewCollapsed() { Query = ""; Close?.Invoke(this, new CloseEventArgs(false)); }
         public class CloseEventArgs : EventArgs { public CloseEventArgs(bool h) { Handled = h; } public bool Handled { get; set; } }
         public class QueryTextChangeEventArgs : EventArgs { public QueryTextChangeEventArgs(bool h, string t) { Handled = h; NewText = t; } public bool Handled { get; set; } public string NewText { get; } }

@@ -300,8 +300,9 @@ namespace AndroidX.RecyclerView.Widget
         public void ScrollToPosition(int p) { }
         public void SmoothScrollToPosition(int p) { }
         public bool NestedScrollingEnabled { get; set; }
-        public ItemAnimator GetItemAnimator() { return null; }
-        public void SetItemAnimator(ItemAnimator a) { }
+        ItemAnimator itemAnimator = new DefaultItemAnimator();
+        public ItemAnimator GetItemAnimator() { return itemAnimator; }
+        public void SetItemAnimator(ItemAnimator a) { itemAnimator = a; }
         public int GetChildAdapterPosition(View child) { var h = Holders().FindIndex(x => x.ItemView.Walk().Any(v => v == child)); return h; }
 
         /// <summary>The rows as the adapter makes them now: one holder per position.</summary>
@@ -325,10 +326,17 @@ namespace AndroidX.RecyclerView.Widget
             return Holders().Select(h => string.Join(" | ", h.ItemView.Walk().Where(x => x.IsShownIn(h.ItemView)).OfType<TextView>().Select(t => t.Text).Where(s => !string.IsNullOrEmpty(s))));
         }
 
-        /// <summary>Taps row n: the row's own click handler, as a finger on the row would.</summary>
-        public void Tap(int n)
+        /// <summary>Taps row n: the row's own click handler, as a finger on the row would (or
+        /// the row's view with the id name given).</summary>
+        public void Tap(int n, string viewId = null)
         {
             var h = Holders()[n];
+            if (viewId != null)
+            {
+                var v = h.ItemView.Walk().FirstOrDefault(x => x.Id == Host.ResourceId("Id", viewId)) ?? throw new ArgumentException("no " + viewId + " in the row");
+                if (!v.PerformClick()) throw new ArgumentException(viewId + " does nothing");
+                return;
+            }
             if (!h.ItemView.PerformClick())
             {
                 var clickable = h.ItemView.Walk().FirstOrDefault(v => v.HasOnClickListeners);
@@ -385,6 +393,7 @@ namespace AndroidX.RecyclerView.Widget
     }
 
     public abstract class SimpleItemAnimator : RecyclerView.ItemAnimator { public bool SupportsChangeAnimations { get; set; } }
+    public class DefaultItemAnimator : SimpleItemAnimator { }
 
     public class LinearLayoutManager : RecyclerView.LayoutManager
     {

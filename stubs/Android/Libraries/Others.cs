@@ -122,7 +122,13 @@ namespace Google.Android.Material.TextField
         {
             if (endIconListener == null && EndIconClick == null) return base.PerformClick();
             EndIconClick?.Invoke(this, EventArgs.Empty);
-            endIconListener?.OnClick(this);
+            if (endIconListener != null)
+            {
+                // Material nests the icon: icon, end icon frame, end layout, input frame, layout.
+                View icon = this;
+                for (int i = 0; i < 4; i++) { var c = i < 3 ? new global::Android.Widget.FrameLayout(Context) : (View)new global::Android.Widget.ImageButton(Context); c.Parent = (IViewParent)icon; icon = c; }
+                endIconListener.OnClick(icon);
+            }
             return true;
         }
         protected internal override void Apply(global::Android.Views.XmlAttributes attrs) { var h = attrs.Get("hint"); if (h != null) Hint = Host.StringValue(h); }
@@ -258,7 +264,9 @@ namespace Google.Android.Material.Snackbar
         public const int LengthShort = -1, LengthLong = 0, LengthIndefinite = -2;
         public Snackbar SetAction(string t, Action<View> a) { return this; }
         public Snackbar SetActionTextColor(global::Android.Graphics.Color c) { return this; }
-        public View View { get { return new View(Host.Application); } }
+        View view;
+        /// <summary>Material's snackbar layout: the message is the TextView snackbar_text.</summary>
+        public View View { get { if (view == null) { var l = new global::Android.Widget.LinearLayout(Host.Application); l.AddView(new global::Android.Widget.TextView(Host.Application) { Id = Host.ResourceId("Id", "snackbar_text"), Text = text }); view = l; } return view; } }
         public void Show() { Host.Toast(text); }
         public void Dismiss() { }
     }
