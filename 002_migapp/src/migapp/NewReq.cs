@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
+using System.Threading;
 using Android.App;
 using Android.OS;
 using Android.Views;
@@ -15,7 +16,8 @@ namespace migapp
 {
     /// <summary>
     /// New maintenance request on the element passed in the "Bundle" extra (Id, Cod, Desc): priority,
-    /// requesting body, failure mode and note. The request is created locally with a negative id,
+    /// requesting body, failure mode and note. Online it is sent at once (NuovaRichiesta) and kept
+    /// locally under the server's id and number; offline it is created locally with a negative id,
     /// as ConsMan does for a re-planned job, and reaches the server with the next sync.
     /// </summary>
     [Activity(Label = "MIGApp", Icon = "@drawable/Icon", Theme = "@style/MIGTheme", WindowSoftInputMode = SoftInput.AdjustPan, ConfigurationChanges = Android.Content.PM.ConfigChanges.Orientation | Android.Content.PM.ConfigChanges.ScreenSize)]
@@ -90,16 +92,43 @@ namespace migapp
                 return;
             }
             lastId--;
-            // F_TipMan 1: a breakdown request, the type that carries a failure mode.
-            var rett = LocalQuery.NewRequest(Settings.Username, lastId, Global.GIdAnaPers, Global.GMatricola, Global.GFesterno, -1, "App", lastId, IdStruttur, 1,
-                idPriorita, Selected(SpnEnteRich), Selected(SpnMG), DateTime.Now, Global.GNomeEst, nota, Global.GPermessi.CanSeeNewMan, new List<(string, string, string)>());
-            if (!rett.Item1)
+            int idEnte = Selected(SpnEnteRich), idMG = Selected(SpnMG);
+            Dialog Load = Global.Loading(this, GetString(Resource.String.Loading));
+            Load.Show();
+            new Thread(new ThreadStart(() =>
             {
-                Global.PopDialog(this, "Error NewRequest - " + Global.Gdbmgr.ErrorMessage, true);
-                return;
-            }
-            Global.PopToast(this, GetString(Resource.String.ManSave), ToastLength.Short, Android.Graphics.Color.Green);
-            Finish();
+                int id = lastId, num = lastId;
+                string alf = "App", err = "";
+                DateTime data = DateTime.Now;
+                try
+                {
+                    // F_TipMan 1: a breakdown request, the type that carries a failure mode.
+                    if (Global.IsConn() && !Global.GlobalService.NuovaRichiesta(Settings.Database, Settings.Username, Settings.Password, ref id, ref alf, ref num, IdStruttur, 1,
+                        ref data, Global.GNomeEst, idPriorita, idMG, idEnte, nota, new byte[0][], new string[0], new string[0], ref err))
+                    {
+                        RunOnUiThread(() => { Load.Dismiss(); Global.PopDialog(this, err, true); });
+                        return;
+                    }
+                }
+                catch (Exception ex)
+                {
+                    RunOnUiThread(() => { Load.Dismiss(); Global.PopDialog(this, "Error NuovaRichiesta - " + ex.Message, true); });
+                    return;
+                }
+                var rett = LocalQuery.NewRequest(Settings.Username, id, Global.GIdAnaPers, Global.GMatricola, Global.GFesterno, 0, alf, num, IdStruttur, 1,
+                    idPriorita, idEnte, idMG, data, Global.GNomeEst, nota, Global.GPermessi.CanSeeNewMan, new List<(string, string, string)>());
+                RunOnUiThread(() =>
+                {
+                    Load.Dismiss();
+                    if (!rett.Item1)
+                    {
+                        Global.PopDialog(this, "Error NewRequest - " + rett.Item2, true);
+                        return;
+                    }
+                    Global.PopToast(this, GetString(Resource.String.ManSave), ToastLength.Short, Android.Graphics.Color.Green);
+                    Finish();
+                });
+            })).Start();
         }
 
         public override void TAGScanned(string text)

@@ -131,18 +131,19 @@ namespace MigServer
 
         // ------------------------------------------------------------------ elements
 
-        /// <summary>Element search: Criterio 0 = code or description of the element ("Apparato"), 1 = contract (none in this data).</summary>
+        /// <summary>Element search by the field the app offers (SearchElem_Search): Criterio 0 = code ("Albero"),
+        /// 1 = description, 2 = TAG (exact); any other = nothing.</summary>
         [WebMethod]
         public DataSet GetNewElem(int Database, string Username, string Password, int Criterio, string StrRic, ref string ErrorMsg)
         {
             return ForUser(Database, Username, Password, ref ErrorMsg, null, (c, u) =>
             {
                 var t = Db.NewTable("Elementi", "Id i, Codice s, Descrizione s, CodPathId s, PathId s");
-                if (Criterio != 0) return One(t);
+                if (Criterio < 0 || Criterio > 2) return One(t);
                 var all = Db.Rows(c, "SELECT Id, Codice, Descrizione, PathId FROM Struttur WHERE IdDatabase=@p0", Database).ToDictionary(r => r.Int("Id"));
                 string like = "%" + (StrRic ?? "").Trim() + "%";
-                foreach (var r in Db.Rows(c, "SELECT Id FROM Struttur WHERE IdDatabase=@p0 AND (Codice LIKE @p1 OR Descrizione LIKE @p1 OR TAG = @p2) ORDER BY Codice LIMIT 200",
-                    Database, like, (StrRic ?? "").Trim()))
+                foreach (var r in Db.Rows(c, "SELECT Id FROM Struttur WHERE IdDatabase=@p0 AND " + new[] { "Codice LIKE @p1", "Descrizione LIKE @p1", "TAG = @p2 AND TAG <> ''" }[Criterio] +
+                    " ORDER BY Codice LIMIT 200", Database, like, (StrRic ?? "").Trim()))
                 {
                     var e = all[r.Int("Id")];
                     var codes = e.Str("PathId").Split(new[] { '-' }, StringSplitOptions.RemoveEmptyEntries)

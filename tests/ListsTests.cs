@@ -1,0 +1,276 @@
+// Tests of the maintenance home, the work lists, the asset search and the screens they open
+// (jobs J11-J14 of the analysis), with the replacement MIG server holding the sample data.
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Threading;
+using Xunit;
+
+namespace MIGApp.Tests
+{
+    public class ListsTests : IDisposable
+    {
+        static readonly string ServerDb = (Environment.GetEnvironmentVariable("MIGSERVER_HOME") ?? "/tmp/migserver") + "/migserver.db";
+        static string DeviceDb { get { return Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), "MIGDB.db"); } }
+
+        /// <summary>As ServerTests: a fresh install must not see the last run's session or pooled database.</summary>
+        static void Forget()
+        {
+            if (migapp.Global.Gdbmgr != null)
+            {
+                Android.Host.Run(() => { foreach (var a in Android.Host.Activities.ToArray()) a.Finish(); });
+                migapp.Global.Gdbmgr.CloseConnection();
+            }
+            Microsoft.Data.Sqlite.SqliteConnection.ClearAllPools();
+            migapp.Global.GOnline = false;
+        }
+
+        public void Dispose() { Forget(); }
+
+        static string Run(string file, string args)
+        {
+            var p = Process.Start(new ProcessStartInfo(file, args) { UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardError = true });
+            var err = p.StandardError.ReadToEndAsync();
+            string output = p.StandardOutput.ReadToEnd();
+            p.WaitForExit();
+            Assert.True(p.ExitCode == 0, file + " " + args + ":\n" + output + err.Result);
+            return output.Trim();
+        }
+
+        static string Sql(string db, string sql) { return Run("sqlite3", "\"" + db + "\" \"" + sql.Replace("\"", "\\\"") + "\""); }
+
+        static void Server(string arg = "") { Run("bash", "\"" + Path.Combine(Device.Root, "stubs", "MigServer", "run.sh") + "\" " + arg); }
+
+        /// <summary>Fresh server data (changed by the given SQL), a fresh app, mario logged in and the first sync ended.</summary>
+        static string LoginAndSync(params string[] serverSql)
+        {
+            Server();
+            foreach (var s in serverSql) Sql(ServerDb, s);
+            Forget();
+            Device.StartFresh();
+            Device.Act("type Ip 127.0.0.1");
+            Device.Act("click LoginBtn");
+            Device.WaitFor("choices: 0=DEMO");
+            Device.Act("type Username mario");
+            Device.Act("type Password mario123");
+            Device.Act("click LoginBtn");
+            Device.WaitFor("[SecondActivity]", 60000);
+            var end = DateTime.Now.AddSeconds(60);
+            while (Sql(DeviceDb, "SELECT DataOraSync FROM Opzioni") == "" && DateTime.Now < end) Thread.Sleep(200);
+            Android.Host.WaitIdle();
+            return Device.Screen();
+        }
+
+        static string Act(string line) { Device.Act(line); return Device.Screen(); }
+
+        [Fact]
+        public void HomeCountsTheJobsOpensTheListsAndMarksTheNewOnesRead()
+        {
+            var s = LoginAndSync();
+            Assert.Contains("[TxtQtaReq] TextView \"1 non inviate - 1 descritte\"", s);
+            Assert.Contains("[TxtQtaOdl] TextView \"2 non inviate - 2 eseguite\"", s);
+            Assert.Contains("[LblHomeNewMan] TextView \"3 non lette\"", s);
+            Device.Act("click BtnHomeOds");
+            Assert.Contains("RIC 1", Device.WaitFor("\"1 manutenzioni (1)\""));
+            Device.Act("back");
+            Device.Act("click BtnHomeOdl");
+            Assert.Contains("ODL 2", Device.WaitFor("\"2 ordini di lavoro (2)\""));
+            Device.Act("back");
+            Device.Act("click BtnHomeStartAct");
+            Device.WaitFor("\"3 attività senza ordine (3)\"");
+            Device.Act("back");
+            Device.Act("click BtnHomeViewNew");
+            s = Act("click btn_yes");
+            Assert.DoesNotContain("non lette", s);
+            Assert.Contains("[TxtQtaReq] TextView \"1 non inviate\"", s);
+            Assert.Equal("0", Sql(DeviceDb, "SELECT COUNT(*) FROM Storico WHERE F_New=1"));
+        }
+
+        [Fact]
+        public void WithoutCanCreateThereIsNoRequestCardNorAddButton()
+        {
+            Assert.DoesNotContain("[BtnHomeReq]", LoginAndSync("UPDATE Utenti SET CanCreate=0 WHERE Username='mario'"));
+            Device.Act("click BtnHomeOds");
+            Assert.DoesNotContain("[fabBtnAdd]", Device.WaitFor("\"1 manutenzioni (1)\""));
+        }
+
+        [Fact]
+        public void WorkOrderListSearchesSortsGroupsAndShowsAnElementsPath()
+        {
+            // ODL 2 on one element (no element list), ODL 1 aggregated by its template
+            LoginAndSync("DELETE FROM StoStrut WHERE IdStorico=1002", "UPDATE Storico SET F_Aggrega=1, Campione=50, Completamento=30 WHERE Id=1001");
+            Device.Act("click BtnHomeOdl");
+            Assert.Contains("1: Comp. programmata | ODL 2", Device.WaitFor("\"2 ordini di lavoro (2)\""));
+            Device.Act("click search");
+            var s = Act("type search QE-01");
+            Assert.Contains("0: Comp. programmata | ODL 2", s);
+            Assert.DoesNotContain("ODL 1", s);
+            Device.Act("type search");
+            Device.Act("click btnorder");
+            Assert.Contains("0: Comp. programmata | ODL 2", Act("click btnorder"));
+            s = Act("tap lstviewMan 0 LblCodElem");
+            Assert.Contains("STAB-N\n\tED-B\n\t\tQE-01", s.Replace("\r", ""));
+            Device.Act("click btn_OK");
+            s = Act("click btngroup");
+            Assert.Contains("Solo le manutenzioni raccolte", s);
+            Assert.Contains("Completamento: 30%  - Campione: 50%", s);
+            Assert.DoesNotContain("ODL 2", s);
+            Assert.Contains("ODL 2", Act("click btngroup"));
+        }
+
+        [Fact]
+        public void TheFilterPanelIsSavedAndAppliedWhenTheListOpensAgain()
+        {
+            LoginAndSync();
+            Device.Act("click BtnHomeOdl");
+            Device.WaitFor("\"2 ordini di lavoro (2)\"");
+            Device.Act("click fabBtnFilter");
+            Device.Act("type FilterTxtNumMan 2");
+            Device.Act("pick FilterSpnAssegnamento 1");
+            Assert.Contains("\"1 ordini di lavoro (2)\"", Act("click btnSearchFilter"));
+            Assert.Equal("2|1", Sql(DeviceDb, "SELECT NumMan, Assegnamento FROM FiltroPers"));
+            Device.Act("back");
+            Device.Act("click BtnHomeOdl");
+            var s = Device.WaitFor("\"1 ordini di lavoro (2)\"");
+            Assert.Contains("ODL 2", s);
+            Assert.DoesNotContain("ODL 1", s);
+            Assert.Contains("\"2 ordini di lavoro (2)\"", Act("click btnResetFilter"));
+            Assert.Equal("|0", Sql(DeviceDb, "SELECT NumMan, Assegnamento FROM FiltroPers"));
+        }
+
+        [Fact]
+        public void ARowOpensItsOrderAndIsRefreshedOnReturnAndTheListScans()
+        {
+            LoginAndSync();
+            Device.Act("click BtnHomeOdl");
+            Device.WaitFor("\"2 ordini di lavoro (2)\"");
+            Device.Act("tap lstviewMan 1");
+            Device.WaitFor("ODL 2 - Aperto [ChangeManNew]");
+            // what the order screen does when the work starts
+            Android.Host.Run(() => migapp.Global.Gdbmgr.Execute("UPDATE Storico SET F_Stato=3, CDataI='20250110', COraI='0815' WHERE Id=1002"));
+            var s = Act("back");
+            Assert.Contains("ODL 2 | 01/10/2025\n08:15", s.Replace("\r", ""));
+            Device.Act("click search");
+            Device.Act("click scancode");
+            Device.Act("barcode QE-01");
+            s = Device.Screen();
+            Assert.Contains("[search] SearchView \"QE-01\"", s);
+            Assert.DoesNotContain("ODL 1", s);
+            // one asset's jobs, as the Sicur closing screen opens them
+            Android.Host.Run(() => Android.Host.Current.StartActivity(new Android.Content.Intent(Android.Host.Current, typeof(migapp.ManList)).PutExtra("IdStruttur", "6")));
+            Assert.Contains("RIC 1", Device.WaitFor("\"1 ordini di lavoro (1)\""));
+        }
+
+        [Fact]
+        public void TheAssetTreeLeadsToANewRequestSentToTheServer()
+        {
+            LoginAndSync();
+            Device.Act("click BtnHomeOds");
+            Device.WaitFor("\"1 manutenzioni (1)\"");
+            Device.Act("click fabBtnAdd");
+            Device.Act("tap ElemSearch_list 0 treeListRightBtn");
+            Device.Act("tap ElemSearch_list 0 treeListRightBtn");
+            Assert.Contains("1: POMPA-01 | Pompa di circolazione primario", Act("tap ElemSearch_list 0 treeListRightBtn"));
+            Assert.Contains("[ElemSearch_pathcod] TextView \"/STAB-N/ED-A\"", Act("click BtnElemPrevLevel"));
+            Device.Act("tap ElemSearch_list 0 treeListRightBtn");
+            Device.Act("tap ElemSearch_list 1");
+            Assert.Contains("[edtElem] TextInputEditText \"POMPA-01\"", Device.WaitFor("[NewReq]"));
+            Device.Act("pick edtPriorita 1");
+            Device.Act("pick edtMG 1");
+            Device.Act("type edtNoteRich Perde acqua dal premistoppa");
+            Device.Act("click btnConfirm");
+            Assert.Contains("(toast) Manutenzione salvata", Device.WaitFor("[SearchElem]"));
+            string id = Sql(ServerDb, "SELECT Id FROM Storico WHERE NotaRic='Perde acqua dal premistoppa'");
+            Assert.Equal("RIC|2|1|6|BASSA|PERD|mario", Sql(ServerDb, "SELECT RifAlfDoc, RifNumDoc, F_Stato, IdStruttur, p.Codice, g.Codice, UidRic FROM Storico s " +
+                "JOIN Priorita p ON p.IdDatabase=1 AND p.Id=s.IdPriorita JOIN MGuasti g ON g.IdDatabase=1 AND g.Id=s.IdGuasto WHERE s.IdDatabase=1 AND s.Id=" + id));
+            Assert.Equal("RIC|2|1|6", Sql(DeviceDb, "SELECT RifAlfDoc, RifNumDoc, F_Stato, IdStruttur FROM Storico WHERE Id=" + id));
+        }
+
+        [Fact]
+        public void TheCatalogueFindsAnAssetOnTheServerAddsItAndShowsItsSheet()
+        {
+            LoginAndSync();
+            // an asset the device does not hold yet
+            Sql(ServerDb, "INSERT INTO Struttur (IdDatabase, Id, Codice, Descrizione, F_Figlio, PathId, Padre, TAG) VALUES (1, 9, 'VASO-01', 'Vaso di espansione', 0, '1-2-4-9-', 4, 'TAG-VASO')");
+            Sql(ServerDb, "INSERT INTO RowScTcn VALUES (1, 9, 1, 'Capacita', '25 l')");
+            Device.Act("click action_catalogo");
+            Device.Act("click Testo");
+            Device.Act("pick spnTypeSrc 2");
+            Device.Act("type etCerca TAG-VASO");
+            Device.Act("click BtnCerca");
+            Device.Act("tap RecyclerELements 0");
+            var s = Device.WaitFor("[ScTcn]");
+            Assert.Contains("VASO-01 - Vaso di espansione", s);
+            Assert.Contains("0: TAG | TAG-VASO", s);
+            Assert.Contains("Capacita | 25 l", s);
+            Assert.Equal("1-2-4-9-|25 l", Sql(DeviceDb, "SELECT PathId, (SELECT Testo FROM RowScTcn WHERE IdStruttur=9) FROM Struttur WHERE Id=9"));
+            // the tree of the catalogue opens the sheet too
+            Device.Act("back");
+            Device.Act("click Albero");
+            Device.Act("tap ElemSearch_list 0 treeListRightBtn");
+            Device.Act("tap ElemSearch_list 0 treeListRightBtn");
+            Device.Act("tap ElemSearch_list 0 treeListRightBtn");
+            Device.Act("tap ElemSearch_list 0");
+            Assert.Contains("Costruttore | Viessmann", Device.WaitFor("CALD-01 - Caldaia a condensazione 1 [ScTcn]"));
+        }
+
+        [Fact]
+        public void TheAssetSearchGivesTheAppsMessagesAndOfflineTheRequestWaitsForTheSync()
+        {
+            LoginAndSync();
+            Device.Act("click BtnHomeReq");
+            Device.Act("click Raggruppamento");
+            Device.Act("type etCerca NIENTE");
+            Device.Act("click BtnCerca");
+            Device.WaitFor("Elemento non trovato");
+            Device.Act("click btn_OK");
+            Sql(ServerDb, "UPDATE Utenti SET Password='cambiata' WHERE Username='mario'");
+            Device.Act("click BtnCerca");
+            Device.WaitFor("Error GetNewElem");
+            Device.Act("click btn_OK");
+            Server("stop");
+            Device.Act("click BtnCerca");
+            Device.WaitFor("Nessun cliente trovato");
+            Device.Act("click btn_OK");
+            Device.Act("click Elemento");
+            Device.Act("tap ElemSearch_list 0");
+            Device.WaitFor("[NewReq]");
+            Device.Act("click btnConfirm");
+            Device.WaitFor("[SearchElem]");
+            Assert.Equal("-1|App|-1|1", Sql(DeviceDb, "SELECT Id, RifAlfDoc, RifNumDoc, IdStruttur FROM Storico WHERE Id<0"));
+        }
+
+        [Fact]
+        public void TheHistoryOfAnAssetComesFromTheServer()
+        {
+            // request RIC 1 on POMPA-01 alone, so its order screen offers the asset's menu
+            LoginAndSync("DELETE FROM StoStrut WHERE IdStorico=1003");
+            Device.Act("click BtnHomeOds");
+            Device.WaitFor("\"1 manutenzioni (1)\"");
+            Device.Act("tap lstviewMan 0");
+            Device.WaitFor("[ChangeManNew]");
+            Device.Act("click btnInfoElem");
+            Device.Act("click Storico");
+            var s = Device.WaitFor("Storico - POMPA-01 [Storico]");
+            s = Device.WaitFor("Sostituito cuscinetto");
+            Assert.Contains("RIC 1", s);
+            Assert.Contains("ODL 99", s);
+            Assert.Contains("M001 Rossi Mario", s);
+            Device.Act("tap RecyclerELements 0 sto_show");
+            Device.WaitFor("RIC 1 - ");
+        }
+
+        [Fact]
+        public void ACodeShownToTheCameraFillsTheAssetSearchAndSearches()
+        {
+            LoginAndSync();
+            Device.Act("click BtnHomeReq");
+            Device.Act("click Raggruppamento");
+            Device.Act("pick spnTypeSrc 2");
+            Device.Act("click txtilQuery");
+            Device.Act("barcode NFC-UTA-01");
+            var s = Device.WaitFor("UTA-01 | Unita trattamento aria reparto");
+            Assert.Contains("[etCerca] TextInputEditText \"NFC-UTA-01\"", s);
+        }
+    }
+}
