@@ -63,6 +63,10 @@ namespace MIGApp.Tests
 
         static string Act(string line) { Device.Act(line); return Device.Screen(); }
 
+        /// <summary>AskScanDialog asks "NFC or camera" only where an NFC or UHF reader was set up
+        /// (not after a normal login, see Classes.cs InitActivity.OnCreate); else it opens the camera.</summary>
+        static void Camera() { if (Device.Screen().Contains("[btnMatrix]")) Device.Act("click btnMatrix"); }
+
         [Fact]
         public void HomeCountsTheJobsOpensTheListsAndMarksTheNewOnesRead()
         {
@@ -152,6 +156,7 @@ namespace MIGApp.Tests
             Assert.Contains("ODL 2 | 01/10/2025\n08:15", s.Replace("\r", ""));
             Device.Act("click search");
             Device.Act("click scancode");
+            Camera();
             Device.Act("barcode QE-01");
             s = Device.Screen();
             Assert.Contains("[search] SearchView \"QE-01\"", s);
@@ -268,6 +273,7 @@ namespace MIGApp.Tests
             Device.Act("click Raggruppamento");
             Device.Act("pick spnTypeSrc 2");
             Device.Act("click txtilQuery");
+            Camera();
             Device.Act("barcode NFC-UTA-01");
             var s = Device.WaitFor("UTA-01 | Unita trattamento aria reparto");
             Assert.Contains("[etCerca] TextInputEditText \"NFC-UTA-01\"", s);
