@@ -300,8 +300,9 @@ namespace AndroidX.RecyclerView.Widget
         public void ScrollToPosition(int p) { }
         public void SmoothScrollToPosition(int p) { }
         public bool NestedScrollingEnabled { get; set; }
-        public ItemAnimator GetItemAnimator() { return null; }
-        public void SetItemAnimator(ItemAnimator a) { }
+        ItemAnimator itemAnimator = new DefaultItemAnimator();
+        public ItemAnimator GetItemAnimator() { return itemAnimator; }
+        public void SetItemAnimator(ItemAnimator a) { itemAnimator = a; }
         // A row's own views (those just tapped) are found among the rows last made.
         public int GetChildAdapterPosition(View child) { var h = shown.FindIndex(x => x.ItemView.Walk().Any(v => v == child)); return h >= 0 ? h : Holders().FindIndex(x => x.ItemView.Walk().Any(v => v == child)); }
         List<ViewHolder> shown = new List<ViewHolder>();
@@ -328,10 +329,17 @@ namespace AndroidX.RecyclerView.Widget
             return Holders().Select(h => string.Join(" | ", h.ItemView.Walk().Where(x => x.IsShownIn(h.ItemView)).OfType<TextView>().Select(t => t.Text).Where(s => !string.IsNullOrEmpty(s))));
         }
 
-        /// <summary>Taps row n: the row's own click handler, as a finger on the row would.</summary>
-        public void Tap(int n)
+        /// <summary>Taps row n: the row's own click handler, as a finger on the row would (or
+        /// the row's view with the id name given).</summary>
+        public void Tap(int n, string viewId = null)
         {
             var h = Holders()[n];
+            if (viewId != null)
+            {
+                var v = h.ItemView.Walk().FirstOrDefault(x => x.Id == Host.ResourceId("Id", viewId)) ?? throw new ArgumentException("no " + viewId + " in the row");
+                if (!v.PerformClick()) throw new ArgumentException(viewId + " does nothing");
+                return;
+            }
             if (!h.ItemView.PerformClick())
             {
                 var clickable = h.ItemView.Walk().FirstOrDefault(v => v.HasOnClickListeners);
@@ -388,6 +396,7 @@ namespace AndroidX.RecyclerView.Widget
     }
 
     public abstract class SimpleItemAnimator : RecyclerView.ItemAnimator { public bool SupportsChangeAnimations { get; set; } }
+    public class DefaultItemAnimator : SimpleItemAnimator { }
 
     public class LinearLayoutManager : RecyclerView.LayoutManager
     {

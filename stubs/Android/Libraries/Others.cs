@@ -122,7 +122,13 @@ namespace Google.Android.Material.TextField
         {
             if (endIconListener == null && EndIconClick == null) return base.PerformClick();
             EndIconClick?.Invoke(this, EventArgs.Empty);
-            endIconListener?.OnClick(this);
+            if (endIconListener != null)
+            {
+                // Material nests the icon: icon, end icon frame, end layout, input frame, layout.
+                View icon = this;
+                for (int i = 0; i < 4; i++) { var c = i < 3 ? new global::Android.Widget.FrameLayout(Context) : (View)new global::Android.Widget.ImageButton(Context); c.Parent = (IViewParent)icon; icon = c; }
+                endIconListener.OnClick(icon);
+            }
             return true;
         }
         protected internal override void Apply(global::Android.Views.XmlAttributes attrs) { var h = attrs.Get("hint"); if (h != null) Hint = Host.StringValue(h); }
