@@ -19,6 +19,7 @@ namespace Android
   tap <id> <n>          tap row n of a list         menu              show the options menu
   menu <id>             open a menu item            back              the back key
   nfc <text>            hold an NFC tag with text   uhf <epc-hex>     bring a UHF tag into the reader's field
+  hold <id> <n>         long-press row n of a list
   barcode <code>        show a code to the camera   file <path>       answer a file/photo picker (file - cancels)
   job <n>               run scheduled job n         notification      open the last notification
   sign                  sign the signature pads     screen            print the screen again
@@ -73,19 +74,22 @@ namespace Android
             {
                 case "help": return Help;
                 case "screen": return null;
-                case "type": Host.Run(() => ((TextView)Find(a1)).Text = a2 ?? ""); break;
+                case "type": Host.Run(() => { var t = (TextView)Find(a1); t.RequestFocus(); t.Text = a2 ?? ""; }); break;
                 case "check": Host.Run(() => ((CompoundButton)Find(a1)).Toggle()); break;
                 case "click": Host.Run(() => Click(a1 + (a2 != null ? " " + a2 : ""))); break;
                 case "pick": Host.Run(() => Pick(Find(a1), int.Parse(a2))); break;
                 case "tap": Host.Run(() => Tap(Find(a1), int.Parse(a2))); break;
                 case "back": Host.Run(() => { var d = Host.TopDialog; if (d != null) d.OnBackPressed(); else Host.Current?.OnBackPressed(); }); break;
+                case "hold": Host.Run(() => { var v = Find(a1); if (v is AdapterView av) av.LongTap(int.Parse(a2)); else ((AndroidX.RecyclerView.Widget.RecyclerView)v).LongTap(int.Parse(a2)); }); break;
                 case "menu":
-                    if (a1 == null) return Host.Current == null ? null : "menu: " + string.Join(", ", ((Menu)Host.Current.BuildMenu()).Items.Where(i => i.IsVisible).Select(i => Host.ResourceName("Id", i.ItemId) + " \"" + i.TitleFormatted + "\""));
+                    if (a1 == null) return Host.Current == null ? null : "menu: " + string.Join(", ", ((Menu)(Host.Current.Menu ?? Host.Current.BuildMenu())).Items.Where(i => i.IsVisible).Select(i => Host.ResourceName("Id", i.ItemId) + " \"" + i.TitleFormatted + "\""));
                     Host.Run(() =>
                     {
                         var act = Host.Current;
                         var menu = act.Menu ?? act.BuildMenu();
-                        var item = menu.FindItem(Host.ResourceId("Id", a1)) ?? throw new ArgumentException("no menu item " + a1);
+                        // by id name, or by the title of a shown item
+                        var item = ((Menu)menu).Items.FirstOrDefault(i => i.IsVisible && string.Equals(i.TitleFormatted, line.Substring(5), StringComparison.OrdinalIgnoreCase))
+                            ?? (Host.ResourceId("Id", a1) != 0 ? menu.FindItem(Host.ResourceId("Id", a1)) : null) ?? throw new ArgumentException("no menu item " + a1);
                         act.OnOptionsItemSelected(item);
                     });
                     break;

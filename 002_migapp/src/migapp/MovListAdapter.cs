@@ -35,6 +35,8 @@ namespace migapp
         {
             View itemView = LayoutInflater.From(parent.Context).Inflate(Resource.Layout.custom_mov_row, parent, false);
             MovList vh = new MovList(context, itemView);
+            itemView.Click += ItemView_Click;
+            itemView.LongClick += ItemView_LongClick;
             return vh;
         }
 

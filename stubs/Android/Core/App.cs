@@ -86,7 +86,8 @@ namespace Android.App
         public LayoutInflater LayoutInflater { get { return new LayoutInflater(this); } }
         public Application Application { get { return Host.Application; } }
         public IWindowManager WindowManager { get { return new WindowManagerImpl(); } }
-        public View CurrentFocus { get { return null; } }
+        public View CurrentFocus { get { return focused; } }
+        internal View focused;
         public MenuInflater MenuInflater { get { return new MenuInflater(this); } }
         public override Context ApplicationContext { get { return Host.Application; } }
         internal Activity caller;
@@ -110,6 +111,7 @@ namespace Android.App
             a.OnStart();
             Application.Each(c => c.OnActivityStarted(a));
             a.Resume();
+            a.BuildMenu(); // the action bar makes the options menu once the screen is up
             if (prev != null && !prev.IsFinishing) prev.OnStop();
         }
 

@@ -84,8 +84,9 @@ namespace Android.Views
         public virtual IEnumerable<View> Walk() { yield return this; }
         public bool Post(Action a) { Host.Post(a); return true; }
         public bool PostDelayed(Action a, long ms) { Host.PostDelayed(a, ms); return true; }
-        public bool RequestFocus() { return true; }
-        public void ClearFocus() { }
+        // The activity's focused view (its CurrentFocus) is the one that last asked for focus.
+        public bool RequestFocus() { if (Context is Android.App.Activity a) a.focused = this; return true; }
+        public void ClearFocus() { if (Context is Android.App.Activity a && a.focused == this) a.focused = null; }
         public bool IsShown { get { View v = this; while (v != null) { if (v.Visibility != ViewStates.Visible) return false; v = v.Parent as View; } return true; } }
         public bool HasFocus { get { return false; } }
         public IBinder WindowToken { get { return null; } }
@@ -392,7 +393,7 @@ namespace Android.Views
             foreach (var e in XDocument.Load(file).Descendants("item"))
             {
                 var id = (string)e.Attribute(a + "id");
-                var item = menu.Add(0, Host.ResourceId("Id", id.Substring(id.IndexOf('/') + 1)), 0, Host.StringValue((string)e.Attribute(a + "title")));
+                var item = menu.Add(0, id == null ? 0 : Host.ResourceId("Id", id.Substring(id.IndexOf('/') + 1)), 0, Host.StringValue((string)e.Attribute(a + "title")));
                 if ((string)e.Attribute(a + "visible") == "false") item.SetVisible(false);
             }
         }

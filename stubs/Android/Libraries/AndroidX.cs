@@ -302,7 +302,12 @@ namespace AndroidX.RecyclerView.Widget
         public bool NestedScrollingEnabled { get; set; }
         public ItemAnimator GetItemAnimator() { return null; }
         public void SetItemAnimator(ItemAnimator a) { }
-        public int GetChildAdapterPosition(View child) { var h = Holders().FindIndex(x => x.ItemView.Walk().Any(v => v == child)); return h; }
+        public int GetChildAdapterPosition(View child) { var h = (shown ?? Holders()).FindIndex(x => x.ItemView.Walk().Any(v => v == child)); return h; }
+        // The rows last laid out are the children.
+        public new View GetChildAt(int i) { var h = shown ?? Holders(); return i >= 0 && i < h.Count ? h[i].ItemView : null; }
+        List<ViewHolder> shown;
+        /// <summary>Long-presses row n: the first of its views that takes a long click.</summary>
+        public void LongTap(int n) { if (!Holders()[n].ItemView.Walk().Any(v => v.PerformLongClick())) throw new ArgumentException("the row takes no long press"); }
 
         /// <summary>The rows as the adapter makes them now: one holder per position.</summary>
         public List<ViewHolder> Holders()
@@ -317,6 +322,7 @@ namespace AndroidX.RecyclerView.Widget
                 adapter.OnBindViewHolder(h, i);
                 l.Add(h);
             }
+            shown = l;
             return l;
         }
 
