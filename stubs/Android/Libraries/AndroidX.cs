@@ -303,9 +303,13 @@ namespace AndroidX.RecyclerView.Widget
         ItemAnimator itemAnimator = new DefaultItemAnimator();
         public ItemAnimator GetItemAnimator() { return itemAnimator; }
         public void SetItemAnimator(ItemAnimator a) { itemAnimator = a; }
-        // A row's own views (those just tapped) are found among the rows last made.
-        public int GetChildAdapterPosition(View child) { var h = shown.FindIndex(x => x.ItemView.Walk().Any(v => v == child)); return h >= 0 ? h : Holders().FindIndex(x => x.ItemView.Walk().Any(v => v == child)); }
-        List<ViewHolder> shown = new List<ViewHolder>();
+        // A row's own views (those just tapped) are found among the rows last laid out.
+        public int GetChildAdapterPosition(View child) { var h = (shown ?? Holders()).FindIndex(x => x.ItemView.Walk().Any(v => v == child)); return h >= 0 ? h : Holders().FindIndex(x => x.ItemView.Walk().Any(v => v == child)); }
+        // The rows last laid out are the children.
+        public new View GetChildAt(int i) { var h = shown ?? Holders(); return i >= 0 && i < h.Count ? h[i].ItemView : null; }
+        List<ViewHolder> shown;
+        /// <summary>Long-presses row n: the first of its views that takes a long click.</summary>
+        public void LongTap(int n) { if (!Holders()[n].ItemView.Walk().Any(v => v.PerformLongClick())) throw new ArgumentException("the row takes no long press"); }
 
         /// <summary>The rows as the adapter makes them now: one holder per position.</summary>
         public List<ViewHolder> Holders()
