@@ -105,10 +105,8 @@ namespace Android.App
             lock (Host.Activities) Host.Activities.Add(a);
             prev?.Pause();
             a.OnCreate(null);
-            Application.Each(c => c.OnActivityCreated(a, null));
             if (a.IsFinishing) return;
             a.OnStart();
-            Application.Each(c => c.OnActivityStarted(a));
             a.Resume();
             if (prev != null && !prev.IsFinishing) prev.OnStop();
         }
@@ -120,7 +118,6 @@ namespace Android.App
             resumed = true;
             OnResume();
             OnPostResume();
-            Application.Each(c => c.OnActivityResumed(this));
         }
         void Pause()
         {
@@ -129,9 +126,10 @@ namespace Android.App
             OnPause();
         }
 
-        protected virtual void OnCreate(Bundle savedInstanceState) { }
-        protected virtual void OnStart() { }
-        protected virtual void OnResume() { }
+        // As on Android, the base methods tell the Application's lifecycle callbacks.
+        protected virtual void OnCreate(Bundle savedInstanceState) { Application.Each(c => c.OnActivityCreated(this, savedInstanceState)); }
+        protected virtual void OnStart() { Application.Each(c => c.OnActivityStarted(this)); }
+        protected virtual void OnResume() { Application.Each(c => c.OnActivityResumed(this)); }
         protected virtual void OnPostResume() { }
         protected virtual void OnPause() { Application.Each(c => c.OnActivityPaused(this)); }
         protected virtual void OnStop() { Application.Each(c => c.OnActivityStopped(this)); }
@@ -161,9 +159,10 @@ namespace Android.App
         public void InvalidateOptionsMenu() { }
 
         public virtual void SetContentView(int layoutResID) { SetContentView(LayoutInflater.Inflate(layoutResID, null)); }
-        public virtual void SetContentView(View view) { ContentView = view; }
-        public T FindViewById<T>(int id) where T : View { return (T)ContentView?.FindViewById(id); }
-        public View FindViewById(int id) { return ContentView?.FindViewById(id); }
+        // The content view sits in the window's content frame (android.R.id.content).
+        public virtual void SetContentView(View view) { ContentView = view; new FrameLayout(this) { Id = Android.Resource.Id.Content }.AddView(view); }
+        public T FindViewById<T>(int id) where T : View { return (T)FindViewById(id); }
+        public View FindViewById(int id) { return id == Android.Resource.Id.Content ? ContentView?.Parent as View : ContentView?.FindViewById(id); }
 
         public void RunOnUiThread(Action action) { if (Host.OnUiThread) action(); else Host.Post(action); }
         public virtual void StartActivityForResult(Intent intent, int requestCode) { intent.Launch(this, requestCode); }
@@ -278,6 +277,8 @@ namespace Android.App
         public virtual void Create() { if (!created) { created = true; OnCreate(null); } }
         public virtual void Show()
         {
+            // A window needs a live activity (Android's WindowManager refuses a destroyed one's).
+            if (Context is Activity a && a.IsDestroyed) throw new WindowManagerBadTokenException("Unable to add window -- token is not valid; is your activity running?");
             Host.Run(() =>
             {
                 Create();

@@ -126,6 +126,7 @@ namespace Android.Views
     }
 
     public interface IWindowManager { Display DefaultDisplay { get; } WindowMetrics CurrentWindowMetrics { get; } }
+    public class WindowManagerBadTokenException : Exception { public WindowManagerBadTokenException(string m) : base(m) { } }
     internal class WindowManagerImpl : Java.Lang.Object, IWindowManager
     {
         public Display DefaultDisplay { get { return new Display(); } }

@@ -258,7 +258,9 @@ namespace Google.Android.Material.Snackbar
         public const int LengthShort = -1, LengthLong = 0, LengthIndefinite = -2;
         public Snackbar SetAction(string t, Action<View> a) { return this; }
         public Snackbar SetActionTextColor(global::Android.Graphics.Color c) { return this; }
-        public View View { get { return new View(Host.Application); } }
+        // The bar: a layout holding its message (id snackbar_text, as in the Material library).
+        View view;
+        public View View { get { if (view == null) { var bar = new global::Android.Widget.FrameLayout(Host.Application); bar.AddView(new global::Android.Widget.TextView(Host.Application) { Id = Host.ResourceId("Id", "snackbar_text"), Text = text }); view = bar; } return view; } }
         public void Show() { Host.Toast(text); }
         public void Dismiss() { }
     }
