@@ -58,7 +58,8 @@ namespace Android
                 Host.WaitIdle();
                 if (answer != null) Console.WriteLine(answer);
                 Console.WriteLine(Screen());
-                if (Host.Current == null) break;
+                // With the app closed the device stays on while a job is scheduled (job, notification).
+                if (Host.Current == null) lock (Android.App.Job.JobScheduler.Jobs) if (Android.App.Job.JobScheduler.Jobs.Count == 0) break;
             }
             return 0;
         }

@@ -87,6 +87,14 @@ namespace Android
                 {
                     LastError = e;
                     Console.Error.WriteLine("[error] " + e);
+                    // As on Android, the app's UnhandledException handlers hear of it (Mono's own
+                    // entry point); the stand-in then goes on instead of ending the app.
+                    try
+                    {
+                        typeof(AppDomain).GetMethod("DoUnhandledException", BindingFlags.NonPublic | BindingFlags.Instance, null, new[] { typeof(UnhandledExceptionEventArgs) }, null)
+                            ?.Invoke(AppDomain.CurrentDomain, new object[] { new UnhandledExceptionEventArgs(e, false) });
+                    }
+                    catch { }
                 }
                 finally { Interlocked.Decrement(ref busy); }
             }
