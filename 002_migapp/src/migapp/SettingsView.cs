@@ -107,11 +107,12 @@ namespace migapp
 
         private void GlobalService_GetLogCompleted(object sender, MigService.GetLogCompletedEventArgs e)
         {
-            // Either a message from the service or a transport error counts as a failure. The two
-            // are joined, and either may be blank.
-            if (!String.IsNullOrEmpty(e.MsgError) || e.Error != null)
+            // Either a message from the service or a transport error counts as a failure. After a
+            // transport error the service's message cannot be read (it throws), so only the
+            // error's text is shown.
+            if (e.Error != null || !String.IsNullOrEmpty(e.MsgError))
             {
-                TxtLogServer.Text = "SERVER EX - " + e.MsgError + " " + e.Error?.Message;
+                TxtLogServer.Text = "SERVER EX - " + (e.Error == null ? e.MsgError : "") + " " + e.Error?.Message;
             }
             else
             {
