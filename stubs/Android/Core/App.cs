@@ -106,10 +106,8 @@ namespace Android.App
             lock (Host.Activities) Host.Activities.Add(a);
             prev?.Pause();
             a.OnCreate(null);
-            Application.Each(c => c.OnActivityCreated(a, null));
             if (a.IsFinishing) return;
             a.OnStart();
-            Application.Each(c => c.OnActivityStarted(a));
             a.Resume();
             a.BuildMenu(); // the action bar makes the options menu once the screen is up
             if (prev != null && !prev.IsFinishing) prev.OnStop();
@@ -122,7 +120,6 @@ namespace Android.App
             resumed = true;
             OnResume();
             OnPostResume();
-            Application.Each(c => c.OnActivityResumed(this));
         }
         void Pause()
         {
@@ -131,9 +128,10 @@ namespace Android.App
             OnPause();
         }
 
-        protected virtual void OnCreate(Bundle savedInstanceState) { }
-        protected virtual void OnStart() { }
-        protected virtual void OnResume() { }
+        // As on Android, the base methods tell the Application's lifecycle callbacks.
+        protected virtual void OnCreate(Bundle savedInstanceState) { Application.Each(c => c.OnActivityCreated(this, savedInstanceState)); }
+        protected virtual void OnStart() { Application.Each(c => c.OnActivityStarted(this)); }
+        protected virtual void OnResume() { Application.Each(c => c.OnActivityResumed(this)); }
         protected virtual void OnPostResume() { }
         protected virtual void OnPause() { Application.Each(c => c.OnActivityPaused(this)); }
         protected virtual void OnStop() { Application.Each(c => c.OnActivityStopped(this)); }
@@ -287,6 +285,8 @@ namespace Android.App
         public virtual void Create() { if (!created) { created = true; OnCreate(null); } }
         public virtual void Show()
         {
+            // A window needs a live activity (Android's WindowManager refuses a destroyed one's).
+            if (Context is Activity a && a.IsDestroyed) throw new WindowManagerBadTokenException("Unable to add window -- token is not valid; is your activity running?");
             Host.Run(() =>
             {
                 Create();
