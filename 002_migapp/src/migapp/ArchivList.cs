@@ -145,6 +145,10 @@ namespace migapp
                     DataSet tipop = LocalQuery.GetOdlTipOp(IdMan);
                     string[] tipPres = tipop == null ? new string[0] : tipop.Tables[0].Rows.Cast<DataRow>().Select(x => Convert.ToString(x["IdTipOp"])).ToArray();
                     return Global.GlobalService.GetTipOps(Settings.Database, Settings.Username, Settings.Password, 0, filtro, tipPres, ref err);
+                case Global.Archive.CausaliSosp:
+                    return Global.GlobalService.GetCausaliS(Settings.Database, Settings.Username, Settings.Password, 0, filtro, ref err);
+                case Global.Archive.Operatori:
+                    return Global.GlobalService.GetOperatori(Settings.Database, Settings.Username, Settings.Password, 0, filtro, ref err);
                 default:
                     err = "Archive " + Type + " not available";
                     return null;

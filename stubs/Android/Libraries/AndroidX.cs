@@ -300,8 +300,9 @@ namespace AndroidX.RecyclerView.Widget
         public void ScrollToPosition(int p) { }
         public void SmoothScrollToPosition(int p) { }
         public bool NestedScrollingEnabled { get; set; }
-        public ItemAnimator GetItemAnimator() { return null; }
-        public void SetItemAnimator(ItemAnimator a) { }
+        ItemAnimator itemAnimator = new DefaultItemAnimator();
+        public ItemAnimator GetItemAnimator() { return itemAnimator; }
+        public void SetItemAnimator(ItemAnimator a) { itemAnimator = a; }
         public int GetChildAdapterPosition(View child) { var h = Holders().FindIndex(x => x.ItemView.Walk().Any(v => v == child)); return h; }
 
         /// <summary>The rows as the adapter makes them now: one holder per position.</summary>
@@ -385,6 +386,7 @@ namespace AndroidX.RecyclerView.Widget
     }
 
     public abstract class SimpleItemAnimator : RecyclerView.ItemAnimator { public bool SupportsChangeAnimations { get; set; } }
+    public class DefaultItemAnimator : SimpleItemAnimator { }
 
     public class LinearLayoutManager : RecyclerView.LayoutManager
     {
