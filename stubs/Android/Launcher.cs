@@ -78,7 +78,7 @@ namespace Android
                 case "click": Host.Run(() => Click(a1 + (a2 != null ? " " + a2 : ""))); break;
                 case "pick": Host.Run(() => Pick(Find(a1), int.Parse(a2))); break;
                 case "tap": Host.Run(() => Tap(Find(a1), int.Parse(a2))); break;
-                case "back": Host.Run(() => { var d = Host.TopDialog; if (d != null) d.OnBackPressed(); else Host.Current?.OnBackPressed(); }); break;
+                case "back": Host.Run(Back); break;
                 case "menu":
                     if (a1 == null) return Host.Current == null ? null : "menu: " + string.Join(", ", ((Menu)Host.Current.BuildMenu()).Items.Where(i => i.IsVisible).Select(i => Host.ResourceName("Id", i.ItemId) + " \"" + i.TitleFormatted + "\""));
                     Host.Run(() =>
@@ -104,6 +104,16 @@ namespace Android
                 default: return "? unknown action; type help";
             }
             return note;
+        }
+
+        /// <summary>The back key: to the top dialog, else to the screen's OnKeyDown and, when that
+        /// leaves it to the platform and the screen stays, to OnBackPressed.</summary>
+        static void Back()
+        {
+            var d = Host.TopDialog;
+            if (d != null) { d.OnBackPressed(); return; }
+            var a = Host.Current;
+            if (a != null && !a.OnKeyDown(Keycode.Back, new KeyEvent { Action = KeyEventActions.Down, KeyCode = Keycode.Back }) && !a.IsFinishing) a.OnBackPressed();
         }
 
         static View Root()

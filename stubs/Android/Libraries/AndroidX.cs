@@ -303,7 +303,9 @@ namespace AndroidX.RecyclerView.Widget
         ItemAnimator itemAnimator = new DefaultItemAnimator();
         public ItemAnimator GetItemAnimator() { return itemAnimator; }
         public void SetItemAnimator(ItemAnimator a) { itemAnimator = a; }
-        public int GetChildAdapterPosition(View child) { var h = Holders().FindIndex(x => x.ItemView.Walk().Any(v => v == child)); return h; }
+        // The rows last made (by Tap or the screen): a row's views ask for their position there.
+        List<ViewHolder> shown;
+        public int GetChildAdapterPosition(View child) { var h = (shown ?? Holders()).FindIndex(x => x.ItemView.Walk().Any(v => v == child)); return h; }
 
         /// <summary>The rows as the adapter makes them now: one holder per position.</summary>
         public List<ViewHolder> Holders()
@@ -318,6 +320,7 @@ namespace AndroidX.RecyclerView.Widget
                 adapter.OnBindViewHolder(h, i);
                 l.Add(h);
             }
+            shown = l;
             return l;
         }
 
