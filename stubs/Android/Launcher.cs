@@ -22,6 +22,7 @@ namespace Android
   barcode <code>        show a code to the camera   file <path>       answer a file/photo picker (file - cancels)
   job <n>               run scheduled job n         notification      open the last notification
   sign                  sign the signature pads     screen            print the screen again
+  (<id> may be <list>/<n>/<id>: a view in row n of a list)
   quit";
 
         public static int Main(string[] args)
@@ -125,6 +126,10 @@ namespace Android
         /// <summary>A view of the top dialog, else of the current screen, by its id name.</summary>
         public static View Find(string idName)
         {
+            // <list>/<n>/<id>: a view of row n of a list.
+            var path = idName.Split('/');
+            if (path.Length == 3 && Find(path[0]) is AndroidX.RecyclerView.Widget.RecyclerView rv)
+                return rv.Holders()[int.Parse(path[1])].ItemView.FindViewById(Host.ResourceId("Id", path[2])) ?? throw new ArgumentException(path[2] + " is not in the row");
             int id = Host.ResourceId("Id", idName);
             if (id == 0) throw new ArgumentException("no id " + idName);
             var d = Host.TopDialog;
@@ -158,7 +163,10 @@ namespace Android
             if (Host.ResourceId("Id", what) != 0) v = Find(what);
             else v = (Root()?.Walk() ?? Enumerable.Empty<View>()).OfType<TextView>().FirstOrDefault(t => t.IsShown && string.Equals(t.Text, what, StringComparison.OrdinalIgnoreCase))
                 ?? throw new ArgumentException("nothing to click named " + what);
-            if (!v.PerformClick() && v is TextView) throw new ArgumentException(what + " does nothing");
+            // A tap on a text that does nothing itself reaches the row it is in.
+            var target = v;
+            while (target != null && !target.PerformClick()) target = target.Parent as View;
+            if (target == null && v is TextView) throw new ArgumentException(what + " does nothing");
         }
 
         static void Pick(View v, int n)

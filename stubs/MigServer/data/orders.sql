@@ -19,5 +19,6 @@ INSERT INTO AllegatiElem VALUES
 -- so closing it asks for the counter reading; ODL 2's schedule waits for approval.
 UPDATE Storico SET F_TipPreve=3 WHERE IdDatabase=1 AND Id=1001;
 UPDATE Storico SET F_ProgDaApprovare=1 WHERE IdDatabase=1 AND Id=1002;
--- mario signs the opening of an order (SignDialog), approves orders and their schedules.
-UPDATE Utenti SET CanSignApertura=1, RequiredSignApertura=1, ApprovazioneEnabled=1, CanApprovProgr=1 WHERE IdDatabase=1 AND Id=10;
+-- mario signs the opening of an order (SignDialog), approves orders and their schedules and may
+-- fetch the last counter reading from the server when closing.
+UPDATE Utenti SET CanSignApertura=1, RequiredSignApertura=1, ApprovazioneEnabled=1, CanApprovProgr=1, F_RilevazService=1 WHERE IdDatabase=1 AND Id=10;

@@ -299,6 +299,24 @@ namespace MigServer
             return ok;
         }
 
+        /// <summary>The order history of an element (Storico screen): its orders, newest first, and their technicians.</summary>
+        [WebMethod]
+        public DataSet GetStoricoElem(int Database, string Username, string Password, int IdStruttur, ref string ErrorMsg)
+        {
+            return ForUser(Database, Username, Password, ref ErrorMsg, null, (c, u) =>
+            {
+                var ds = new DataSet("Storico");
+                ds.Tables.Add(Db.Table(c, "Storico", "Id i, RifAlfDoc s, RifNumDoc i, F_TipMan i, F_TipPrev i, DataRic t, F_Stato i, NotaRic s, NotaCons s",
+                    "SELECT Id, RifAlfDoc, RifNumDoc, F_TipMan, F_TipPreve AS F_TipPrev, DataRichiesta AS DataRic, F_Stato, NotaRic, NotaCons FROM Storico " +
+                    "WHERE IdDatabase=@p0 AND (IdStruttur=@p1 OR Id IN (SELECT IdStorico FROM StoStrut WHERE IdDatabase=@p0 AND IdStruttur=@p1)) ORDER BY DataRichiesta DESC", Database, IdStruttur));
+                ds.Tables.Add(Db.Table(c, "StoOper", "IdStorico i, Matricola s, Nome s, Cognome s",
+                    "SELECT o.IdStorico, u.Matricola, u.Nome, u.Cognome FROM StoOper o JOIN Utenti u ON u.IdDatabase=o.IdDatabase AND u.Id=o.IdAnaPers " +
+                    "JOIN Storico s ON s.IdDatabase=o.IdDatabase AND s.Id=o.IdStorico WHERE o.IdDatabase=@p0 AND (s.IdStruttur=@p1 OR s.Id IN (SELECT IdStorico FROM StoStrut WHERE IdDatabase=@p0 AND IdStruttur=@p1))",
+                    Database, IdStruttur));
+                return ds;
+            }, "GetStoricoElem");
+        }
+
         // ------------------------------------------------------------------ asset attachments (AllegatoElem)
 
         /// <summary>The attachments of an element, one table per kind (Doc, Img, Dwg).</summary>
