@@ -35,8 +35,8 @@ namespace MIGApp.Tests
         /// <summary>One value from an SQLite file; waits while the app is writing.</summary>
         static string Sql(string db, string sql) { return Run("sqlite3", "-cmd \".timeout 5000\" \"" + db + "\" \"" + sql.Replace("\"", "\\\"") + "\""); }
 
-        /// <summary>Fresh server data, a fresh app, mario logged in and synced, the order card's row opened.</summary>
-        static string OpenOrder(int row)
+        /// <summary>Fresh server data, a fresh app, mario logged in and synced.</summary>
+        static void Login()
         {
             Run("bash", "\"" + Path.Combine(Device.Root, "stubs", "MigServer", "run.sh") + "\"");
             Device.StartFresh();
@@ -50,6 +50,12 @@ namespace MIGApp.Tests
             var end = DateTime.Now.AddSeconds(60);
             while (Sql(DeviceDb, "SELECT DataOraSync FROM Opzioni") == "" && DateTime.Now < end) Thread.Sleep(200);
             Android.Host.WaitIdle();
+        }
+
+        /// <summary>Logged in, the order card's row opened.</summary>
+        static string OpenOrder(int row)
+        {
+            Login();
             Device.Act("click BtnHomeOdl");
             Device.WaitFor("ODL 2");
             Device.Act("tap lstviewMan " + row);
@@ -291,6 +297,17 @@ namespace MIGApp.Tests
             Assert.Contains("Vitodens 200-W", File.ReadAllText(saved[0]));
             Device.Act("click ../../fuori.dwg");
             Device.WaitFor("Invalid file name");
+        }
+
+        [Fact]
+        public void ReadingHistoryOfACounterComesFromTheServer()
+        {
+            Login();
+            Device.Act("click action_rcm");
+            Device.Act("click BtnHomeConta");
+            Device.WaitFor("ORE-FUNZ");
+            Device.Act("tap RecyclerELements 0");
+            Device.WaitFor("01/05/2025 10:00 | 15230 h");
         }
     }
 }
