@@ -23,6 +23,7 @@ namespace Android
   barcode <code>        show a code to the camera   file <path>       answer a file/photo picker (file - cancels)
   job <n>               run scheduled job n         notification      open the last notification
   sign                  sign the signature pads     screen            print the screen again
+  (<id> may be <list>/<n>/<id>: a view in row n of a list)
   quit";
 
         public static int Main(string[] args)
@@ -80,7 +81,7 @@ namespace Android
                 case "click": Host.Run(() => Click(a1 + (a2 != null ? " " + a2 : ""))); break;
                 case "pick": Host.Run(() => Pick(Find(a1), int.Parse(a2))); break;
                 case "tap": Host.Run(() => Tap(Find(a1), a2)); break;
-                case "back": Host.Run(() => { var d = Host.TopDialog; if (d != null) d.OnBackPressed(); else Host.Current?.OnBackPressed(); }); break;
+                case "back": Host.Run(Back); break;
                 case "hold": Host.Run(() => { var v = Find(a1); if (v is AdapterView av) av.LongTap(int.Parse(a2)); else ((AndroidX.RecyclerView.Widget.RecyclerView)v).LongTap(int.Parse(a2)); }); break;
                 case "menu":
                     if (a1 == null) return Host.Current == null ? null : "menu: " + string.Join(", ", ((Menu)(Host.Current.Menu ?? Host.Current.BuildMenu())).Items.Where(i => i.IsVisible).Select(i => Host.ResourceName("Id", i.ItemId) + " \"" + i.TitleFormatted + "\""));
@@ -111,6 +112,16 @@ namespace Android
             return note;
         }
 
+        /// <summary>The back key: to the top dialog, else to the screen's OnKeyDown and, when that
+        /// leaves it to the platform and the screen stays, to OnBackPressed.</summary>
+        static void Back()
+        {
+            var d = Host.TopDialog;
+            if (d != null) { d.OnBackPressed(); return; }
+            var a = Host.Current;
+            if (a != null && !a.OnKeyDown(Keycode.Back, new KeyEvent { Action = KeyEventActions.Down, KeyCode = Keycode.Back }) && !a.IsFinishing) a.OnBackPressed();
+        }
+
         static View Root()
         {
             var d = Host.TopDialog;
@@ -120,6 +131,10 @@ namespace Android
         /// <summary>A view of the top dialog, else of the current screen, by its id name.</summary>
         public static View Find(string idName)
         {
+            // <list>/<n>/<id>: a view of row n of a list.
+            var path = idName.Split('/');
+            if (path.Length == 3 && Find(path[0]) is AndroidX.RecyclerView.Widget.RecyclerView rv)
+                return rv.Holders()[int.Parse(path[1])].ItemView.FindViewById(Host.ResourceId("Id", path[2])) ?? throw new ArgumentException(path[2] + " is not in the row");
             int id = Host.ResourceId("Id", idName);
             if (id == 0) throw new ArgumentException("no id " + idName);
             var d = Host.TopDialog;
@@ -153,7 +168,10 @@ namespace Android
             if (Host.ResourceId("Id", what) != 0) v = Find(what);
             else v = (Root()?.Walk() ?? Enumerable.Empty<View>()).OfType<TextView>().FirstOrDefault(t => t.IsShown && string.Equals(t.Text, what, StringComparison.OrdinalIgnoreCase))
                 ?? throw new ArgumentException("nothing to click named " + what);
-            if (!v.PerformClick() && v is TextView) throw new ArgumentException(what + " does nothing");
+            // A tap on a text that does nothing itself reaches the row it is in.
+            var target = v;
+            while (target != null && !target.PerformClick()) target = target.Parent as View;
+            if (target == null && v is TextView) throw new ArgumentException(what + " does nothing");
         }
 
         /// <summary>The views of the open dialog, then of the screen.</summary>

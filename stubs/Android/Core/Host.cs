@@ -117,7 +117,7 @@ namespace Android
         /// <summary>Runs an action on the UI thread and waits for it.</summary>
         public static void Run(Action a)
         {
-            if (OnUiThread) { a(); return; }
+            if (OnUiThread || ui == null) { a(); return; }
             var done = new ManualResetEventSlim();
             Exception err = null;
             Post(() => { try { a(); } catch (Exception e) { err = e; } finally { done.Set(); } });
