@@ -22,7 +22,10 @@ namespace Android
   barcode <code>        show a code to the camera   file <path>       answer a file/photo picker (file - cancels)
   job <n>               run scheduled job n         notification      open the last notification
   sign                  sign the signature pads     screen            print the screen again
-  quit";
+  enter <id>            press the keyboard's action key on a field
+  hold <id> <n>         long-press row n of a list
+  quit
+(pick also sets a number picker to n; a check box or field without an id is #n, the n-th on the screen)";
 
         public static int Main(string[] args)
         {
@@ -75,10 +78,12 @@ namespace Android
                 case "screen": return null;
                 case "type": Host.Run(() => ((TextView)Find(a1)).Text = a2 ?? ""); break;
                 case "check": Host.Run(() => ((CompoundButton)Find(a1)).Toggle()); break;
+                case "enter": Host.Run(() => { var t = (TextView)Find(a1); t.OnEditorAction(t.ImeOptions != Android.Views.InputMethods.ImeAction.Unspecified ? t.ImeOptions : Android.Views.InputMethods.ImeAction.Done); }); break;
                 case "click": Host.Run(() => Click(a1 + (a2 != null ? " " + a2 : ""))); break;
                 case "pick": Host.Run(() => Pick(Find(a1), int.Parse(a2))); break;
                 case "tap": Host.Run(() => Tap(Find(a1), int.Parse(a2))); break;
-                case "back": Host.Run(() => { var d = Host.TopDialog; if (d != null) d.OnBackPressed(); else Host.Current?.OnBackPressed(); }); break;
+                case "hold": Host.Run(() => ((AdapterView)Find(a1)).LongTap(int.Parse(a2))); break;
+                case "back": Host.Run(() => { var d = Host.TopDialog; if (d != null) d.OnBackPressed(); else Host.Current?.OnKeyDown(Keycode.Back, new KeyEvent { KeyCode = Keycode.Back }); }); break;
                 case "menu":
                     if (a1 == null) return Host.Current == null ? null : "menu: " + string.Join(", ", ((Menu)Host.Current.BuildMenu()).Items.Where(i => i.IsVisible).Select(i => Host.ResourceName("Id", i.ItemId) + " \"" + i.TitleFormatted + "\""));
                     Host.Run(() =>
@@ -92,7 +97,13 @@ namespace Android
                 case "nfc": if (!Android.Nfc.NfcAdapter.Present(line.Substring(4))) note = "(no screen is reading NFC tags)"; break;
                 case "uhf": Com.Handheld.UHF.UhfManager.Present(a1); break;
                 case "barcode": if (!ZXing.Mobile.MobileBarcodeScanner.Present(line.Substring(8))) note = "(the camera is not scanning)"; break;
-                case "file": if (!Activity.DeliverPick(a1 == "-" ? null : Path.GetFullPath(line.Substring(5)))) note = "(no picker is open)"; break;
+                case "file":
+                    // A photo capture that waits takes the file first, else a picker opened for a result.
+                    string path = a1 == "-" ? null : Path.GetFullPath(line.Substring(5));
+                    bool taken = false;
+                    Host.Run(() => taken = Xamarin.Essentials.MediaPicker.Deliver(path));
+                    if (!taken && !Activity.DeliverPick(path)) note = "(no picker is open)";
+                    break;
                 case "sign": Host.Run(() => { foreach (var p in Root().Walk().OfType<Xamarin.Controls.SignaturePadView>()) p.Sign(); }); break;
                 case "job": if (!Android.App.Job.JobScheduler.RunJob(int.Parse(a1))) note = "(no such job)"; break;
                 case "notification":
@@ -115,11 +126,18 @@ namespace Android
         /// <summary>A view of the top dialog, else of the current screen, by its id name.</summary>
         public static View Find(string idName)
         {
+            if (idName.StartsWith("#")) return Unnamed().ElementAtOrDefault(int.Parse(idName.Substring(1))) ?? throw new ArgumentException(idName + " is not on the screen");
             int id = Host.ResourceId("Id", idName);
             if (id == 0) throw new ArgumentException("no id " + idName);
             var d = Host.TopDialog;
             var v = d?.FindViewById(id) ?? Host.Current?.FindViewById(id);
             return v ?? throw new ArgumentException(idName + " is not on the screen");
+        }
+
+        /// <summary>The shown check boxes and fields that have no id name, in screen order.</summary>
+        static List<View> Unnamed()
+        {
+            return (Root()?.Walk() ?? Enumerable.Empty<View>()).Where(v => (v is CompoundButton || v is EditText) && v.IsShown && (v.Id <= 0 || Host.ResourceName("Id", v.Id) == null)).ToList();
         }
 
         static void Click(string what)
@@ -155,6 +173,7 @@ namespace Android
         {
             if (v is AutoCompleteTextView ac) ac.Pick(n);
             else if (v is AdapterView av) av.Select(n);
+            else if (v is NumberPicker np) np.Value = n;
             else Tap(v, n);
         }
 
@@ -213,6 +232,7 @@ namespace Android
         {
             if (v == null || v.Visibility != ViewStates.Visible) return;
             var name = v.Id > 0 ? Host.ResourceName("Id", v.Id) : null;
+            if (name == null && (v is CompoundButton || v is EditText) && Unnamed().IndexOf(v) is int k && k >= 0) name = "#" + k;
             bool show = name != null || (v is TextView t && !string.IsNullOrEmpty(t.Text));
             if (show) sb.AppendLine(indent + (name != null ? "[" + name + "] " : "") + v.Describe() + (v.Enabled ? "" : " (disabled)"));
             string inner = show ? indent + "  " : indent;

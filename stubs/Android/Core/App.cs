@@ -145,7 +145,8 @@ namespace Android.App
         public virtual bool OnPrepareOptionsMenu(IMenu menu) { return true; }
         public virtual bool OnOptionsItemSelected(IMenuItem item) { return false; }
         public virtual void OnBackPressed() { Finish(); }
-        public virtual bool OnKeyDown(Keycode keyCode, KeyEvent e) { return false; }
+        // The back key goes to OnKeyDown first; left to the base, it is the back press.
+        public virtual bool OnKeyDown(Keycode keyCode, KeyEvent e) { if (keyCode != Keycode.Back) return false; OnBackPressed(); return true; }
         public virtual void OnWindowFocusChanged(bool hasFocus) { }
         public virtual void OnConfigurationChanged(Android.Content.Res.Configuration newConfig) { }
 

@@ -36,11 +36,22 @@ namespace Java.Lang
         public override string ToString() { return BooleanValue ? "true" : "false"; }
     }
 
-    public class Integer : Object
+    public class Integer : Object, IConvertible
     {
         public Integer(int value) { IntValue = value; }
         public int IntValue { get; }
         public override string ToString() { return IntValue.ToString(); }
+        // As Java.Lang.Number in Xamarin.Android: Convert.ToInt32(view.Tag) and the like read it.
+        IConvertible V { get { return IntValue; } }
+        public TypeCode GetTypeCode() { return TypeCode.Int32; }
+        public bool ToBoolean(IFormatProvider p) { return V.ToBoolean(p); } public byte ToByte(IFormatProvider p) { return V.ToByte(p); }
+        public char ToChar(IFormatProvider p) { return V.ToChar(p); } public DateTime ToDateTime(IFormatProvider p) { return V.ToDateTime(p); }
+        public decimal ToDecimal(IFormatProvider p) { return V.ToDecimal(p); } public double ToDouble(IFormatProvider p) { return V.ToDouble(p); }
+        public short ToInt16(IFormatProvider p) { return V.ToInt16(p); } public int ToInt32(IFormatProvider p) { return IntValue; }
+        public long ToInt64(IFormatProvider p) { return IntValue; } public sbyte ToSByte(IFormatProvider p) { return V.ToSByte(p); }
+        public float ToSingle(IFormatProvider p) { return IntValue; } public string ToString(IFormatProvider p) { return V.ToString(p); }
+        public object ToType(Type t, IFormatProvider p) { return V.ToType(t, p); } public ushort ToUInt16(IFormatProvider p) { return V.ToUInt16(p); }
+        public uint ToUInt32(IFormatProvider p) { return V.ToUInt32(p); } public ulong ToUInt64(IFormatProvider p) { return V.ToUInt64(p); }
     }
 
     public class Exception : System.Exception

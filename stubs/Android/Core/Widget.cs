@@ -66,7 +66,8 @@ namespace Android.Widget
         public Android.Text.Method.ITransformationMethod TransformationMethod { get; set; }
         public int LineCount { get { return text.Split('\n').Length; } }
         public int CompoundDrawablePadding { get; set; }
-        public int CurrentTextColor { get { return 0; } }
+        public int CurrentTextColor { get { return textColor; } }
+        int textColor = Android.Graphics.Color.Black;
         public void SetCompoundDrawablesRelativeWithIntrinsicBounds(Android.Graphics.Drawables.Drawable s, Android.Graphics.Drawables.Drawable t, Android.Graphics.Drawables.Drawable e, Android.Graphics.Drawables.Drawable b) { }
         public void SetCompoundDrawablesRelativeWithIntrinsicBounds(int s, int t, int e, int b) { }
         public void SetRawInputType(Android.Text.InputTypes t) { }
@@ -82,7 +83,7 @@ namespace Android.Widget
         public void RemoveTextChangedListener(Android.Text.ITextWatcher w) { watchers.Remove(w); }
         public void SetText(string s, BufferType type) { Text = s; }
         public void SetText(int resId) { Text = Host.GetString(resId); }
-        public void SetTextColor(Android.Graphics.Color c) { }
+        public void SetTextColor(Android.Graphics.Color c) { textColor = c; }
         public void SetTextColor(Android.Content.Res.ColorStateList c) { }
         public void SetTextSize(ComplexUnitType unit, float size) { TextSize = size; }
         public void SetTypeface(Android.Graphics.Typeface tf, Android.Graphics.TypefaceStyle style) { }
@@ -375,9 +376,16 @@ namespace Android.Widget
         public virtual void Tap(int position)
         {
             var row = AdapterItems?.GetView(position, null, this);
+            // A row with its own click handler takes the touch, as on a device.
+            if (row != null && row.HasOnClickListeners) { row.PerformClick(); return; }
             ItemClick?.Invoke(this, new ItemClickEventArgs(this, row, position, position));
         }
-        public void LongTap(int position) { ItemLongClick?.Invoke(this, new ItemLongClickEventArgs(true, this, null, position, position)); }
+        public void LongTap(int position)
+        {
+            var row = AdapterItems?.GetView(position, null, this);
+            if (row != null && row.PerformLongClick()) return;
+            ItemLongClick?.Invoke(this, new ItemLongClickEventArgs(true, this, row, position, position));
+        }
         public IEnumerable<string> Rows()
         {
             if (AdapterItems == null) yield break;

@@ -304,6 +304,8 @@ namespace AndroidX.RecyclerView.Widget
         public void SetItemAnimator(ItemAnimator a) { }
         public int GetChildAdapterPosition(View child) { var h = Holders().FindIndex(x => x.ItemView.Walk().Any(v => v == child)); return h; }
 
+        readonly List<Tuple<ViewHolder, int>> made = new List<Tuple<ViewHolder, int>>();
+
         /// <summary>The rows as the adapter makes them now: one holder per position.</summary>
         public List<ViewHolder> Holders()
         {
@@ -311,7 +313,11 @@ namespace AndroidX.RecyclerView.Widget
             if (adapter == null) return l;
             for (int i = 0; i < adapter.ItemCount; i++)
             {
-                var h = adapter.OnCreateViewHolder(this, adapter.GetItemViewType(i));
+                // A row once made stays and is bound again, as on a device (so a handler of the
+                // row finds it with GetChildAdapterPosition).
+                int type = adapter.GetItemViewType(i);
+                var h = i < made.Count && made[i].Item1.owner == adapter && made[i].Item2 == type ? made[i].Item1 : adapter.OnCreateViewHolder(this, type);
+                if (i < made.Count) made[i] = Tuple.Create(h, type); else made.Add(Tuple.Create(h, type));
                 h.position = i;
                 h.owner = adapter;
                 adapter.OnBindViewHolder(h, i);
