@@ -30,7 +30,7 @@ namespace migapp
         private bool Multiple;
         private int IdMan, IdStr, IdRitiro;
         private bool IsOdlSing;
-        private string CodTrasp;
+        private string CodTrasp, CodCER;
         private DataTable Dati;
         private SimpleHolderAdapter Adapter;
         private TextInputEditText EditFilter;
@@ -48,6 +48,7 @@ namespace migapp
             IsOdlSing = Intent.GetBooleanExtra("IsOdlSing", false);
             IdRitiro = Intent.GetIntExtra("IdRitiro", 0);
             CodTrasp = Intent.GetStringExtra("CodTrasp") ?? "";
+            CodCER = Intent.GetStringExtra("CER") ?? "";
 
             RecyclerView Recycler = FindViewById<RecyclerView>(Resource.Id.RecyclerELements);
             Recycler.SetLayoutManager(new LinearLayoutManager(this));
@@ -104,7 +105,7 @@ namespace migapp
                     for (int i = 0; i < Dati.Rows.Count; i++)
                     {
                         DataRow r = Dati.Rows[i];
-                        string third = Type == Global.Archive.RIF_ContenitoriWListaPres ? Str(r, "Matricola") : Type == Global.Archive.ODLLavori ? Str(r, "Componente") : "";
+                        string third = Type == Global.Archive.RIF_ContenitoriWListaPres || Type == Global.Archive.RIF_ContenitCarichi ? Str(r, "Matricola") : Type == Global.Archive.ODLLavori ? Str(r, "Componente") : "";
                         // ID is the row index, so the selection maps back to Dati.
                         items.Add(new SimpleData { ID = i, First = Str(r, "Codice"), Second = Str(r, "Descrizione"), Third = third });
                     }
@@ -136,6 +137,9 @@ namespace migapp
                     return Global.GlobalService.GetCERs(Settings.Database, Settings.Username, Settings.Password, 0, filtro, ref err, "", Presenti("Ritiri_CER", "CodCer"));
                 case Global.Archive.RIF_ContenitoriWListaPres:
                     return Global.GlobalService.GetContenitori(Settings.Database, Settings.Username, Settings.Password, 0, filtro, ref err, Presenti("Ritiri_CONT", "Matricola"));
+                case Global.Archive.RIF_ContenitCarichi:
+                    // The containers that hold the CER code of a load (extra "CER").
+                    return Global.GlobalService.GetContenitoriCarichi(Settings.Database, Settings.Username, Settings.Password, 0, filtro, ref err, CodCER);
                 case Global.Archive.RIF_Targa:
                 case Global.Archive.RIF_Targa2:
                 case Global.Archive.RIF_Autista:
@@ -176,7 +180,7 @@ namespace migapp
                 data.PutExtra("Descrizione", Strs(sel, "Descrizione"));
                 if (Type == Global.Archive.RIF_CERWListaPres)
                     data.PutExtra("IdCer", ids);
-                else if (Type == Global.Archive.RIF_ContenitoriWListaPres)
+                else if (Type == Global.Archive.RIF_ContenitoriWListaPres || Type == Global.Archive.RIF_ContenitCarichi)
                 {
                     data.PutExtra("Matricola", Strs(sel, "Matricola"));
                     data.PutExtra("Qta", Strs(sel, "Qta"));

@@ -232,7 +232,7 @@ namespace migapp
             var dataProg = (dd["DataProg"].ToString() == "") ? "" : Global.SqlToDateTime(dd["DataProg"].ToString() + " " + dd["OraProg"].ToString()).ToString("g");
             var dataChiu = (dd["DataChiu"].ToString() == "") ? "" : Global.SqlToDateTime(dd["DataChiu"].ToString() + " " + dd["OraChiu"].ToString()).ToString("g");
             var dataInvio = (dd["DataInvio"].ToString() == "") ? "" : Global.SqlToDateTime(dd["DataInvio"].ToString() + " " + dd["OraInvio"].ToString()).ToString("g");
-            var dataRitiro = (dd["DataRitiro"].ToString() == "") ? "" : Global.SqlToDateTime(dd["DataRitiro"].ToString() + " " + dd["DataRitiro"].ToString()).ToString("g");
+            var dataRitiro = (dd["DataRitiro"].ToString() == "") ? "" : Global.SqlToDateTime(dd["DataRitiro"].ToString() + " " + dd["OraRitiro"].ToString()).ToString("g");
             var CodTrasp = dd["CodTrasp"].ToString();
             var CodInter = dd["CodInter"].ToString();
             var CodDest = dd["CodDest"].ToString();

@@ -524,11 +524,12 @@ namespace migapp
         }
 
         /// <summary>
-        /// Pictograms/photos of the request: F_Escludi 0 the present set, 1 the absent set.
+        /// Pictograms/photos of the request: F_Escludi 0 the present set, 1 the absent set, in the
+        /// order they were stored (the galleries append new ones, the viewer opens by position).
         /// </summary>
         public static DataSet GetPITT_Ritiri(int IdRitiro, int F_Escludi, DBManager dbmgr)
         {
-            return ParamFill(dbmgr, new DataSet(), "Result", "SELECT NomeFile, FileBinary FROM Ritiri_PITT WHERE IdRichRitiro=@p0 AND F_Escludi=@p1", IdRitiro, F_Escludi);
+            return ParamFill(dbmgr, new DataSet(), "Result", "SELECT NomeFile, FileBinary FROM Ritiri_PITT WHERE IdRichRitiro=@p0 AND F_Escludi=@p1 ORDER BY rowid", IdRitiro, F_Escludi);
         }
 
         public static int GetQtaPitPres(int IdRitiro)
@@ -545,14 +546,18 @@ namespace migapp
 
         /// <summary>
         /// Stores a JPEG as Base64 (the form AllSync and the galleries read). The unique index on
-        /// (IdRichRitiro, F_Escludi, FileBinary) refuses the same image twice; Item2 is then the
-        /// SQLite message.
+        /// (IdRichRitiro, F_Escludi, FileBinary) refuses the same image twice; Item2 then says
+        /// "constraint violation", which ChangeRitiro looks for, else it is the SQLite message.
         /// </summary>
         public static Tuple<bool, string> AddPittogramma(int IdRitiro, int F_Escludi, byte[] array, string name, DBManager dbmgr)
         {
             string b64_string = Android.Util.Base64.EncodeToString(array, Android.Util.Base64Flags.Default);
             ParamExecute(dbmgr, "INSERT INTO Ritiri_PITT (IdRichRitiro, NomeFile, FileBinary, F_Escludi) VALUES (@p0, @p1, @p2, @p3)", IdRitiro, name ?? "", b64_string, F_Escludi);
-            return dbmgr.HasError ? new Tuple<bool, string>(false, ParamErrorMessage) : new Tuple<bool, string>(true, "");
+            if (dbmgr.HasError)
+            {
+                return new Tuple<bool, string>(false, (ParamErrorCode == 19 ? "constraint violation: " : "") + ParamErrorMessage);
+            }
+            return new Tuple<bool, string>(true, "");
         }
 
         /// <summary>
@@ -842,6 +847,13 @@ namespace migapp
         [ThreadStatic]
         private static string ParamErrorMessage;
 
+        /// <summary>
+        /// The SQLite result code of the last failure (19 = SQLITE_CONSTRAINT), 0 when it was not
+        /// an SQLite error.
+        /// </summary>
+        [ThreadStatic]
+        private static int ParamErrorCode;
+
         private static T ParamRun<T>(DBManager dbmgr, string query, object[] values, Func<SqliteCommand, T> run)
         {
             try
@@ -867,6 +879,7 @@ namespace migapp
             catch (Exception ex)
             {
                 ParamErrorMessage = ex.Message;
+                ParamErrorCode = ex is SqliteException ? ((SqliteException)ex).SqliteErrorCode : 0;
                 dbmgr.HasError = true;
                 return default(T);
             }

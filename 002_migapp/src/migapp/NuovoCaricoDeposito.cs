@@ -17,15 +17,19 @@ using migapp.Helpers;
 namespace migapp
 {
     /// <summary>
-    /// Loads of waste into a deposit: each new load (CER code, deposit, quantity, note) is kept in
-    /// the local Carichi table and listed; the upload sends Carichi and Carichi_CONT to the server
-    /// and then empties them, as RdA does for the warehouse movements.
+    /// Loads of waste into a deposit: each new load (CER code, the containers that hold it, deposit,
+    /// quantity, note) is kept in the local Carichi and Carichi_CONT tables and listed; the upload
+    /// sends Carichi and Carichi_CONT to the server and then empties them, as RdA does for the
+    /// warehouse movements.
     /// </summary>
     [Activity(Label = "MIGApp", Icon = "@drawable/Icon", Theme = "@style/MIGTheme", WindowSoftInputMode = SoftInput.AdjustPan, ConfigurationChanges = Android.Content.PM.ConfigChanges.Orientation | Android.Content.PM.ConfigChanges.ScreenSize)]
     public class NuovoCaricoDeposito : InitActivity
     {
         private CarichiListAdapter ListAdapter;
-        private TextInputEditText TxtCodCER, TxtCodDEP, TxtQta, TxtNota;
+        private TextInputEditText TxtCodCER, TxtCont, TxtCodDEP, TxtQta, TxtNota;
+        // The containers picked for the load (ids and quantities, in step).
+        private int[] ContIds = new int[0];
+        private string[] ContQta = new string[0];
 
         protected override void OnCreate(Bundle savedInstanceState)
         {
@@ -39,12 +43,21 @@ namespace migapp
             Recycler.SetAdapter(ListAdapter);
 
             TxtCodCER = FindViewById<TextInputEditText>(Resource.Id.TxtCodCER);
+            TxtCont = FindViewById<TextInputEditText>(Resource.Id.TxtContCarico);
             TxtCodDEP = FindViewById<TextInputEditText>(Resource.Id.TxtCodDEP);
             TxtQta = FindViewById<TextInputEditText>(Resource.Id.TxtQta);
             TxtNota = FindViewById<TextInputEditText>(Resource.Id.TxtNota);
             // The codes are picked from the server archives; the request code is the archive type.
             TxtCodCER.Click += delegate { OpenArchiv(Global.Archive.RIF_CER); };
             TxtCodDEP.Click += delegate { OpenArchiv(Global.Archive.RIF_Depositi); };
+            // The containers are those of the chosen CER code.
+            TxtCont.Click += delegate
+            {
+                if (((TextView)TxtCodCER).Text == "")
+                    Global.PopDialog(this, GetString(Resource.String.GenericFieldError), true);
+                else
+                    OpenArchiv(Global.Archive.RIF_ContenitCarichi);
+            };
             FindViewById<View>(Resource.Id.btnSalvaNewMov).Click += delegate { Salva(); };
             FindViewById<View>(Resource.Id.BtnUploadMov).Click += delegate { Upload(); };
 
@@ -85,6 +98,8 @@ namespace migapp
                     }
                     Intent intent = new Intent(this, typeof(ArchivList));
                     intent.PutExtra("Type", (int)type);
+                    intent.PutExtra("CER", ((TextView)TxtCodCER).Text);
+                    intent.PutExtra("Multiple", type == Global.Archive.RIF_ContenitCarichi);
                     StartActivityForResult(intent, (int)type);
                 });
             })).Start();
@@ -96,9 +111,21 @@ namespace migapp
             if (data == null || resultCode != Result.Ok)
                 return;
             if (requestCode == (int)Global.Archive.RIF_CER)
+            {
                 TxtCodCER.Text = data.GetStringExtra("Codice");
+                SetCont(new int[0], new string[0], new string[0]);
+            }
+            else if (requestCode == (int)Global.Archive.RIF_ContenitCarichi)
+                SetCont(data.GetIntArrayExtra("Id"), data.GetStringArrayExtra("Matricola"), data.GetStringArrayExtra("Qta"));
             else if (requestCode == (int)Global.Archive.RIF_Depositi)
                 TxtCodDEP.Text = data.GetStringExtra("Codice");
+        }
+
+        private void SetCont(int[] ids, string[] matricole, string[] qta)
+        {
+            ContIds = ids;
+            ContQta = qta;
+            TxtCont.Text = string.Join(", ", matricole);
         }
 
         private void Salva()
@@ -112,26 +139,40 @@ namespace migapp
                 return;
             }
 
+            Global.Gdbmgr.BeginTrans();
             try
             {
                 using (DbCommand cmd = Global.Gdbmgr.Connection.CreateCommand())
                 {
-                    cmd.CommandText = "INSERT INTO Carichi (Data, CodCER, CodDEP, Qta, Note) VALUES (@Data, @CodCER, @CodDEP, @Qta, @Note)";
+                    cmd.Transaction = Global.Gdbmgr.Transaction;
+                    cmd.CommandText = "INSERT INTO Carichi (Data, CodCER, CodDEP, Qta, Note) VALUES (@Data, @CodCER, @CodDEP, @Qta, @Note); SELECT last_insert_rowid()";
                     AddParam(cmd, "@Data", Global.DateTimeToSql(DateTime.Now));
                     AddParam(cmd, "@CodCER", cer);
                     AddParam(cmd, "@CodDEP", dep);
                     AddParam(cmd, "@Qta", qta);
                     AddParam(cmd, "@Note", ((TextView)TxtNota).Text);
-                    cmd.ExecuteNonQuery();
+                    long idCarico = Convert.ToInt64(cmd.ExecuteScalar());
+                    for (int i = 0; i < ContIds.Length; i++)
+                    {
+                        cmd.Parameters.Clear();
+                        cmd.CommandText = "INSERT INTO Carichi_CONT (Id, IdCarico, Qta) VALUES (@Id, @IdCarico, @Qta)";
+                        AddParam(cmd, "@Id", ContIds[i]);
+                        AddParam(cmd, "@IdCarico", idCarico);
+                        AddParam(cmd, "@Qta", double.Parse(ContQta[i] == "" ? "0" : ContQta[i].Replace(',', '.'), CultureInfo.InvariantCulture));
+                        cmd.ExecuteNonQuery();
+                    }
                 }
+                Global.Gdbmgr.CommitTrans();
             }
             catch (Exception ex)
             {
+                Global.Gdbmgr.RollbackTrans();
                 Global.PopDialog(this, "Error InsertCarico - " + ex.Message, true);
                 return;
             }
 
             TxtCodCER.Text = "";
+            SetCont(new int[0], new string[0], new string[0]);
             TxtCodDEP.Text = "";
             TxtQta.Text = "";
             TxtNota.Text = "";

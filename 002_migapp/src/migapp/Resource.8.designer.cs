@@ -1315,6 +1315,9 @@ namespace migapp {
 			// aapt resource value: 0x7f0801ba
 			public const int BtnAllegati = 2131231162;
 			
+			// aapt resource value: 0x7f080400
+			public const int TxtContCarico = 2131231744;
+			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
 			}
