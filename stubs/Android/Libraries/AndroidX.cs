@@ -311,6 +311,8 @@ namespace AndroidX.RecyclerView.Widget
         /// <summary>Long-presses row n: the first of its views that takes a long click.</summary>
         public void LongTap(int n) { if (!Holders()[n].ItemView.Walk().Any(v => v.PerformLongClick())) throw new ArgumentException("the row takes no long press"); }
 
+        readonly List<Tuple<ViewHolder, int>> made = new List<Tuple<ViewHolder, int>>();
+
         /// <summary>The rows as the adapter makes them now: one holder per position.</summary>
         public List<ViewHolder> Holders()
         {
@@ -318,7 +320,11 @@ namespace AndroidX.RecyclerView.Widget
             if (adapter == null) return l;
             for (int i = 0; i < adapter.ItemCount; i++)
             {
-                var h = adapter.OnCreateViewHolder(this, adapter.GetItemViewType(i));
+                // A row once made stays and is bound again, as on a device (so a handler of the
+                // row finds it with GetChildAdapterPosition).
+                int type = adapter.GetItemViewType(i);
+                var h = i < made.Count && made[i].Item1.owner == adapter && made[i].Item2 == type ? made[i].Item1 : adapter.OnCreateViewHolder(this, type);
+                if (i < made.Count) made[i] = Tuple.Create(h, type); else made.Add(Tuple.Create(h, type));
                 h.position = i;
                 h.owner = adapter;
                 adapter.OnBindViewHolder(h, i);
