@@ -99,6 +99,10 @@ namespace migapp
             posTipOp = pages.Count;
             pages.Add(new ChaMan_TipOp(idman, F_stato, idstr, CodMan, CanEditMan, Load));
             titles.Add(GetString(Resource.String.TipOp));
+            pages.Add(new ChaMan_Ricambi(idman, F_stato, CanEditMan));
+            titles.Add(GetString(Resource.String.Ricam));
+            pages.Add(new ChaMan_Regis(idman));
+            titles.Add(GetString(Resource.String.Misure));
 
             tabLayout = FindViewById<TabLayout>(Resource.Id.tabLayout);
             ViewPager2 viewPager = FindViewById<ViewPager2>(Resource.Id.viewPager);
