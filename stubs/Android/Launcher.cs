@@ -78,7 +78,7 @@ namespace Android
             {
                 case "help": return Help;
                 case "screen": return null;
-                case "type": Host.Run(() => { var v = Find(a1); v.RequestFocus(); if (v is SearchView sv) sv.SetQuery(a2 ?? "", false); else ((TextView)v).Text = a2 ?? ""; }); break;
+                case "type": Host.Run(() => { var v = Find(a1); if (!v.Enabled) throw new InvalidOperationException(a1 + " is disabled"); v.RequestFocus(); if (v is SearchView sv) sv.SetQuery(a2 ?? "", false); else ((TextView)v).Text = a2 ?? ""; }); break;
                 case "check": Host.Run(() => ((CompoundButton)Find(a1)).Toggle()); break;
                 case "enter": Host.Run(() => { var t = (TextView)Find(a1); t.OnEditorAction(t.ImeOptions != Android.Views.InputMethods.ImeAction.Unspecified ? t.ImeOptions : Android.Views.InputMethods.ImeAction.Done); }); break;
                 case "click": Host.Run(() => Click(a1 + (a2 != null ? " " + a2 : ""))); break;

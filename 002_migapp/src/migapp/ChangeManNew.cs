@@ -20,9 +20,9 @@ using migapp.Helpers;
 namespace migapp
 {
     /// <summary>
-    /// Work order screen: tabs with the details, the assets of a multi-asset order, the work steps
-    /// and the operation types (the ChaMan_* pages). The pages start the archive picker through
-    /// this activity, so the picked steps (code 5) and operation types (code 8) are added here;
+    /// Work order screen: tabs with the details, the assets of a multi-asset order, the work steps,
+    /// the operation types, the spare parts and the measures (the ChaMan_* pages). The pages start
+    /// the archive picker through this activity, so the picked steps (code 5) and operation types (code 8) are added here;
     /// the screen then restarts on the same tab, because the pages build their lists once.
     /// The next-state button (Global.GeneraNextBtn) and the menu change the order's state: on the
     /// server first, then in the local copy; a signature (SignDialog) or a note (NoteDialog) is
