@@ -40,16 +40,21 @@ namespace MIGApp.Tests
             Host.WaitIdle();
         }
 
-        static void Stop()
+        /// <summary>
+        /// Closes every screen and what the process keeps: a fresh install or restart is a new process,
+        /// but the tests keep this one (a login leaves Global.GOnline set, Microsoft.Data.Sqlite's pool
+        /// keeps the deleted MIGDB.db open).
+        /// </summary>
+        internal static void Stop()
         {
             if (!loaded) return;
             Host.Run(() => { foreach (var a in Host.Activities.ToList()) a.Finish(); });
             lock (Host.Toasts) Host.Toasts.Clear();
-            // A new install is a new process: nothing of the last run's may stay.
             if (migapp.Global.Gdbmgr != null) migapp.Global.Gdbmgr.CloseConnection();
             Microsoft.Data.Sqlite.SqliteConnection.ClearAllPools();
             migapp.Global.GPermessi = default(migapp.Global.Permessi);
             migapp.Global.GOnline = false;
+            migapp.Global.IsSyncPending = false;
         }
 
         public static string Act(string line)

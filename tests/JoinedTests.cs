@@ -1,52 +1,19 @@
 // Tests of the first-commit classes joined to the app's screens: the order screen's spare-parts
 // tab (RicambiListAdapter) and measures tab (RegisODLListAdapter); a disabled field takes no typing.
 using System;
-using System.Diagnostics;
-using System.IO;
-using System.Threading;
 using Xunit;
+using static MIGApp.Tests.ServerTests;
 
 namespace MIGApp.Tests
 {
     public class JoinedTests : IDisposable
     {
-        static string DeviceDb { get { return Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), "MIGDB.db"); } }
-
-        public void Dispose()
-        {
-            Android.Host.Run(() => { foreach (var a in Android.Host.Activities.ToArray()) a.Finish(); });
-            migapp.Global.Gdbmgr?.CloseConnection();
-            Microsoft.Data.Sqlite.SqliteConnection.ClearAllPools();
-            migapp.Global.GOnline = false;
-        }
-
-        static string Run(string file, string args)
-        {
-            var p = Process.Start(new ProcessStartInfo(file, args) { UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardError = true });
-            var err = p.StandardError.ReadToEndAsync();
-            string output = p.StandardOutput.ReadToEnd();
-            p.WaitForExit();
-            Assert.True(p.ExitCode == 0, file + " " + args + ":\n" + output + err.Result);
-            return output.Trim();
-        }
-
-        static string Sql(string db, string sql) { return Run("sqlite3", "-cmd \".timeout 5000\" \"" + db + "\" \"" + sql.Replace("\"", "\\\"") + "\""); }
+        public void Dispose() { Device.Stop(); }
 
         [Fact]
         public void OpenedOrderShowsItsPartsAndMeasuresAndSavesAPartQuantity()
         {
-            Run("bash", "\"" + Path.Combine(Device.Root, "stubs", "MigServer", "run.sh") + "\"");
-            Device.StartFresh();
-            Device.Act("type Ip 127.0.0.1");
-            Device.Act("click LoginBtn");
-            Device.WaitFor("choices: 0=DEMO");
-            Device.Act("type Username mario");
-            Device.Act("type Password mario123");
-            Device.Act("click LoginBtn");
-            Device.WaitFor("[SecondActivity]", 60000);
-            var end = DateTime.Now.AddSeconds(60);
-            while (Sql(DeviceDb, "SELECT DataOraSync FROM Opzioni") == "" && DateTime.Now < end) Thread.Sleep(200);
-            Android.Host.WaitIdle();
+            LoginAndSync();
             Device.Act("click BtnHomeOdl");
             Device.WaitFor("ODL 2");
             Device.Act("tap lstviewMan 0");

@@ -1,65 +1,14 @@
 // Tests of the maintenance home, the work lists, the asset search and the screens they open
 // (jobs J11-J14 of the analysis), with the replacement MIG server holding the sample data.
 using System;
-using System.Diagnostics;
-using System.IO;
-using System.Threading;
 using Xunit;
+using static MIGApp.Tests.ServerTests;
 
 namespace MIGApp.Tests
 {
     public class ListsTests : IDisposable
     {
-        static readonly string ServerDb = (Environment.GetEnvironmentVariable("MIGSERVER_HOME") ?? "/tmp/migserver") + "/migserver.db";
-        static string DeviceDb { get { return Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), "MIGDB.db"); } }
-
-        /// <summary>As ServerTests: a fresh install must not see the last run's session or pooled database.</summary>
-        static void Forget()
-        {
-            if (migapp.Global.Gdbmgr != null)
-            {
-                Android.Host.Run(() => { foreach (var a in Android.Host.Activities.ToArray()) a.Finish(); });
-                migapp.Global.Gdbmgr.CloseConnection();
-            }
-            Microsoft.Data.Sqlite.SqliteConnection.ClearAllPools();
-            migapp.Global.GOnline = false;
-        }
-
-        public void Dispose() { Forget(); }
-
-        static string Run(string file, string args)
-        {
-            var p = Process.Start(new ProcessStartInfo(file, args) { UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardError = true });
-            var err = p.StandardError.ReadToEndAsync();
-            string output = p.StandardOutput.ReadToEnd();
-            p.WaitForExit();
-            Assert.True(p.ExitCode == 0, file + " " + args + ":\n" + output + err.Result);
-            return output.Trim();
-        }
-
-        static string Sql(string db, string sql) { return Run("sqlite3", "\"" + db + "\" \"" + sql.Replace("\"", "\\\"") + "\""); }
-
-        static void Server(string arg = "") { Run("bash", "\"" + Path.Combine(Device.Root, "stubs", "MigServer", "run.sh") + "\" " + arg); }
-
-        /// <summary>Fresh server data (changed by the given SQL), a fresh app, mario logged in and the first sync ended.</summary>
-        static string LoginAndSync(params string[] serverSql)
-        {
-            Server();
-            foreach (var s in serverSql) Sql(ServerDb, s);
-            Forget();
-            Device.StartFresh();
-            Device.Act("type Ip 127.0.0.1");
-            Device.Act("click LoginBtn");
-            Device.WaitFor("choices: 0=DEMO");
-            Device.Act("type Username mario");
-            Device.Act("type Password mario123");
-            Device.Act("click LoginBtn");
-            Device.WaitFor("[SecondActivity]", 60000);
-            var end = DateTime.Now.AddSeconds(60);
-            while (Sql(DeviceDb, "SELECT DataOraSync FROM Opzioni") == "" && DateTime.Now < end) Thread.Sleep(200);
-            Android.Host.WaitIdle();
-            return Device.Screen();
-        }
+        public void Dispose() { Device.Stop(); }
 
         static string Act(string line) { Device.Act(line); return Device.Screen(); }
 

@@ -9,7 +9,7 @@ namespace MIGApp.Tests
 {
     public class LoginTests : System.IDisposable
     {
-        public void Dispose() { Forget(); }
+        public void Dispose() { Device.Stop(); }
 
         static void Login(string user, string password)
         {
@@ -22,7 +22,6 @@ namespace MIGApp.Tests
         public void SavedCredentialsLogInAgainAtTheNextStart()
         {
             LoginAndSync();
-            Forget();
             Device.Restart();
             Assert.Contains("Mario Rossi", Device.WaitFor("[SecondActivity]", 60000));
         }
@@ -47,8 +46,8 @@ namespace MIGApp.Tests
         public void WithTheServerDownTheStoredUserLogsInOffline()
         {
             LoginAndSync();
-            Forget();
-            Run("bash", "\"" + Path.Combine(Device.Root, "stubs", "MigServer", "run.sh") + "\" stop");
+            Device.Stop();
+            Server("stop");
             Device.Restart();
             Assert.Contains("Mario Rossi", Device.WaitFor("[SecondActivity]", 60000));
             Assert.False(migapp.Global.GOnline);
@@ -107,7 +106,7 @@ namespace MIGApp.Tests
             LoginAndSync();
             Device.Act("menu infositi");
             Device.WaitFor("(toast) " + Host.GetString(migapp.Resource.String.SyncOk), 60000);
-            Run("bash", "\"" + Path.Combine(Device.Root, "stubs", "MigServer", "run.sh") + "\" stop");
+            Server("stop");
             Device.Act("menu infositi");
             Device.WaitFor(Host.GetString(migapp.Resource.String.NoConnection), 30000);
         }

@@ -2,60 +2,21 @@
 // their dialogs, the asset attachments) with the replacement MIG server, as mario opens an order
 // from the home page's order card.
 using System;
-using System.Diagnostics;
 using System.IO;
 using System.Threading;
 using Xunit;
+using static MIGApp.Tests.ServerTests;
 
 namespace MIGApp.Tests
 {
     public class OrdersTests : IDisposable
     {
-        static readonly string ServerDb = (Environment.GetEnvironmentVariable("MIGSERVER_HOME") ?? "/tmp/migserver") + "/migserver.db";
-        static string DeviceDb { get { return Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), "MIGDB.db"); } }
-
-        public void Dispose()
-        {
-            Android.Host.Run(() => { foreach (var a in Android.Host.Activities.ToArray()) a.Finish(); });
-            migapp.Global.Gdbmgr?.CloseConnection();
-            Microsoft.Data.Sqlite.SqliteConnection.ClearAllPools();
-            migapp.Global.GOnline = false;
-        }
-
-        static string Run(string file, string args)
-        {
-            var p = Process.Start(new ProcessStartInfo(file, args) { UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardError = true });
-            var err = p.StandardError.ReadToEndAsync();
-            string output = p.StandardOutput.ReadToEnd();
-            p.WaitForExit();
-            Assert.True(p.ExitCode == 0, file + " " + args + ":\n" + output + err.Result);
-            return output.Trim();
-        }
-
-        /// <summary>One value from an SQLite file; waits while the app is writing.</summary>
-        static string Sql(string db, string sql) { return Run("sqlite3", "-cmd \".timeout 5000\" \"" + db + "\" \"" + sql.Replace("\"", "\\\"") + "\""); }
-
-        /// <summary>Fresh server data, a fresh app, mario logged in and synced.</summary>
-        static void Login()
-        {
-            Run("bash", "\"" + Path.Combine(Device.Root, "stubs", "MigServer", "run.sh") + "\"");
-            Device.StartFresh();
-            Device.Act("type Ip 127.0.0.1");
-            Device.Act("click LoginBtn");
-            Device.WaitFor("choices: 0=DEMO");
-            Device.Act("type Username mario");
-            Device.Act("type Password mario123");
-            Device.Act("click LoginBtn");
-            Device.WaitFor("[SecondActivity]", 60000);
-            var end = DateTime.Now.AddSeconds(60);
-            while (Sql(DeviceDb, "SELECT DataOraSync FROM Opzioni") == "" && DateTime.Now < end) Thread.Sleep(200);
-            Android.Host.WaitIdle();
-        }
+        public void Dispose() { Device.Stop(); }
 
         /// <summary>Logged in, the order card's row opened.</summary>
         static string OpenOrder(int row)
         {
-            Login();
+            LoginAndSync();
             Device.Act("click BtnHomeOdl");
             Device.WaitFor("ODL 2");
             Device.Act("tap lstviewMan " + row);
@@ -305,7 +266,7 @@ namespace MIGApp.Tests
         [Fact]
         public void ReadingHistoryOfACounterComesFromTheServer()
         {
-            Login();
+            LoginAndSync();
             Device.Act("click action_rcm");
             Device.Act("click BtnHomeConta");
             Device.WaitFor("ORE-FUNZ");

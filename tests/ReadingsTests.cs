@@ -2,57 +2,21 @@
 // measures and counters entered on RegMisure and sent to the replacement server (SetRegis at
 // once, SyncRegis for those kept offline), and the reading history (MisuContatFragment).
 using System;
-using System.Diagnostics;
-using System.IO;
 using System.Threading;
 using Android;
 using Xunit;
+using static MIGApp.Tests.ServerTests;
 
 namespace MIGApp.Tests
 {
     public class ReadingsTests : IDisposable
     {
-        static readonly string ServerDb = (Environment.GetEnvironmentVariable("MIGSERVER_HOME") ?? "/tmp/migserver") + "/migserver.db";
-        static string DeviceDb { get { return Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), "MIGDB.db"); } }
-
-        public void Dispose()
-        {
-            Host.Run(() => { foreach (var a in Host.Activities.ToArray()) a.Finish(); });
-            if (migapp.Global.Gdbmgr != null) migapp.Global.Gdbmgr.CloseConnection();
-            Microsoft.Data.Sqlite.SqliteConnection.ClearAllPools();
-            migapp.Global.GOnline = false;
-        }
-
-        static string Run(params string[] args)
-        {
-            var p = Process.Start(new ProcessStartInfo(args[0], string.Join(" ", args, 1, args.Length - 1)) { UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardError = true });
-            var err = p.StandardError.ReadToEndAsync();
-            string output = p.StandardOutput.ReadToEnd();
-            p.WaitForExit();
-            Assert.True(p.ExitCode == 0, string.Join(" ", args) + ":\n" + output + err.Result);
-            return output.Trim();
-        }
-
-        static string Sql(string db, string sql) { return Run("sqlite3", "\"" + db + "\"", "\"" + sql.Replace("\"", "\\\"") + "\""); }
-
-        /// <summary>The server with fresh sample data (or stopped).</summary>
-        static void Server(bool start = true) { Run("bash", "\"" + Path.Combine(Device.Root, "stubs", "MigServer", "run.sh") + "\"", start ? "" : "stop"); }
+        public void Dispose() { Device.Stop(); }
 
         /// <summary>A fresh app, mario logged in and the first sync done; the readings page shown.</summary>
-        static void LoginAndSync()
+        static void LoginToReadings()
         {
-            Server();
-            Device.StartFresh();
-            Device.Act("type Ip 127.0.0.1");
-            Device.Act("click LoginBtn");
-            Device.WaitFor("choices: 0=DEMO");
-            Device.Act("type Username mario");
-            Device.Act("type Password mario123");
-            Device.Act("click LoginBtn");
-            Device.WaitFor("[SecondActivity]", 60000);
-            var end = DateTime.Now.AddSeconds(60);
-            while (Sql(DeviceDb, "SELECT DataOraSync FROM Opzioni") == "" && DateTime.Now < end) Thread.Sleep(200);
-            Host.WaitIdle();
+            LoginAndSync();
             Device.Act("click action_rcm");
         }
 
@@ -68,7 +32,7 @@ namespace MIGApp.Tests
         [Fact]
         public void MeasureEnteredOnlineIsSentAtOnceAndShownInItsHistory()
         {
-            LoginAndSync();
+            LoginToReadings();
             Assert.Contains("0: TEMP-MAND", Open("BtnHomeMisu"));
             Device.Act("tap RecyclerELements 0");
             Device.Act("type txtValMis 65,5");
@@ -83,7 +47,7 @@ namespace MIGApp.Tests
         [Fact]
         public void CounterHistoryShowsTheReadingsOnTheServer()
         {
-            LoginAndSync();
+            LoginToReadings();
             var s = Open("BtnHomeConta");
             Assert.Contains("ORE-FUNZ", s);
             Assert.DoesNotContain("TEMP-MAND", s);
@@ -96,8 +60,8 @@ namespace MIGApp.Tests
         [Fact]
         public void ReadingsTakenOfflineAreCountedAndSentOnTheNextOpening()
         {
-            LoginAndSync();
-            Server(false);
+            LoginToReadings();
+            Server("stop");
             Open("BtnHomeConta");
             Device.Act("tap RecyclerELements 0");
             Device.Act("type txtValMis 15500");
@@ -123,7 +87,7 @@ namespace MIGApp.Tests
         [Fact]
         public void MeasureOutOfRangeAsksAndAValueThatIsNoNumberIsRefused()
         {
-            LoginAndSync();
+            LoginToReadings();
             Open("BtnHomeMisu");
             Device.Act("tap RecyclerELements 0");
             Device.Act("type txtValMis 30");
@@ -140,7 +104,7 @@ namespace MIGApp.Tests
         [Fact]
         public void ServerRefusalOfAReadingShowsItsMessageAndKeepsNothing()
         {
-            LoginAndSync();
+            LoginToReadings();
             Open("BtnHomeMisu");
             Sql(ServerDb, "DELETE FROM Registrazioni WHERE Tipo=0 AND Id=1");
             Device.Act("tap RecyclerELements 0");

@@ -7,7 +7,7 @@ namespace MIGApp.Tests
 {
     public class ScanTests : System.IDisposable
     {
-        public void Dispose() { Forget(); }
+        public void Dispose() { Device.Stop(); }
 
         static void OpenTextSearchAndScan(string reader)
         {

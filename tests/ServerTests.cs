@@ -12,31 +12,15 @@ namespace MIGApp.Tests
 {
     public class ServerTests : IDisposable
     {
-        /// <summary>
-        /// A fresh install is a new process, but Device.StartFresh keeps this one: a login leaves
-        /// Global.GOnline set (MainActivity would ask "Cambiare servizio?") and Microsoft.Data.Sqlite's
-        /// pool keeps the deleted MIGDB.db open (the "fresh" app would see the earlier user's data).
-        /// </summary>
-        internal static void Forget()
-        {
-            if (migapp.Global.Gdbmgr != null)
-            {
-                Android.Host.Run(() => { foreach (var a in Android.Host.Activities.ToArray()) a.Finish(); });
-                migapp.Global.Gdbmgr.CloseConnection();
-            }
-            Microsoft.Data.Sqlite.SqliteConnection.ClearAllPools();
-            migapp.Global.GOnline = false;
-        }
-
-        public void Dispose() { Forget(); }
+        public void Dispose() { Device.Stop(); }
 
         internal static readonly string ServerDb = (Environment.GetEnvironmentVariable("MIGSERVER_HOME") ?? "/tmp/migserver") + "/migserver.db";
         internal static string DeviceDb { get { return Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), "MIGDB.db"); } }
 
-        /// <summary>Starts the server (or keeps the running one) with fresh sample data.</summary>
-        internal static void StartServer()
+        /// <summary>Starts the server (or keeps the running one) with fresh sample data, or stops it ("stop").</summary>
+        internal static void Server(string action = "")
         {
-            var r = Run("bash", "\"" + Path.Combine(Device.Root, "stubs", "MigServer", "run.sh") + "\"");
+            var r = Run("bash", "\"" + Path.Combine(Device.Root, "stubs", "MigServer", "run.sh") + "\" " + action);
             Assert.True(r.Item1 == 0, "run.sh failed:\n" + r.Item2);
         }
 
@@ -57,10 +41,11 @@ namespace MIGApp.Tests
             return r.Item2.Trim();
         }
 
-        internal static void Connect()
+        /// <summary>Fresh server data (changed by the given SQL), a fresh install, the login screen connected.</summary>
+        internal static void Connect(params string[] serverSql)
         {
-            StartServer();
-            Forget();
+            Server();
+            foreach (var s in serverSql) Sql(ServerDb, s);
             Device.StartFresh();
             Device.Act("type Ip 127.0.0.1");
             Device.Act("click LoginBtn");
@@ -68,9 +53,9 @@ namespace MIGApp.Tests
         }
 
         /// <summary>Logs in as mario and waits until the first sync has ended well (Opzioni.DataOraSync set).</summary>
-        internal static void LoginAndSync()
+        internal static string LoginAndSync(params string[] serverSql)
         {
-            Connect();
+            Connect(serverSql);
             Device.Act("type Username mario");
             Device.Act("type Password mario123");
             Device.Act("click LoginBtn");
@@ -79,6 +64,7 @@ namespace MIGApp.Tests
             while (Sql(DeviceDb, "SELECT DataOraSync FROM Opzioni") == "" && DateTime.Now < end) Thread.Sleep(200);
             Assert.NotEqual("", Sql(DeviceDb, "SELECT DataOraSync FROM Opzioni"));
             Android.Host.WaitIdle();
+            return Device.Screen();
         }
 
         [Fact]

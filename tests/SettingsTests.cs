@@ -2,55 +2,19 @@
 // the Telegram link from a caller app, the background sync job and the app's unhandled-error log,
 // with the replacement MIG server.
 using System;
-using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
 using Android;
 using Xunit;
+using static MIGApp.Tests.ServerTests;
 
 namespace MIGApp.Tests
 {
     public class SettingsTests : IDisposable
     {
-        static readonly string ServerDb = (Environment.GetEnvironmentVariable("MIGSERVER_HOME") ?? "/tmp/migserver") + "/migserver.db";
-        static string DeviceDb { get { return Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), "MIGDB.db"); } }
-
-        /// <summary>A fresh install is a new process: what the last one left in this one goes (see ServerTests).</summary>
-        public void Dispose()
-        {
-            if (migapp.Global.Gdbmgr != null)
-            {
-                Host.Run(() => { foreach (var a in Host.Activities.ToArray()) a.Finish(); });
-                migapp.Global.Gdbmgr.CloseConnection();
-            }
-            Microsoft.Data.Sqlite.SqliteConnection.ClearAllPools();
-            migapp.Global.GOnline = false;
-            migapp.Global.IsSyncPending = false;
-        }
-
-        static Tuple<int, string> Run(string file, string args)
-        {
-            var p = Process.Start(new ProcessStartInfo(file, args) { UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardError = true });
-            var err = p.StandardError.ReadToEndAsync();
-            string output = p.StandardOutput.ReadToEnd();
-            p.WaitForExit();
-            return Tuple.Create(p.ExitCode, output + err.Result);
-        }
-
-        static string Sql(string db, string sql)
-        {
-            var r = Run("sqlite3", "-cmd \".timeout 5000\" \"" + db + "\" \"" + sql.Replace("\"", "\\\"") + "\"");
-            Assert.True(r.Item1 == 0, sql + ": " + r.Item2);
-            return r.Item2.Trim();
-        }
-
-        static void Server(string action = "")
-        {
-            var r = Run("bash", "\"" + Path.Combine(Device.Root, "stubs", "MigServer", "run.sh") + "\" " + action);
-            Assert.True(r.Item1 == 0, "run.sh failed:\n" + r.Item2);
-        }
+        public void Dispose() { Device.Stop(); }
 
         /// <summary>Waits until the screen has shown the text; returns all it showed meanwhile
         /// (toasts and notifications are shown once).</summary>
@@ -71,12 +35,8 @@ namespace MIGApp.Tests
         /// <summary>The login screen connected to the server (fresh sample data), on a fresh install.</summary>
         static void Connect()
         {
-            Server();
             lock (Android.App.NotificationManager.Posted) Android.App.NotificationManager.Posted.Clear();
-            Device.StartFresh();
-            Device.Act("type Ip 127.0.0.1");
-            Device.Act("click LoginBtn");
-            Device.WaitFor("choices: 0=DEMO | 1=OSPEDALE");
+            ServerTests.Connect();
         }
 
         /// <summary>Logs in as mario; returns the main screen once the first sync has shown its result.</summary>

@@ -2,60 +2,23 @@
 // server: the unsent-movements counter, the movements screen (add, update, delete, upload),
 // the stock lists, and the app's messages for empty fields, unknown parts and no connection.
 using System;
-using System.Diagnostics;
-using System.IO;
 using System.Threading;
 using Android;
 using Xunit;
+using static MIGApp.Tests.ServerTests;
 
 namespace MIGApp.Tests
 {
     public class WarehouseTests : IDisposable
     {
-        static readonly string ServerDb = (Environment.GetEnvironmentVariable("MIGSERVER_HOME") ?? "/tmp/migserver") + "/migserver.db";
-        static string DeviceDb { get { return Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), "MIGDB.db"); } }
         static string Msg(int id) { return Host.GetString(id); }
 
-        public void Dispose() { Forget(); }
-
-        /// <summary>As in ServerTests: a fresh install must not see the last login's process state.</summary>
-        static void Forget()
-        {
-            if (migapp.Global.Gdbmgr != null)
-            {
-                Host.Run(() => { foreach (var a in Host.Activities.ToArray()) a.Finish(); });
-                migapp.Global.Gdbmgr.CloseConnection();
-            }
-            Microsoft.Data.Sqlite.SqliteConnection.ClearAllPools();
-            migapp.Global.GOnline = false;
-        }
-
-        static string Run(string file, string args)
-        {
-            var p = Process.Start(new ProcessStartInfo(file, args) { UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardError = true });
-            var err = p.StandardError.ReadToEndAsync();
-            string output = p.StandardOutput.ReadToEnd();
-            p.WaitForExit();
-            Assert.True(p.ExitCode == 0, file + " " + args + ":\n" + output + err.Result);
-            return output.Trim();
-        }
-
-        static string Server(string arg) { return Run("bash", "\"" + Path.Combine(Device.Root, "stubs", "MigServer", "run.sh") + "\" " + arg); }
-        static string Sql(string db, string sql) { return Run("sqlite3", "\"" + db + "\" \"" + sql + "\""); }
+        public void Dispose() { Device.Stop(); }
 
         /// <summary>Fresh server data and app; mario logs in, the first sync ends, the warehouse page opens.</summary>
         static string LoginToWarehouse()
         {
-            Server("");
-            Forget();
-            Device.StartFresh();
-            Device.Act("type Ip 127.0.0.1");
-            Device.Act("click LoginBtn");
-            Device.WaitFor("choices: 0=DEMO");
-            Device.Act("type Username mario");
-            Device.Act("type Password mario123");
-            Device.Act("click LoginBtn");
-            Device.WaitFor("[SecondActivity]", 60000);
+            LoginAndSync();
             return OpenWarehousePage();
         }
 

@@ -2,59 +2,23 @@
 // screens, loads into a deposit, a pickup request edited online (CER lines, dates, suppliers,
 // note, pictogram photos and their viewer), the CER details and the closing wizard.
 using System;
-using System.Diagnostics;
 using System.IO;
 using System.Threading;
 using Xunit;
+using static MIGApp.Tests.ServerTests;
 
 namespace MIGApp.Tests
 {
     public class WasteTests : IDisposable
     {
-        static readonly string ServerDb = (Environment.GetEnvironmentVariable("MIGSERVER_HOME") ?? "/tmp/migserver") + "/migserver.db";
-        static string DeviceDb { get { return Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), "MIGDB.db"); } }
         static string S(int id) { return Android.Host.GetString(id); }
 
-        public void Dispose()
-        {
-            if (migapp.Global.Gdbmgr != null)
-            {
-                Android.Host.Run(() => { foreach (var a in Android.Host.Activities.ToArray()) a.Finish(); });
-                migapp.Global.Gdbmgr.CloseConnection();
-            }
-            Microsoft.Data.Sqlite.SqliteConnection.ClearAllPools();
-            migapp.Global.GOnline = false;
-        }
-
-        static string Run(string file, string args)
-        {
-            var p = Process.Start(new ProcessStartInfo(file, args) { UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardError = true });
-            var err = p.StandardError.ReadToEndAsync();
-            string output = p.StandardOutput.ReadToEnd();
-            p.WaitForExit();
-            Assert.True(p.ExitCode == 0, file + " " + args + ":\n" + output + err.Result);
-            return output.Trim();
-        }
-
-        static string Sql(string db, string sql) { return Run("sqlite3", "\"" + db + "\" \"" + sql.Replace("\"", "\\\"") + "\""); }
-
-        static void Server(string arg = "") { Run("bash", "\"" + Path.Combine(Device.Root, "stubs", "MigServer", "run.sh") + "\" " + arg); }
+        public void Dispose() { Device.Stop(); }
 
         /// <summary>Fresh server data, a fresh install, mario logged in and synchronised, on the waste page.</summary>
         static void LoginToWaste()
         {
-            Server();
-            new WasteTests().Dispose();
-            Device.StartFresh();
-            Device.Act("type Ip 127.0.0.1");
-            Device.Act("click LoginBtn");
-            Device.WaitFor("choices: 0=DEMO");
-            Device.Act("type Username mario");
-            Device.Act("type Password mario123");
-            Device.Act("click LoginBtn");
-            Device.WaitFor("[SecondActivity]", 60000);
-            var end = DateTime.Now.AddSeconds(60);
-            while (Sql(DeviceDb, "SELECT DataOraSync FROM Opzioni") == "" && DateTime.Now < end) Thread.Sleep(200);
+            LoginAndSync();
             Device.WaitFor("[BtnHomeReq]");
             Device.Act("click action_waste");
         }

@@ -730,29 +730,24 @@ namespace migapp
 
         public static bool DeleteCER(List<int> IdCers, int IdRitiro)
         {
-            Global.Gdbmgr.BeginTrans();
-
-            foreach (int idCer in IdCers)
-            {
-                ParamExecute(Global.Gdbmgr, "DELETE FROM Ritiri_CER WHERE IdCer=@p0 AND IdRichRitiro=@p1", idCer, IdRitiro);
-                if (Global.Gdbmgr.HasError)
-                {
-                    Global.Gdbmgr.RollbackTrans();
-                    return false;
-                }
-            }
-
-            Global.Gdbmgr.CommitTrans();
-            return true;
+            return DeleteOfRitiro("DELETE FROM Ritiri_CER WHERE IdCer=@p0 AND IdRichRitiro=@p1", IdCers, IdRitiro);
         }
 
         public static bool DeleteCONT(List<int> Ids, int IdRitiro)
+        {
+            return DeleteOfRitiro("DELETE FROM Ritiri_CONT WHERE Id=@p0 AND IdRichRitiro=@p1", Ids, IdRitiro);
+        }
+
+        /// <summary>
+        /// Deletes the rows of a pickup with the given ids in one transaction; an error undoes them all.
+        /// </summary>
+        private static bool DeleteOfRitiro(string sql, List<int> Ids, int IdRitiro)
         {
             Global.Gdbmgr.BeginTrans();
 
             foreach (int id in Ids)
             {
-                ParamExecute(Global.Gdbmgr, "DELETE FROM Ritiri_CONT WHERE Id=@p0 AND IdRichRitiro=@p1", id, IdRitiro);
+                ParamExecute(Global.Gdbmgr, sql, id, IdRitiro);
                 if (Global.Gdbmgr.HasError)
                 {
                     Global.Gdbmgr.RollbackTrans();
