@@ -388,6 +388,31 @@ namespace migapp
             return dbmgr.HasError ? 0 : qta;
         }
 
+        /// <summary>
+        /// The reading points received from the server (SyncRegis) replace Registrazioni, as after
+        /// a sync, with no reading waiting. Null when stored, else the error.
+        /// </summary>
+        public static string SetRegistrazioni(DataTable punti)
+        {
+            var statements = new List<(string, object[])> { ("DELETE FROM Registrazioni", new object[0]) };
+            statements.AddRange(punti.Rows.Cast<DataRow>().Select(r => (
+                "INSERT INTO Registrazioni (Tipo, Id, IdStruttur, Codice, CodStruttur, TAG, IdContAss, CodContAss, MinVal, MaxVal, DescStruttur, TAGStruttur) " +
+                "VALUES (@p0, @p1, @p2, @p3, @p4, @p5, @p6, @p7, @p8, @p9, @p10, @p11)",
+                new object[] { r["Tipo"], r["Id"], r["IdStruttur"], Convert.ToString(r["Codice"]), Convert.ToString(r["CodStruttur"]), Convert.ToString(r["TAG"]),
+                               r.IsNull("IdContAss") ? -1 : r["IdContAss"], Convert.ToString(r["CodContAss"]), r["MinVal"], r["MaxVal"], r["DescStruttur"], r["TAGStruttur"] })));
+            return ParamExecuteAll(Global.Gdbmgr, statements);
+        }
+
+        /// <summary>
+        /// Keeps a reading taken offline (its value, the 'yyyyMMdd HHmm' date and the associated
+        /// counter's value) until it is sent. Null when stored, else the error.
+        /// </summary>
+        public static string SetRegistrazione(int Tipo, int Id, int IdStruttur, string Valore, string Data, string ValoreCont)
+        {
+            ParamExecute(Global.Gdbmgr, "UPDATE Registrazioni SET Valore=@p0, Data=@p1, ValoreCont=@p2 WHERE Tipo=@p3 AND Id=@p4 AND IdStruttur=@p5", Valore, Data, ValoreCont, Tipo, Id, IdStruttur);
+            return Global.Gdbmgr.HasError ? ParamErrorMessage : null;
+        }
+
         #endregion
 
         #region Movimenti
@@ -459,20 +484,8 @@ namespace migapp
 
         public static Tuple<bool, string> DeleteMovimento(List<int> Ids, DBManager dbmgr)
         {
-            dbmgr.BeginTrans();
-
-            foreach (int id in Ids ?? new List<int>())
-            {
-                ParamExecute(dbmgr, "DELETE FROM Movimenti WHERE Id=@p0", id);
-                if (dbmgr.HasError)
-                {
-                    dbmgr.RollbackTrans();
-                    return new Tuple<bool, string>(false, ParamErrorMessage);
-                }
-            }
-
-            dbmgr.CommitTrans();
-            return new Tuple<bool, string>(true, "");
+            string err = ParamExecuteAll(dbmgr, (Ids ?? new List<int>()).Select(id => ("DELETE FROM Movimenti WHERE Id=@p0", new object[] { id })));
+            return new Tuple<bool, string>(err == null, err ?? "");
         }
 
         #endregion
@@ -565,19 +578,8 @@ namespace migapp
         /// </summary>
         public static void DeleteRitiro(int IdRitiro)
         {
-            Global.Gdbmgr.BeginTrans();
-
-            foreach (string query in new[] { "DELETE FROM Ritiri_CER WHERE IdRichRitiro=@p0", "DELETE FROM Ritiri_CONT WHERE IdRichRitiro=@p0", "DELETE FROM Ritiri_PITT WHERE IdRichRitiro=@p0", "DELETE FROM Ritiri WHERE Id=@p0" })
-            {
-                ParamExecute(Global.Gdbmgr, query, IdRitiro);
-                if (Global.Gdbmgr.HasError)
-                {
-                    Global.Gdbmgr.RollbackTrans();
-                    return;
-                }
-            }
-
-            Global.Gdbmgr.CommitTrans();
+            ParamExecuteAll(Global.Gdbmgr, new[] { "DELETE FROM Ritiri_CER WHERE IdRichRitiro=@p0", "DELETE FROM Ritiri_CONT WHERE IdRichRitiro=@p0", "DELETE FROM Ritiri_PITT WHERE IdRichRitiro=@p0", "DELETE FROM Ritiri WHERE Id=@p0" }
+                .Select(query => (query, new object[] { IdRitiro })));
         }
 
         /// <summary>
@@ -674,24 +676,13 @@ namespace migapp
         /// </summary>
         public static bool InsertRitiroCER(int IdRitiro, List<int> IdCers, List<string> Codici, List<string> Descrizioni, ref string ErrMsg)
         {
-            Global.Gdbmgr.BeginTrans();
-
-            for (int i = 0; i < IdCers.Count; i++)
-            {
-                ParamExecute(Global.Gdbmgr, "INSERT INTO Ritiri_CER (IdCer, IdRichRitiro, CodCer, DescCer, UnitaMis) " +
-                                            "SELECT @p0, @p1, @p2, @p3, IFNULL((SELECT UnitaMis FROM CER WHERE Id=@p0), '') " +
-                                            "WHERE NOT EXISTS (SELECT 1 FROM Ritiri_CER WHERE IdCer=@p0 AND IdRichRitiro=@p1)",
-                             IdCers[i], IdRitiro, Codici[i] ?? "", Descrizioni[i] ?? "");
-                if (Global.Gdbmgr.HasError)
-                {
-                    ErrMsg = ParamErrorMessage;
-                    Global.Gdbmgr.RollbackTrans();
-                    return false;
-                }
-            }
-
-            Global.Gdbmgr.CommitTrans();
-            return true;
+            string err = ParamExecuteAll(Global.Gdbmgr, IdCers.Select((idCer, i) => (
+                "INSERT INTO Ritiri_CER (IdCer, IdRichRitiro, CodCer, DescCer, UnitaMis) " +
+                "SELECT @p0, @p1, @p2, @p3, IFNULL((SELECT UnitaMis FROM CER WHERE Id=@p0), '') " +
+                "WHERE NOT EXISTS (SELECT 1 FROM Ritiri_CER WHERE IdCer=@p0 AND IdRichRitiro=@p1)",
+                new object[] { idCer, IdRitiro, Codici[i] ?? "", Descrizioni[i] ?? "" })));
+            ErrMsg = err ?? ErrMsg;
+            return err == null;
         }
 
         /// <summary>
@@ -700,63 +691,45 @@ namespace migapp
         /// </summary>
         public static bool InsertRitiroCONT(int IdRitiro, List<int> Ids, List<string> Matricole, List<string> Codici, List<string> Descrizioni, List<string> Qta, List<string> CodUM, ref string ErrMsg)
         {
-            Global.Gdbmgr.BeginTrans();
-
-            for (int i = 0; i < Ids.Count; i++)
+            object[] qta = Ids.Select((id, i) => ParamNumber(Qta[i], 0.0)).ToArray();
+            int invalid = Array.IndexOf(qta, null);
+            if (invalid >= 0)
             {
-                object qta = ParamNumber(Qta[i], 0.0);
-                if (qta == null)
-                {
-                    ErrMsg = "Invalid quantity: " + Qta[i];
-                    Global.Gdbmgr.RollbackTrans();
-                    return false;
-                }
-
-                ParamExecute(Global.Gdbmgr, "INSERT INTO Ritiri_CONT (Id, IdRichRitiro, F_Stato, Matricola, Codice, Descrizione, Qta, UnitaMis) " +
-                                            "SELECT @p0, @p1, 0, @p2, @p3, @p4, @p5, @p6 " +
-                                            "WHERE NOT EXISTS (SELECT 1 FROM Ritiri_CONT WHERE Id=@p0 AND IdRichRitiro=@p1)",
-                             Ids[i], IdRitiro, Matricole[i] ?? "", Codici[i] ?? "", Descrizioni[i] ?? "", qta, CodUM[i] ?? "");
-                if (Global.Gdbmgr.HasError)
-                {
-                    ErrMsg = ParamErrorMessage;
-                    Global.Gdbmgr.RollbackTrans();
-                    return false;
-                }
+                ErrMsg = "Invalid quantity: " + Qta[invalid];
+                return false;
             }
 
-            Global.Gdbmgr.CommitTrans();
-            return true;
+            string err = ParamExecuteAll(Global.Gdbmgr, Ids.Select((id, i) => (
+                "INSERT INTO Ritiri_CONT (Id, IdRichRitiro, F_Stato, Matricola, Codice, Descrizione, Qta, UnitaMis) " +
+                "SELECT @p0, @p1, 0, @p2, @p3, @p4, @p5, @p6 " +
+                "WHERE NOT EXISTS (SELECT 1 FROM Ritiri_CONT WHERE Id=@p0 AND IdRichRitiro=@p1)",
+                new object[] { id, IdRitiro, Matricole[i] ?? "", Codici[i] ?? "", Descrizioni[i] ?? "", qta[i], CodUM[i] ?? "" })));
+            ErrMsg = err ?? ErrMsg;
+            return err == null;
+        }
+
+        /// <summary>
+        /// A new load into a deposit, dated now, with the containers that hold it (ids and
+        /// quantities in step; a blank quantity is 0). Null when stored, else the error.
+        /// </summary>
+        public static string InsertCarico(string CodCER, string CodDEP, double Qta, string Note, int[] ContIds, string[] ContQta)
+        {
+            var statements = new List<(string, object[])> { ("INSERT INTO Carichi (Data, CodCER, CodDEP, Qta, Note) VALUES (@p0, @p1, @p2, @p3, @p4)",
+                                                              new object[] { Global.DateTimeToSql(DateTime.Now), CodCER, CodDEP, Qta, Note ?? "" }) };
+            // The load just added has the largest Id.
+            statements.AddRange(ContIds.Select((id, i) => ("INSERT INTO Carichi_CONT (Id, IdCarico, Qta) VALUES (@p0, (SELECT MAX(Id) FROM Carichi), @p1)",
+                                                           new object[] { id, ParamNumber(ContQta[i], 0.0) })));
+            return ParamExecuteAll(Global.Gdbmgr, statements);
         }
 
         public static bool DeleteCER(List<int> IdCers, int IdRitiro)
         {
-            return DeleteOfRitiro("DELETE FROM Ritiri_CER WHERE IdCer=@p0 AND IdRichRitiro=@p1", IdCers, IdRitiro);
+            return ParamExecuteAll(Global.Gdbmgr, IdCers.Select(idCer => ("DELETE FROM Ritiri_CER WHERE IdCer=@p0 AND IdRichRitiro=@p1", new object[] { idCer, IdRitiro }))) == null;
         }
 
         public static bool DeleteCONT(List<int> Ids, int IdRitiro)
         {
-            return DeleteOfRitiro("DELETE FROM Ritiri_CONT WHERE Id=@p0 AND IdRichRitiro=@p1", Ids, IdRitiro);
-        }
-
-        /// <summary>
-        /// Deletes the rows of a pickup with the given ids in one transaction; an error undoes them all.
-        /// </summary>
-        private static bool DeleteOfRitiro(string sql, List<int> Ids, int IdRitiro)
-        {
-            Global.Gdbmgr.BeginTrans();
-
-            foreach (int id in Ids)
-            {
-                ParamExecute(Global.Gdbmgr, sql, id, IdRitiro);
-                if (Global.Gdbmgr.HasError)
-                {
-                    Global.Gdbmgr.RollbackTrans();
-                    return false;
-                }
-            }
-
-            Global.Gdbmgr.CommitTrans();
-            return true;
+            return ParamExecuteAll(Global.Gdbmgr, Ids.Select(id => ("DELETE FROM Ritiri_CONT WHERE Id=@p0 AND IdRichRitiro=@p1", new object[] { id, IdRitiro }))) == null;
         }
 
         /// <summary>
@@ -883,6 +856,28 @@ namespace migapp
         private static int ParamExecute(DBManager dbmgr, string query, params object[] values)
         {
             return ParamRun(dbmgr, query, values, cmd => cmd.ExecuteNonQuery());
+        }
+
+        /// <summary>
+        /// Runs the statements, each with its values, in one transaction. The first error undoes
+        /// them all and its message is returned; null when all went well.
+        /// </summary>
+        private static string ParamExecuteAll(DBManager dbmgr, IEnumerable<(string Query, object[] Values)> statements)
+        {
+            dbmgr.BeginTrans();
+
+            foreach (var statement in statements)
+            {
+                ParamExecute(dbmgr, statement.Query, statement.Values);
+                if (dbmgr.HasError)
+                {
+                    dbmgr.RollbackTrans();
+                    return ParamErrorMessage;
+                }
+            }
+
+            dbmgr.CommitTrans();
+            return null;
         }
 
         /// <summary>

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
-using System.Data.Common;
 using System.Globalization;
 using System.Threading;
 using Android.App;
@@ -133,41 +132,16 @@ namespace migapp
             string cer = ((TextView)TxtCodCER).Text;
             string dep = ((TextView)TxtCodDEP).Text;
             double qta;
-            if (cer == "" || dep == "" || !double.TryParse(((TextView)TxtQta).Text.Replace(',', '.'), NumberStyles.Float, CultureInfo.InvariantCulture, out qta))
+            if (cer == "" || dep == "" || !double.TryParse(((TextView)TxtQta).Text.ToNum(), NumberStyles.Float, CultureInfo.InvariantCulture, out qta))
             {
                 Global.PopDialog(this, GetString(Resource.String.GenericFieldError), true);
                 return;
             }
 
-            Global.Gdbmgr.BeginTrans();
-            try
+            string err = LocalQuery.InsertCarico(cer, dep, qta, ((TextView)TxtNota).Text, ContIds, ContQta);
+            if (err != null)
             {
-                using (DbCommand cmd = Global.Gdbmgr.Connection.CreateCommand())
-                {
-                    cmd.Transaction = Global.Gdbmgr.Transaction;
-                    cmd.CommandText = "INSERT INTO Carichi (Data, CodCER, CodDEP, Qta, Note) VALUES (@Data, @CodCER, @CodDEP, @Qta, @Note); SELECT last_insert_rowid()";
-                    AddParam(cmd, "@Data", Global.DateTimeToSql(DateTime.Now));
-                    AddParam(cmd, "@CodCER", cer);
-                    AddParam(cmd, "@CodDEP", dep);
-                    AddParam(cmd, "@Qta", qta);
-                    AddParam(cmd, "@Note", ((TextView)TxtNota).Text);
-                    long idCarico = Convert.ToInt64(cmd.ExecuteScalar());
-                    for (int i = 0; i < ContIds.Length; i++)
-                    {
-                        cmd.Parameters.Clear();
-                        cmd.CommandText = "INSERT INTO Carichi_CONT (Id, IdCarico, Qta) VALUES (@Id, @IdCarico, @Qta)";
-                        AddParam(cmd, "@Id", ContIds[i]);
-                        AddParam(cmd, "@IdCarico", idCarico);
-                        AddParam(cmd, "@Qta", double.Parse(ContQta[i] == "" ? "0" : ContQta[i].Replace(',', '.'), CultureInfo.InvariantCulture));
-                        cmd.ExecuteNonQuery();
-                    }
-                }
-                Global.Gdbmgr.CommitTrans();
-            }
-            catch (Exception ex)
-            {
-                Global.Gdbmgr.RollbackTrans();
-                Global.PopDialog(this, "Error InsertCarico - " + ex.Message, true);
+                Global.PopDialog(this, "Error InsertCarico - " + err, true);
                 return;
             }
 
@@ -177,14 +151,6 @@ namespace migapp
             TxtQta.Text = "";
             TxtNota.Text = "";
             LoadCarichi();
-        }
-
-        private static void AddParam(DbCommand cmd, string name, object value)
-        {
-            DbParameter p = cmd.CreateParameter();
-            p.ParameterName = name;
-            p.Value = value;
-            cmd.Parameters.Add(p);
         }
 
         private void Upload()

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
-using System.Data.Common;
 using System.Globalization;
 using System.Threading;
 using Android.App;
@@ -123,26 +122,10 @@ namespace migapp
         /// </summary>
         private bool Sostituisci(DataTable punti)
         {
-            Global.Gdbmgr.BeginTrans();
-            try
-            {
-                Global.Gdbmgr.Execute("DELETE FROM Registrazioni");
-                if (Global.Gdbmgr.HasError)
-                    throw new Exception(Global.Gdbmgr.ErrorMessage);
-                foreach (DataRow r in punti.Rows)
-                    Esegui("INSERT INTO Registrazioni (Tipo, Id, IdStruttur, Codice, CodStruttur, TAG, IdContAss, CodContAss, MinVal, MaxVal, DescStruttur, TAGStruttur) VALUES (@Tipo, @Id, @IdStruttur, @Codice, @CodStruttur, @TAG, @IdContAss, @CodContAss, @MinVal, @MaxVal, @DescStruttur, @TAGStruttur)",
-                        "@Tipo", r["Tipo"], "@Id", r["Id"], "@IdStruttur", r["IdStruttur"], "@Codice", Convert.ToString(r["Codice"]), "@CodStruttur", Convert.ToString(r["CodStruttur"]),
-                        "@TAG", Convert.ToString(r["TAG"]), "@IdContAss", r.IsNull("IdContAss") ? -1 : r["IdContAss"], "@CodContAss", Convert.ToString(r["CodContAss"]),
-                        "@MinVal", r["MinVal"], "@MaxVal", r["MaxVal"], "@DescStruttur", r["DescStruttur"], "@TAGStruttur", r["TAGStruttur"]);
-                Global.Gdbmgr.CommitTrans();
-                return true;
-            }
-            catch (Exception ex)
-            {
-                Global.Gdbmgr.RollbackTrans();
-                Global.PopDialog(this, "Error SetRegistrazioni - " + ex.Message, true);
-                return false;
-            }
+            string err = LocalQuery.SetRegistrazioni(punti);
+            if (err != null)
+                Global.PopDialog(this, "Error SetRegistrazioni - " + err, true);
+            return err == null;
         }
 
         private void ShowStorico(Registrazione reg)
@@ -205,7 +188,7 @@ namespace migapp
         private static string ToNum(string text)
         {
             decimal n;
-            if (!decimal.TryParse((text ?? "").Replace(',', '.'), NumberStyles.Float, CultureInfo.InvariantCulture, out n))
+            if (!decimal.TryParse((text ?? "").ToNum(), NumberStyles.Float, CultureInfo.InvariantCulture, out n))
                 return null;
             return n.ToString(CultureInfo.InvariantCulture);
         }
@@ -253,40 +236,15 @@ namespace migapp
 
         private bool Conserva(Registrazione reg, string valore, string data, string valCont)
         {
-            try
+            string err = LocalQuery.SetRegistrazione((int)Tipo, reg.Id, reg.IdStruttur, valore, data, valCont);
+            if (err != null)
             {
-                Esegui("UPDATE Registrazioni SET Valore = @Valore, Data = @Data, ValoreCont = @ValoreCont WHERE Tipo = @Tipo AND Id = @Id AND IdStruttur = @IdStruttur",
-                    "@Valore", valore, "@Data", data, "@ValoreCont", valCont, "@Tipo", (int)Tipo, "@Id", reg.Id, "@IdStruttur", reg.IdStruttur);
-            }
-            catch (Exception ex)
-            {
-                Global.PopDialog(this, "Error SetRegistrazione - " + ex.Message, true);
+                Global.PopDialog(this, "Error SetRegistrazione - " + err, true);
                 return false;
             }
             Adapter.UpdateItem(reg.Id, reg.IdStruttur, valore, data, valCont);
             Adapter.NotifyDataSetChanged();
             return true;
-        }
-
-        /// <summary>
-        /// Runs a statement with its values as parameters (name, value pairs), inside the open
-        /// transaction if there is one.
-        /// </summary>
-        private static void Esegui(string query, params object[] values)
-        {
-            using (DbCommand cmd = Global.Gdbmgr.Connection.CreateCommand())
-            {
-                cmd.CommandText = query;
-                cmd.Transaction = Global.Gdbmgr.IsTransactionOpen ? Global.Gdbmgr.Transaction : null;
-                for (int i = 0; i < values.Length; i += 2)
-                {
-                    DbParameter p = cmd.CreateParameter();
-                    p.ParameterName = (string)values[i];
-                    p.Value = values[i + 1] ?? DBNull.Value;
-                    cmd.Parameters.Add(p);
-                }
-                cmd.ExecuteNonQuery();
-            }
         }
 
         public override void TAGScanned(string text)
