@@ -156,11 +156,18 @@ namespace Android
             return resource.GetNestedType(category);
         }
 
+        // The names of each category's ids, read once (the first field of a value wins).
+        static readonly ConcurrentDictionary<string, Dictionary<int, string>> names = new ConcurrentDictionary<string, Dictionary<int, string>>();
         public static string ResourceName(string category, int id)
         {
-            var t = ResourceClass(category);
-            var f = t?.GetFields(BindingFlags.Public | BindingFlags.Static).FirstOrDefault(x => x.FieldType == typeof(int) && (int)x.GetValue(null) == id);
-            return f?.Name;
+            var byId = names.GetOrAdd(category, c =>
+            {
+                var d = new Dictionary<int, string>();
+                foreach (var x in ResourceClass(c)?.GetFields(BindingFlags.Public | BindingFlags.Static).Where(x => x.FieldType == typeof(int)) ?? Enumerable.Empty<FieldInfo>())
+                    if (!d.ContainsKey((int)x.GetValue(null))) d[(int)x.GetValue(null)] = x.Name;
+                return d;
+            });
+            return byId.TryGetValue(id, out var name) ? name : null;
         }
 
         public static int ResourceId(string category, string name)
@@ -206,9 +213,10 @@ namespace Android
 
         /// <summary>Finds the class that a layout tag names: a framework short name, a Java
         /// qualified name of a bound library, or an app class by its full name.</summary>
+        static List<Type> viewTypes;
         public static Type ViewType(string tag)
         {
-            var all = new[] { typeof(Host).Assembly, App }.SelectMany(a => a.GetTypes()).Where(t => typeof(Android.Views.View).IsAssignableFrom(t)).ToList();
+            var all = viewTypes ?? (viewTypes = new[] { typeof(Host).Assembly, App }.SelectMany(a => a.GetTypes()).Where(t => typeof(Android.Views.View).IsAssignableFrom(t)).ToList());
             if (!tag.Contains("."))
                 return all.FirstOrDefault(t => t.Name == tag && (t.Namespace == "Android.Widget" || t.Namespace == "Android.Views"))
                     ?? all.FirstOrDefault(t => t.Name == tag);
