@@ -227,16 +227,5 @@ namespace MigServer
             foreach (var x in b) sb.Append(x.ToString("X2"));
             return sb.ToString();
         }
-
-        public static byte[] FromHex(string s)
-        {
-            if (s == null || s.Length % 2 != 0) return null;
-            var b = new byte[s.Length / 2];
-            for (int i = 0; i < b.Length; i++)
-            {
-                if (!byte.TryParse(s.Substring(2 * i, 2), NumberStyles.HexNumber, CultureInfo.InvariantCulture, out b[i])) return null;
-            }
-            return b;
-        }
     }
 }
