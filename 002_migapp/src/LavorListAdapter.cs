@@ -242,10 +242,9 @@ public class LavorListAdapter : RecyclerView.Adapter {
         if (e.Text.ToString().Length == 0) {
             objects[position].ValoreRegis = (decimal?)null;
         } else {
-            // Parsed with the invariant culture to match how the value is written back in
-            // OnBindViewHolder, so a dot is the decimal separator; for example "12.5" becomes
-            // 12.5.
-            objects[position].ValoreRegis = Convert.ToDecimal(e.Text.ToString(), System.Globalization.CultureInfo.InvariantCulture);
+            // Read through ToNum and parsed with the invariant culture to match how the value is
+            // written back in OnBindViewHolder; for example "12,5" becomes 12.5.
+            objects[position].ValoreRegis = Convert.ToDecimal(Extensions.ToNum(e.Text.ToString()), System.Globalization.CultureInfo.InvariantCulture);
         }
 
         if (SelectedIds.Contains(objects[position].Id)) {

@@ -479,8 +479,8 @@ namespace migapp
             if (tipPreve == 3)
             {
                 // For F_TipPrev 3 a reading is required. If a previous reading exists, the new one
-                // cannot be lower than it. The text is parsed with the invariant culture, so a
-                // comma decimal separator or non-numeric text throws instead of failing the check.
+                // cannot be lower than it. The text is read through ToNum, so a comma decimal
+                // separator counts as a dot; non-numeric text throws instead of failing the check.
                 if (string.IsNullOrWhiteSpace(Note))
                 {
                     errMsg = GetString(Resource.String.everylev);
@@ -488,7 +488,7 @@ namespace migapp
                 }
                 if (ultRilev.HasValue)
                 {
-                    double valRil = Convert.ToDouble(Note, CultureInfo.InvariantCulture);
+                    double valRil = Convert.ToDouble(Extensions.ToNum(Note), CultureInfo.InvariantCulture);
                     if (valRil < ultRilev)
                     {
                         errMsg = GetString(Resource.String.minlev);

@@ -202,11 +202,10 @@ namespace migapp
             else
             {
                 // The remainder minutes become the two digits after the separator rather than a
-                // fraction of an hour. With a dot separator, 90 gives "1.30", which the double
-                // round trip shortens to "1.3", and 65 gives "1.05"; 120 already returned "2"
-                // above.
+                // fraction of an hour. With a dot separator, 90 gives "1.30" and 65 gives "1.05";
+                // 120 already returned "2" above.
                 min = (mint / 60).ToString("F0") + CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator + (mint % 60).ToString("00");
-                return Convert.ToDouble(min, CultureInfo.InvariantCulture).ToString();
+                return min;
             }
 
         }

@@ -36,7 +36,7 @@ namespace migapp
 
             // A missing IdMan falls back to 0, which loads the jobs of work order 0.
             Man = Intent.GetIntExtra("IdMan", 0);
-            bool CanEdit = Intent.GetBooleanExtra("CanEdit", false);
+            bool CanEdit = Intent.GetBooleanExtra("CanEdit", false) && Convert.ToInt32(LocalQuery.GetMan(Man).Tables["Storico"].Rows[0]["F_Stato"]) == 3;
 
             ActionBar.Title = GetString(Resource.String.lblWOrk) + " " + GetString(Resource.String.lblODL) + " " + Intent.GetStringExtra("CodMan");
 

@@ -384,7 +384,7 @@ namespace migapp
                                 Qta = dr["Qta"].ToString();
                             }
                             object stato = dbmgr.GetOneData("SELECT F_Stato FROM Storico WHERE Id=" + dr["IdStorico"]);
-                            if (stato != null && Convert.ToString(stato) != "3")
+                            if (stato == null || Convert.ToString(stato) != "3")
                             {
                                 object count = dbmgr.GetOneData("SELECT COUNT(*) FROM StoTipOp WHERE IdTipOp=" + dr["IdTipOp"] + " AND IdStorico=" + dr["IdStorico"]);
                                 if (count == null || Convert.ToString(count).Equals("0"))

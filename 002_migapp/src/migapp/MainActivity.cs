@@ -657,6 +657,7 @@ namespace migapp {
             #region Dopo
             try {
               if (!Global.Sicur) {
+                VerInfo = -2;
                 RunOnUiThread(() => {
                   CheckVersion(Settings.Database);
                 });

@@ -592,12 +592,12 @@ namespace migapp
                 List<string> TipologyList = Filtro["Tipologia"].ToString().Split(',', StringSplitOptions.RemoveEmptyEntries).ToList();
                 bool OrValidator = false;
                 // The Tipologia codes are indexes into SpnTipologiaArrText, and any selected code
-                // may match. Code 0 (labelled "all") matches only standard programmed jobs.
-                if (TipologyList.Contains("0")) { OrValidator |= (man.F_TipMan == 0 && man.F_TipPrev == 0); } // Programmia Standard
-                if (TipologyList.Contains("1")) { OrValidator |= man.F_TipMan == 1; } // Guasto
-                if (TipologyList.Contains("2")) { OrValidator |= (man.F_TipMan == 0 && man.F_TipPrev == 3); } // Programmia Tempo
-                if (TipologyList.Contains("3")) { OrValidator |= (man.F_TipMan == 0 && man.F_TipPrev == 5); } // Programmia Condizione
-                if (TipologyList.Contains("4")) { OrValidator |= man.F_TipMan == 2; } // Modifica
+                // may match. Code 0 (labelled "all") lets every job through.
+                if (TipologyList.Contains("0")) { OrValidator = true; } // Tutti
+                if (TipologyList.Contains("1")) { OrValidator |= (man.F_TipMan == 0 && man.F_TipPrev == 0); } // Programmia Standard
+                if (TipologyList.Contains("2")) { OrValidator |= man.F_TipMan == 1; } // Guasto
+                if (TipologyList.Contains("3")) { OrValidator |= (man.F_TipMan == 0 && man.F_TipPrev == 3); } // Programmia Tempo
+                if (TipologyList.Contains("4")) { OrValidator |= (man.F_TipMan == 0 && man.F_TipPrev == 5); } // Programmia Condizione
 
                 if (!OrValidator)
                 {
@@ -819,11 +819,11 @@ namespace migapp
                 ListMansFiltered = ListMansFiltered.FindAll(item =>
                 {
                     bool OrValidator = false;
-                    if (DictSpnTipologia.ContainsKey(0)) { OrValidator |= (item.F_TipMan == 0 && item.F_TipPrev == 0); } // Programmia Standard
-                    if (DictSpnTipologia.ContainsKey(1)) { OrValidator |= item.F_TipMan == 1; } // Guasto
-                    if (DictSpnTipologia.ContainsKey(2)) { OrValidator |= (item.F_TipMan == 0 && item.F_TipPrev == 3); } // Programmia Tempo
-                    if (DictSpnTipologia.ContainsKey(3)) { OrValidator |= (item.F_TipMan == 0 && item.F_TipPrev == 5); } // Programmia Condizione
-                    if (DictSpnTipologia.ContainsKey(4)) { OrValidator |= item.F_TipMan == 2; } // Modifica
+                    if (DictSpnTipologia.ContainsKey(0)) { OrValidator = true; } // Tutti
+                    if (DictSpnTipologia.ContainsKey(1)) { OrValidator |= (item.F_TipMan == 0 && item.F_TipPrev == 0); } // Programmia Standard
+                    if (DictSpnTipologia.ContainsKey(2)) { OrValidator |= item.F_TipMan == 1; } // Guasto
+                    if (DictSpnTipologia.ContainsKey(3)) { OrValidator |= (item.F_TipMan == 0 && item.F_TipPrev == 3); } // Programmia Tempo
+                    if (DictSpnTipologia.ContainsKey(4)) { OrValidator |= (item.F_TipMan == 0 && item.F_TipPrev == 5); } // Programmia Condizione
                     return OrValidator;
                 });
             }
@@ -1036,7 +1036,7 @@ namespace migapp
 
                     TextView templ = new TextView(current)
                     {
-                        Text = man.GuasTempl.Substring(man.GuasTempl.LastIndexOf("T:") + 2)
+                        Text = man.GuasTempl.Substring(man.GuasTempl.LastIndexOf(": ") + 2)
                     };
                     templ.SetTextAppearance(16974331);
                     templ.SetPadding(5, 0, 0, 0);
@@ -1350,7 +1350,7 @@ namespace migapp
 
 
                             // Non-preventive jobs get F_TipPrev -1. No Tipologia code checks for
-                            // -1, so a corrective job (F_TipMan 1) still matches code 1, which
+                            // -1, so a corrective job (F_TipMan 1) still matches code 2, which
                             // only looks at F_TipMan.
                             if (r["F_TipPrev"] is DBNull) // Se non è prev puoi assegnarlo inconsistente
                             {

@@ -464,8 +464,8 @@ namespace migapp
         private void InsertMov(DBManager dBManager, Global.CausaliMovimenti Causale, string IdMag, string CodMag, DateTime data)
         {
             Tuple<bool, string, int> res;
-            // Quantity is passed as raw text, and the displayed value is parsed with the invariant
-            // culture. A comma decimal from the keyboard can therefore throw.
+            // Quantity is passed as raw text, and the displayed value is read through ToNum, so a
+            // comma decimal from the keyboard counts as a dot.
             res = LocalQuery.InsertMovimento(Causale, TxtCodRicam.Text, IdMag, CodMag, TxtQtaRicam.Text, data, dBManager);
             dBManager.CloseConnection();
             if (res.Item1)
@@ -475,7 +475,7 @@ namespace migapp
                     Id = res.Item3,
                     Causale = Causale,
                     CodRicam = TxtCodRicam.Text,
-                    Qta = Convert.ToDouble(TxtQtaRicam.Text, CultureInfo.InvariantCulture),
+                    Qta = Convert.ToDouble(Extensions.ToNum(TxtQtaRicam.Text), CultureInfo.InvariantCulture),
                     Data = data,
                     CodMag = CodMag
                 });
@@ -511,7 +511,7 @@ namespace migapp
             {
                 // The adapter row is matched by database id, so the list and the table stay in
                 // step without a reload.
-                ListAdapter.UpdateItem(IdMov, Convert.ToDouble(TxtQtaRicam.Text, CultureInfo.InvariantCulture));
+                ListAdapter.UpdateItem(IdMov, Convert.ToDouble(Extensions.ToNum(TxtQtaRicam.Text), CultureInfo.InvariantCulture));
                 ListAdapter.NotifyDataSetChanged();
 
                 Global.PopToast(this, this.GetString(Resource.String.UpdatedMovimento), ToastLength.Short, Color.LightGreen, GravityFlags.Bottom | GravityFlags.CenterHorizontal, 0, Global.GetActionBarHeight(this) + 40);

@@ -37,12 +37,10 @@ namespace migapp
             TxtQtaMov = (TextView)view.FindViewById(Resource.Id.TxtQtaMov);
 
             int QtaMov = LocalQuery.GetQtaMovimenti(Global.Gdbmgr);
-            // The label is hidden when nothing is pending; it is never made visible again here, so
-            // a later count above zero stays hidden.
+            // The label is hidden when nothing is pending and shown again on a later refresh.
+            TxtQtaMov.Visibility = QtaMov > 0 ? ViewStates.Visible : ViewStates.Gone;
             if (QtaMov > 0)
                 TxtQtaMov.Text = Convert.ToString(QtaMov) + " " + RequireActivity().GetString(Resource.String.NumNonInviati);
-            else
-                TxtQtaMov.Visibility = ViewStates.Gone;
         }
         public override void OnCreate(Bundle savedInstanceState)
         {

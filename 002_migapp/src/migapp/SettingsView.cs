@@ -162,7 +162,7 @@ namespace migapp
                 {
                     // Dates are stored in SQL text form and turned back into DateTime only for
                     // display.
-                    log += Global.SqlToDate(dr["Data"].ToString()).ToString();
+                    log += Global.SqlToDateTime(dr["Data"].ToString()).ToString();
                     log += "\n";
                     log += dr["Testo"].ToString();
                     log += "\n\n";
@@ -199,7 +199,7 @@ namespace migapp
                 string log = "";
                 foreach (DataRow dr in ds.Tables[0].Rows)
                 {
-                    log += Global.SqlToDate(dr["Data"].ToString()).ToString();
+                    log += Global.SqlToDateTime(dr["Data"].ToString()).ToString();
                     log += "\n";
                     log += dr["Testo"].ToString();
                     log += "\n\n";

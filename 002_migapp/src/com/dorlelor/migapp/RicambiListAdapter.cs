@@ -129,11 +129,11 @@ namespace com.dorlelor.migapp
             var position = recyclerView.GetChildAdapterPosition((View)((View)sender).Parent.Parent.Parent.Parent.Parent);
 
             decimal qta;
-            // Empty or unparsable text clears Qta; otherwise the text is stored as an
-            // invariant-culture decimal, so "3" gives 3 and "" gives null.
+            // Empty or unparsable text clears Qta; otherwise the text is read through ToNum as an
+            // invariant-culture decimal, so "2,5" gives 2.5 and "" gives null.
             if (e.Text.Any() && decimal.TryParse(e.Text.ToString(), out qta))
             {
-                objects[position].Qta = Convert.ToDecimal(e.Text.ToString(), CultureInfo.InvariantCulture);
+                objects[position].Qta = Convert.ToDecimal(Extensions.ToNum(e.Text.ToString()), CultureInfo.InvariantCulture);
             }
             else
             {
