@@ -89,6 +89,16 @@ namespace MIGApp.Tests
             Assert.DoesNotContain("ODL 1", s);
             Assert.Contains("\"2 ordini di lavoro (2)\"", Act("click btnResetFilter"));
             Assert.Equal("|0", Sql(DeviceDb, "SELECT NumMan, Assegnamento FROM FiltroPers"));
+            // Tipologia: "Guasti" keeps the fault order only, "Tutti" lets every order through
+            Device.Act("click fabBtnFilter");
+            Device.Act("pick FilterSpnTipologia 2");
+            s = Act("click btnSearchFilter");
+            Assert.Contains("\"1 ordini di lavoro (2)\"", s);
+            Assert.Contains("ODL 2", s);
+            Device.Act("click fabBtnFilter");
+            Device.Act("pick FilterSpnTipologia 2");
+            Device.Act("pick FilterSpnTipologia 0");
+            Assert.Contains("\"2 ordini di lavoro (2)\"", Act("click btnSearchFilter"));
         }
 
         [Fact]

@@ -83,6 +83,19 @@ namespace MIGApp.Tests
         }
 
         [Fact]
+        public void AfterARefusedUpdateTheFirstLoginOnTheUpdatedServiceGetsIn()
+        {
+            Connect();
+            Sql(ServerDb, "UPDATE Impostazioni SET Valore='7.0.0' WHERE Chiave='ServiceVersion'");
+            Login("mario", "mario123");
+            Device.WaitFor("[customDialog_btnNeg]", 60000);
+            Device.Act("click customDialog_btnNeg");
+            Sql(ServerDb, "UPDATE Impostazioni SET Valore='7.8.6' WHERE Chiave='ServiceVersion'");
+            Device.Act("click LoginBtn");
+            Assert.Contains("Mario Rossi", Device.WaitFor("[SecondActivity]", 60000));
+        }
+
+        [Fact]
         public void AdvancedButtonsCheckForUpdatesAndUploadTheDatabase()
         {
             // the upload names the signed-in user

@@ -126,6 +126,7 @@ namespace MIGApp.Tests
         {
             Start(0);
             Device.Act("click Tipi operazione");
+            Assert.Contains("IDR | Idraulica", Device.Screen());   // the server's type, from the first sync
             Device.Act("click TipOpBtnBarAdd");
             Device.Act("click secondlav");
             Device.WaitFor("ELE | Elettrica");
@@ -139,12 +140,12 @@ namespace MIGApp.Tests
             Device.WaitFor("MEC | Meccanica");
             Assert.Equal("1,2,3", Sql(ServerDb, "SELECT group_concat(IdTipOp) FROM (SELECT IdTipOp FROM StoTipOp WHERE IdStorico=1001 ORDER BY IdTipOp)"));
             Device.Act("type OperList/0/textFieldQuantTipOp 3");
-            Assert.Equal("3", Sql(DeviceDb, "SELECT Qta FROM StoTipOp WHERE IdStorico=1001 AND IdTipOp=1"));
+            Assert.Equal("3", Sql(DeviceDb, "SELECT Qta FROM StoTipOp WHERE IdStorico=1001 AND IdTipOp=2"));
             Device.Act("click AllTipOp");
             Device.Act("click TipOpCestino");
             Device.WaitFor("[TipOpBtnBarAdd]");
             Assert.Equal("0", Sql(DeviceDb, "SELECT COUNT(*) FROM StoTipOp WHERE IdStorico=1001"));
-            Assert.Equal("2", Sql(ServerDb, "SELECT group_concat(IdTipOp) FROM StoTipOp WHERE IdStorico=1001"));
+            Assert.Equal("0", Sql(ServerDb, "SELECT COUNT(*) FROM StoTipOp WHERE IdStorico=1001"));
         }
 
         [Fact]

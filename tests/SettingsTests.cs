@@ -90,6 +90,7 @@ namespace MIGApp.Tests
             s = Device.Screen();
             Assert.Contains("Unhandled Exception: errore nel ciclo UI", s);
             Assert.Contains("Unhandled Task Exception: ", s);
+            Assert.Contains(DateTime.ParseExact(Sql(DeviceDb, "SELECT Data FROM GLog WHERE Local=1 LIMIT 1"), "yyyyMMdd HHmm", null).ToString(), s);
             Assert.Contains("errore nel task", Sql(DeviceDb, "SELECT group_concat(Testo) FROM GLog WHERE Local=1"));
             Device.Act("click btnCopyClipboard");
             Assert.Contains("Unhandled Exception: errore nel ciclo UI", Clipboard());
@@ -101,6 +102,7 @@ namespace MIGApp.Tests
             Device.Act("click btnGetServerLog");
             s = Device.WaitFor("Accesso di Mario Rossi");
             Assert.Contains("Sincronizza mario: inviati 3 ordini", s);
+            Assert.Contains(DateTime.ParseExact(Sql(DeviceDb, "SELECT Data FROM GLog WHERE Local=0 LIMIT 1"), "yyyyMMdd HHmm", null).ToString(), s);
             Device.Act("click btnCopyServerLog");
             Assert.Contains("Accesso di Mario Rossi", Clipboard());
             Device.Act("click btnDelLogS");

@@ -57,15 +57,16 @@ namespace MIGApp.Tests
             Device.WaitFor("0: FILT-G4 | Filtro G4 592x592");
             Device.Act("tap RecyclerELements 0");
             Assert.Contains("[TxtCodRicam] EditText \"FILT-G4\"", Device.WaitFor("[MovMag]"));
-            Device.Act("type TxtQtaRicam 2");
+            Device.Act("type TxtQtaRicam 2,5");
             Device.Act("click btnSalvaNewMov");
+            Assert.Contains("Quantità: 2.5", Device.Screen());
             // the same part, type, warehouse and day again: the app asks, and "Sì" updates the quantity
             Device.Act("pick SpnTipMov 0");
             Device.Act("pick SpnMag 0");
             Save("GUARN-22", "5");
             Assert.Contains(Msg(migapp.Resource.String.UpdateMovimento), Device.Screen());
             Device.Act("click BtnOk");
-            Assert.Equal("0:GUARN-22:1:MAG-C:5.0 1:FILT-G4:2:MAG-F:2.0", Sql(DeviceDb, LocalRows));
+            Assert.Equal("0:GUARN-22:1:MAG-C:5.0 1:FILT-G4:2:MAG-F:2.5", Sql(DeviceDb, LocalRows));
 
             // the app again: the page counts them, the screen lists them from the database
             Device.Restart();
@@ -73,7 +74,7 @@ namespace MIGApp.Tests
             Device.Act("click BtnHomeMag");
             var s = Device.WaitFor("[MovMag]");
             Assert.Contains("0: Carico altro | ", s);
-            Assert.Contains("Ricambio: FILT-G4 | Magazzino: MAG-F | Quantità: 2", s);
+            Assert.Contains("Ricambio: FILT-G4 | Magazzino: MAG-F | Quantità: 2.5", s);
             // long press selects a row, the menu deletes it
             Device.Act("hold RecyclerMov 1");
             Device.Act("menu " + Msg(migapp.Resource.String.Delete));
