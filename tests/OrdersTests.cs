@@ -43,7 +43,7 @@ namespace MIGApp.Tests
             Device.Act("type edtFermoMach 1.30");
             Assert.Equal("90|1", Sql(DeviceDb, "SELECT FermoEff, F_FermoMEff FROM Storico WHERE Id=1001"));
             Device.Act("type edtFermoMach x");
-            Assert.Contains("[edtFermoMach] TextInputEditText \"1.3\"", Device.Screen());
+            Assert.Contains("[edtFermoMach] TextInputEditText \"1.30\"", Device.Screen());
             Assert.Equal("90", Sql(DeviceDb, "SELECT FermoEff FROM Storico WHERE Id=1001"));
             Device.Act("click btnInfoElem");
             Device.Act("click popElemInfo");
