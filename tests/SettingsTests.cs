@@ -181,11 +181,10 @@ namespace MIGApp.Tests
         public void TelegramLinkFromACallerIsStoredAndSentByTheSync()
         {
             Connect();
-            // a caller app starts the login screen with the account to link
-            var telegram = new Android.OS.Bundle();
-            telegram.PutString("Id", "987654321");
-            telegram.PutString("Username", "mario_o'tg");
-            Host.Run(() => Host.Application.StartActivity(new Android.Content.Intent(Host.Application, typeof(migapp.MainActivity)).PutExtra("telegram", telegram)));
+            // a caller app starts the app with the account to link
+            Device.Stop();
+            Launcher.Start(new[] { "telegram/Id=987654321", "telegram/Username=mario_o'tg" });
+            Host.WaitIdle();
             Device.Act("type Ip 127.0.0.1");
             Device.Act("click LoginBtn");
             Device.WaitFor("choices: 0=DEMO | 1=OSPEDALE");

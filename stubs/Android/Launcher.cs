@@ -30,9 +30,15 @@ namespace Android
 
         public static int Main(string[] args)
         {
+            // --extra options: extras of the launch intent, as another app would start the app with.
+            var extras = new List<string>();
+            var rest = new List<string>();
+            for (int i = 0; i < args.Length; i++)
+                if (args[i] == "--extra" && i + 1 < args.Length) extras.Add(args[++i]); else rest.Add(args[i]);
+            args = rest.ToArray();
             if (args.Length < 1)
             {
-                Console.Error.WriteLine("usage: Android.exe <app assembly> [data folder]");
+                Console.Error.WriteLine("usage: Android.exe <app assembly> [data folder] [--extra [<bundle>/]<key>=<value>]...");
                 return 2;
             }
             var data = Path.GetFullPath(args.Length > 1 ? args[1] : Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), ".migapp-device")).TrimEnd('/');
@@ -40,14 +46,14 @@ namespace Android
             {
                 // The app's private folder is its HOME: start again with it.
                 Directory.CreateDirectory(data);
-                var psi = new System.Diagnostics.ProcessStartInfo("mono", "\"" + typeof(Launcher).Assembly.Location + "\" \"" + Path.GetFullPath(args[0]) + "\" \"" + data + "\"") { UseShellExecute = false };
+                var psi = new System.Diagnostics.ProcessStartInfo("mono", "\"" + typeof(Launcher).Assembly.Location + "\" \"" + Path.GetFullPath(args[0]) + "\" \"" + data + "\"" + string.Concat(extras.Select(e => " --extra \"" + e.Replace("\"", "\\\"") + "\""))) { UseShellExecute = false };
                 psi.EnvironmentVariables["HOME"] = data;
                 var p = System.Diagnostics.Process.Start(psi);
                 p.WaitForExit();
                 return p.ExitCode;
             }
             Host.Load(args[0], data);
-            Host.Start();
+            Start(extras);
             Host.WaitIdle();
             Console.WriteLine(Screen());
             string line;
@@ -66,6 +72,29 @@ namespace Android
                 if (Host.Current == null) lock (Android.App.Job.JobScheduler.Jobs) if (Android.App.Job.JobScheduler.Jobs.Count == 0) break;
             }
             return 0;
+        }
+
+        /// <summary>Starts the app as another app would, with extras given as key=value (a string
+        /// extra) or bundle/key=value (a string in the Bundle extra named bundle).</summary>
+        public static void Start(IEnumerable<string> extras)
+        {
+            var b = new Android.OS.Bundle();
+            foreach (var e in extras)
+            {
+                int eq = e.IndexOf('=');
+                if (eq < 1) throw new ArgumentException("an extra is [<bundle>/]<key>=<value>: " + e);
+                string key = e.Substring(0, eq);
+                var into = b;
+                if (key.Contains("/"))
+                {
+                    string name = key.Substring(0, key.IndexOf('/'));
+                    into = b.GetBundle(name) ?? new Android.OS.Bundle();
+                    b.PutBundle(name, into);
+                    key = key.Substring(name.Length + 1);
+                }
+                into.PutString(key, e.Substring(eq + 1));
+            }
+            Host.Start(b);
         }
 
         /// <summary>Carries out one typed action; returns a note for the user or null.</summary>

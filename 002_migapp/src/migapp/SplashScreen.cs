@@ -6,9 +6,9 @@ namespace migapp
 {
     /// <summary>
     /// The launcher. As the first InitActivity it runs the app's one-time startup (database,
-    /// service, permissions, scanners), then opens the login screen; with the Reload extra, sent
-    /// after the local database file or the service was replaced, it first reopens the shared
-    /// connection on the new file.
+    /// service, permissions, scanners), then opens the login screen with the extras it was started
+    /// with (a caller's telegram bundle); with the Reload extra, sent after the local database file
+    /// or the service was replaced, it first reopens the shared connection on the new file.
     /// </summary>
     [Activity(Label = "MIGApp", Icon = "@drawable/Icon", Theme = "@style/MIGTheme.NoBar", MainLauncher = true, NoHistory = true)]
     public class SplashScreen : InitActivity
@@ -27,7 +27,7 @@ namespace migapp
                 Global.Gdbmgr.AutoInit();
                 Global.Gdbmgr.OpenConnection();
             }
-            StartActivity(new Intent(this, typeof(MainActivity)));
+            StartActivity(new Intent(this, typeof(MainActivity)).PutExtras(Intent));
             Finish();
         }
     }

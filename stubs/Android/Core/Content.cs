@@ -132,6 +132,7 @@ namespace Android.Content
         public Intent PutExtra(string k, IParcelable v) { extras.Put(k, v); return this; }
         public Intent PutExtra(string k, IParcelable[] v) { extras.Put(k, v); return this; }
         public Intent PutExtras(Bundle b) { extras.PutAll(b); return this; }
+        public Intent PutExtras(Intent src) { extras.PutAll(src.extras); return this; }
         public Intent PutStringArrayListExtra(string k, IList<string> v) { extras.Put(k, v); return this; }
         public Intent PutIntegerArrayListExtra(string k, IList<Java.Lang.Integer> v) { extras.Put(k, v); return this; }
         public string GetStringExtra(string k) { return extras.GetString(k); }

@@ -64,8 +64,9 @@ namespace Android
             }
         }
 
-        /// <summary>Does the device's part of an app start: the Application, then the launcher.</summary>
-        public static void Start()
+        /// <summary>Does the device's part of an app start: the Application, then the launcher
+        /// activity, with a caller's extras.</summary>
+        public static void Start(Android.OS.Bundle extras = null)
         {
             Run(() =>
             {
@@ -74,7 +75,7 @@ namespace Android
                 Application = app;
                 app.OnCreate();
                 var launcher = App.GetTypes().First(t => t.GetCustomAttribute<ActivityAttribute>()?.MainLauncher == true);
-                new Intent(app, launcher).Launch(null, -1);
+                new Intent(app, launcher).PutExtras(extras ?? new Android.OS.Bundle()).Launch(null, -1);
             });
         }
 
