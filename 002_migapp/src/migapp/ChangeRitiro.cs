@@ -241,7 +241,7 @@ namespace migapp
             TxtTrasportatore.Text = CodTrasp;
             TxtIntermediario.Text = CodInter;
             TxtDestinatario.Text = CodDest;
-            TxtNota.Text = Nota;
+            TxtNota.Text = prevNota = Nota;
 
             // The state is read as an integer. Later checks compare it with >= Chiuso, so they
             // rely on the enum order Emesso, Confermato, Programmato, Chiuso.

@@ -34,11 +34,10 @@ namespace migapp
             TxtQtaRitiri = (TextView)view.FindViewById(Resource.Id.TxtQtaRitiri);
 
             int QtaRitiri = LocalQuery.GetQtaRitiri(Global.Gdbmgr);
-            // Label is hidden at zero and never made visible again by this method.
+            // Label is hidden at zero and shown again on a later refresh.
+            TxtQtaRitiri.Visibility = QtaRitiri > 0 ? ViewStates.Visible : ViewStates.Gone;
             if (QtaRitiri > 0)
                 TxtQtaRitiri.Text = Convert.ToString(QtaRitiri) + " " + RequireActivity().GetString(Resource.String.NumNonInviate);
-            else
-                TxtQtaRitiri.Visibility = ViewStates.Gone;
         }
         public override void OnCreate(Bundle savedInstanceState)
         {
