@@ -338,11 +338,12 @@ CREATE TABLE Consegne (IdDatabase INTEGER NOT NULL, IdStorico INTEGER NOT NULL, 
 
 -- ------------------------------------------------------------------ waste (MIGWaste)
 CREATE TABLE CER (IdDatabase INTEGER NOT NULL, Id INTEGER NOT NULL, Codice TEXT NOT NULL, Descrizione TEXT NOT NULL DEFAULT '',
-                  UnitaMis TEXT NOT NULL DEFAULT 'kg', Qta REAL NOT NULL DEFAULT 0, F_Allarme INTEGER NOT NULL DEFAULT 0, QtaRich INTEGER NOT NULL DEFAULT 0);
+                  UnitaMis TEXT NOT NULL DEFAULT 'kg', Qta REAL NOT NULL DEFAULT 0, Soglia REAL);
+-- Soglia: the stock not yet asked for in an open pickup request that raises the alarm (NULL: none).
 INSERT INTO CER VALUES
- (1, 1, '150101', 'Imballaggi in carta e cartone', 'kg', 120, 0, 0),
- (1, 2, '150102', 'Imballaggi in plastica', 'kg', 80, 1, 0),
- (1, 3, '160601*', 'Batterie al piombo', 'kg', 15, 0, 1);
+ (1, 1, '150101', 'Imballaggi in carta e cartone', 'kg', 120, 100),
+ (1, 2, '150102', 'Imballaggi in plastica', 'kg', 80, 50),
+ (1, 3, '160601*', 'Batterie al piombo', 'kg', 15, 10);
 CREATE TABLE Contenitori (IdDatabase INTEGER NOT NULL, Id INTEGER NOT NULL, Codice TEXT NOT NULL, Descrizione TEXT NOT NULL DEFAULT '',
                           Matricola TEXT NOT NULL DEFAULT '', CodUnitaMis TEXT NOT NULL DEFAULT 'n', IdCer INTEGER);
 INSERT INTO Contenitori VALUES (1, 1, 'CASS-20', 'Cassone scarrabile 20 m3', 'CS0001', 'n', 1), (1, 2, 'BIGBAG', 'Big bag 1 m3', 'BB0001', 'n', 2);

@@ -501,7 +501,11 @@ namespace MigServer
                 "s.Descrizione AS DescStruttur, s.TAG AS TAGStruttur FROM Registrazioni r LEFT JOIN Struttur s ON s.IdDatabase=r.IdDatabase AND s.Id=r.IdStruttur " +
                 "WHERE r.IdDatabase=@p0 ORDER BY r.Tipo, r.Id", db));
             ds.Tables.Add(Db.Table(c, "CER", "Id i, Codice s, Descrizione s, UnitaMis s, Qta d, F_Allarme i, QtaRich i",
-                "SELECT * FROM CER WHERE IdDatabase=@p0 ORDER BY Codice", db));
+                // QtaRich: the quantity in the CER lines of the open pickup requests; F_Allarme: the stock
+                // left outside them has reached the code's threshold
+                "SELECT Id, Codice, Descrizione, UnitaMis, Qta, CASE WHEN Qta - Rich >= Soglia THEN 1 ELSE 0 END AS F_Allarme, CAST(ROUND(Rich) AS INTEGER) AS QtaRich FROM " +
+                "(SELECT k.*, (SELECT COALESCE(SUM(x.Qta), 0) FROM Ritiri_CER x JOIN Ritiri r ON r.IdDatabase=x.IdDatabase AND r.Id=x.IdRichRitiro " +
+                "WHERE x.IdDatabase=k.IdDatabase AND x.IdCer=k.Id AND r.F_Stato < 3) AS Rich FROM CER k WHERE k.IdDatabase=@p0) ORDER BY Codice", db));
             ds.Tables.Add(Db.Table(c, "Magazzini", "Id i, Codice s", "SELECT Id, Codice FROM Magazzini WHERE IdDatabase=@p0 ORDER BY Id", db));
             ds.Tables.Add(Db.Table(c, "Prelievi", "IdStorico i, IdCodRicam i, IdMagazzini i, Qta d",
                 "SELECT IdStorico, IdCodRicam, IdMagazzini, COALESCE(Qta, 0) AS Qta FROM Prelievi WHERE IdDatabase=@p0 AND IdStorico IN (" + deviceList + ")", db));
