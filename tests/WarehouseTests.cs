@@ -106,7 +106,7 @@ namespace MIGApp.Tests
             Device.Act("click action_waste");
             Device.Act("click BtnHomeGiac");
             s = Device.WaitFor("Giacenze rifiuti [ListaGiacenze]");
-            Assert.Contains("2: 160601* | 15 kg | Batterie al piombo | Richiesta ritiro: 1", s);
+            Assert.Contains("0: 150101 | 120 kg | Imballaggi in carta e cartone | Richiesta ritiro: 50", s);
         }
 
         [Fact]

@@ -77,6 +77,51 @@ namespace MIGApp.Tests
         }
 
         [Fact]
+        public void PickupCounterHiddenAtZeroShowsAgainWhenASyncBringsARequest()
+        {
+            LoginAndSync("UPDATE Ritiri SET F_Stato=3");
+            Device.Act("click action_waste");
+            Assert.DoesNotContain("[TxtQtaRitiri]", Device.Screen());
+            Sql(ServerDb, "INSERT INTO Ritiri (IdDatabase, Id, F_Stato, RifAlfDoc, RifNumDoc) VALUES (1, 3, 0, 'RR', '3')");
+            Device.Act("menu infositi");
+            Device.WaitFor("[TxtQtaRitiri] TextView \"1 " + S(migapp.Resource.String.NumNonInviate), 60000);
+        }
+
+        [Fact]
+        public void StockListShowsWhatOpenRequestsAskForAndTheAlarm()
+        {
+            LoginToWaste();
+            // the alarm: the stock left outside the open requests has reached the code's threshold
+            string cer = "SELECT group_concat(Codice || ':' || QtaRich || ':' || F_Allarme) FROM CER";
+            Assert.Equal("150101:50:0,150102:30:1,160601*:0:1", Sql(DeviceDb, cer));
+            Device.Act("click BtnHomeGiac");
+            var s = Device.WaitFor("Giacenze rifiuti [ListaGiacenze]");
+            Assert.Contains("1: 150102 | 80 kg | Imballaggi in plastica | Richiesta ritiro: 30", s);
+            Assert.DoesNotContain("Batterie al piombo |", s);
+            // 160601* asked for in RR/1, RR/2 closed elsewhere, then a sync
+            Device.Act("back");
+            OpenRequest(1);
+            Device.Act("click AddCERBtn");
+            Device.WaitFor("1: 160601*");
+            Device.Act("tap RecyclerELements 1");
+            Device.Act("click BtnConfirm");
+            Device.WaitFor("TextView \"160601*\"");
+            Device.Act("type #3 15");
+            Device.Act("enter #3");
+            Until(() => Sql(ServerDb, "SELECT Qta FROM Ritiri_CER WHERE IdRichRitiro=1 AND IdCer=3") == "15.0");
+            Sql(ServerDb, "UPDATE Ritiri SET F_Stato=3 WHERE Id=2");
+            Device.Act("back");
+            Device.Act("back");
+            Device.Act("menu infositi");
+            Device.WaitFor("(toast) " + S(migapp.Resource.String.SyncOk), 60000);
+            Assert.Equal("150101:50:0,150102:0:1,160601*:15:0", Sql(DeviceDb, cer));
+            Device.Act("click BtnHomeGiac");
+            s = Device.WaitFor("Giacenze rifiuti [ListaGiacenze]");
+            Assert.Contains("2: 160601* | 15 kg | Batterie al piombo | Richiesta ritiro: 15", s);
+            Assert.DoesNotContain("Imballaggi in plastica |", s);
+        }
+
+        [Fact]
         public void NewLoadWithItsContainersIsSentToTheDeposit()
         {
             LoginToWaste();
@@ -204,6 +249,7 @@ namespace MIGApp.Tests
             Device.Act("type TxtNota Altro");
             Device.Act("enter TxtNota");
             Message("Error ServiceSaveNotaRitiro - La richiesta di ritiro RR/1 non si può più modificare (stato Annullato)");
+            Assert.Contains("[TxtNota] EditText \"Ritiro cartone magazzino\"", Device.Screen());
             Assert.Equal("Ritiro cartone magazzino", Sql(ServerDb, "SELECT Nota FROM Ritiri WHERE Id=1"));
             // offline
             Server("stop");
