@@ -26,7 +26,7 @@ namespace Android
   (<id> may be <list>/<n>/<id>: a view in row n of a list)
   enter <id>            press the keyboard's action key on a field
   quit
-(pick also sets a number picker to n; a check box or field without an id is #n, the n-th on the screen)";
+(pick also sets a number picker to n, type a date picker to a date yyyy-MM-dd; a check box or field without an id is #n, the n-th on the screen)";
 
         public static int Main(string[] args)
         {
@@ -68,8 +68,22 @@ namespace Android
             return 0;
         }
 
-        /// <summary>Carries out one typed action; returns a note for the user or null.</summary>
+        /// <summary>Carries out one typed action; returns a note for the user or null. As on Android, an
+        /// error that the app's own code lets escape goes to the UI thread's unhandled errors, as one
+        /// of posted work does (the app's UnhandledException handlers), and the device goes on.</summary>
         public static string Act(string line)
+        {
+            try { return Carry(line); }
+            catch (Exception e)
+            {
+                var error = e is System.Reflection.TargetInvocationException && e.InnerException != null ? e.InnerException : e;
+                if (new System.Diagnostics.StackTrace(error, false).GetFrames()?.Any(f => f.GetMethod()?.DeclaringType?.Assembly == Host.App) != true) throw;
+                Host.Post(System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(error).Throw);
+                return null;
+            }
+        }
+
+        static string Carry(string line)
         {
             var parts = line.Split(new[] { ' ' }, 3);
             string cmd = parts[0], a1 = parts.Length > 1 ? parts[1] : null, a2 = parts.Length > 2 ? parts[2] : null;

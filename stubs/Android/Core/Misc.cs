@@ -62,6 +62,20 @@ namespace Android.Widget
         public long MinDate { get; set; }
         public long MaxDate { get; set; }
         public DateTime DateTime { get { return new DateTime(Year, Month + 1, DayOfMonth); } }
+        /// <summary>The date as yyyy-MM-dd; the text screen sets it by typing one.</summary>
+        public override string Text
+        {
+            get { return DateTime.ToString("yyyy-MM-dd"); }
+            set
+            {
+                var d = System.DateTime.ParseExact(value, "yyyy-MM-dd", System.Globalization.CultureInfo.InvariantCulture);
+                // as on Android, the date stays within MinDate and MaxDate (ms since 1970, when set)
+                if (MinDate > 0 && d < Day(MinDate)) d = Day(MinDate);
+                if (MaxDate > 0 && d > Day(MaxDate)) d = Day(MaxDate);
+                Year = d.Year; Month = d.Month - 1; DayOfMonth = d.Day;
+            }
+        }
+        static System.DateTime Day(long ms) { return DateTimeOffset.FromUnixTimeMilliseconds(ms).LocalDateTime.Date; }
         public override string Describe() { return "DatePicker " + DateTime.ToString("yyyy-MM-dd"); }
     }
 }
