@@ -99,7 +99,7 @@ namespace Android
                     });
                     break;
                 case "nfc": if (!Android.Nfc.NfcAdapter.Present(line.Substring(4))) note = "(no screen is reading NFC tags)"; break;
-                case "uhf": Com.Handheld.UHF.UhfManager.Present(a1); break;
+                case "uhf": if (!DeviceFeed.PresentUhfTag(a1)) note = "(no UHF reader is set up)"; break;
                 case "barcode": if (!ZXing.Mobile.MobileBarcodeScanner.Present(line.Substring(8))) note = "(the camera is not scanning)"; break;
                 case "file":
                     // A photo capture that waits takes the file first, else a picker opened for a result.

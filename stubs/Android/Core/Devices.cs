@@ -1,5 +1,5 @@
-// Stand-in for the Android platform: the devices (NFC reader, the handheld's UHF reader) fed
-// from the text screen, and the system's job scheduler and notifications.
+// Stand-in for the Android platform: the devices (NFC reader, the feed of the handheld's UHF
+// reader) fed from the text screen, and the system's job scheduler and notifications.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -83,50 +83,21 @@ namespace Android.Nfc.Tech
     }
 }
 
-namespace Com.Handheld.UHF
+namespace Android
 {
-    /// <summary>The handheld's UHF RFID reader. An inventory returns the EPCs presented on the
-    /// text screen since the last inventory.</summary>
-    public class UhfManager : Java.Lang.Object
+    /// <summary>The text screen's line to the devices whose stand-ins are built outside this
+    /// assembly: the handheld's UHF reader (stubs/UHF) subscribes to the tags presented.</summary>
+    public static class DeviceFeed
     {
-        public static int Port { get; set; }
-        public static int Power { get; set; }
-        public const int WorkAreaEurope = 3;
-        static UhfManager instance;
-        public static UhfManager Instance { get { return instance ?? (instance = new UhfManager()); } }
-        static readonly Queue<byte[]> field = new Queue<byte[]>();
-        public int Sensitivity { get; private set; }
-        public int WorkArea { get; private set; }
-        public bool SetSensitivity(int value) { Sensitivity = value; return true; }
-        public bool SetWorkArea(int area) { WorkArea = area; return true; }
-        public IList<byte[]> InventoryRealTime()
+        public static event Action<string> UhfTag;
+        /// <summary>Brings a tag with this EPC (hex) into the UHF reader's field; false when no
+        /// reader has been set up.</summary>
+        public static bool PresentUhfTag(string epcHex)
         {
-            lock (field)
-            {
-                var l = field.ToList();
-                field.Clear();
-                return l;
-            }
-        }
-        public void StopInventoryMulti() { }
-        public byte[] GetFirmware() { return Encoding.ASCII.GetBytes("stand-in"); }
-        public void Close() { }
-
-        /// <summary>Brings a tag with this EPC (hex) into the reader's field.</summary>
-        public static void Present(string epcHex)
-        {
-            var b = Enumerable.Range(0, epcHex.Length / 2).Select(i => Convert.ToByte(epcHex.Substring(i * 2, 2), 16)).ToArray();
-            lock (field) field.Enqueue(b);
-        }
-    }
-
-    public static class Tools
-    {
-        public static string Bytes2HexString(byte[] data, int length)
-        {
-            var sb = new StringBuilder();
-            for (int i = 0; i < length; i++) sb.Append(data[i].ToString("X2"));
-            return sb.ToString();
+            var h = UhfTag;
+            if (h == null) return false;
+            h(epcHex);
+            return true;
         }
     }
 }
