@@ -11,13 +11,18 @@ dotnet build tests/tests.csproj -nologo -v q || { echo "0 passed, 1 failed"; exi
 mkdir -p tests/results
 runner=$(ls ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe)
 home=$(mktemp -d /tmp/migapp-tests.XXXXXX)
-HOME=$home mono "$runner" tests/bin/Debug/net48/MIGApp.Tests.dll -noshadow -xml tests/results/results.xml
+rm -f tests/results/results.xml
+# In the runner's own domain: unloading a test domain can hang in Mono's timer thread.
+HOME=$home timeout 1800 mono "$runner" tests/bin/Debug/net48/MIGApp.Tests.dll -noshadow -appdomains denied -xml tests/results/results.xml
 rm -rf "$home"
 bash stubs/MigServer/run.sh stop >/dev/null 2>&1
 python3 - <<'PY'
 import sys, xml.etree.ElementTree as ET
-a = ET.parse('tests/results/results.xml').getroot().find('assembly')
-passed, failed = int(a.get('passed')), int(a.get('failed')) + int(a.get('errors'))
+try:
+    a = ET.parse('tests/results/results.xml').getroot().find('assembly')
+    passed, failed = int(a.get('passed')), int(a.get('failed')) + int(a.get('errors'))
+except Exception:   # the runner ended without its results
+    passed, failed = 0, 1
 print(f"{passed} passed, {failed} failed")
 sys.exit(1 if failed or passed == 0 else 0)
 PY

@@ -12,7 +12,7 @@ namespace MIGApp.Tests
 {
     public static class Device
     {
-        public static readonly string Root = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "..", ".."));
+        public static readonly string Root = Path.GetFullPath(Path.Combine(Path.GetDirectoryName(typeof(Device).Assembly.Location), "..", "..", "..", ".."));
         // The app's private folder is HOME (test.sh gives the runner a temporary one).
         static readonly string data = Environment.GetFolderPath(Environment.SpecialFolder.Personal);
         static bool loaded;
@@ -41,14 +41,17 @@ namespace MIGApp.Tests
         }
 
         /// <summary>
-        /// Closes every screen and what the process keeps: a fresh install or restart is a new process,
-        /// but the tests keep this one (a login leaves Global.GOnline set, Microsoft.Data.Sqlite's pool
-        /// keeps the deleted MIGDB.db open).
+        /// Closes every screen, waits for the app's work to end and resets what the process keeps: a
+        /// fresh install or restart is a new process, but the tests keep this one (a login leaves
+        /// Global.GOnline set, Microsoft.Data.Sqlite's pool keeps the deleted MIGDB.db open).
         /// </summary>
         internal static void Stop()
         {
             if (!loaded) return;
             Host.Run(() => { foreach (var a in Host.Activities.ToList()) a.Finish(); });
+            // As the text screen's user waits for the screen: the app's threads end before the reset.
+            Host.WaitIdle();
+            Host.Reset();
             lock (Host.Toasts) Host.Toasts.Clear();
             if (migapp.Global.Gdbmgr != null) migapp.Global.Gdbmgr.CloseConnection();
             Microsoft.Data.Sqlite.SqliteConnection.ClearAllPools();

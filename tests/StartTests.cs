@@ -4,8 +4,10 @@ using Xunit;
 namespace MIGApp.Tests
 {
     // The app's start: launcher, login screen, connecting to a service address.
-    public class StartTests
+    public class StartTests : System.IDisposable
     {
+        public void Dispose() { Device.Stop(); }
+
         [Fact]
         public void LauncherOpensTheLoginScreenWithTheManifestVersion()
         {

@@ -41,7 +41,7 @@ namespace Android.Nfc
             lang.CopyTo(payload, 1);
             body.CopyTo(payload, 1 + lang.Length);
             var tag = new Tag(new NdefMessage(new[] { new NdefRecord(payload) }));
-            new System.Threading.Thread(() => r.OnTagDiscovered(tag)).Start();
+            Host.StartThread(() => r.OnTagDiscovered(tag));
             return true;
         }
     }
@@ -105,6 +105,7 @@ namespace Com.Handheld.UHF
             {
                 var l = field.ToList();
                 field.Clear();
+                Android.Host.WaitsForDevice(l.Count == 0);
                 return l;
             }
         }
@@ -183,7 +184,7 @@ namespace Android.App.Job
             lock (Jobs) if (!Jobs.TryGetValue(id, out job)) return false;
             var s = (JobService)Activator.CreateInstance(job.Service);
             lock (Log) Log.Add("started " + id);
-            s.OnStartJob(new JobParameters(id));
+            Host.Run(() => s.OnStartJob(new JobParameters(id)));
             return true;
         }
 

@@ -1,6 +1,7 @@
 // Stand-in for the Android platform: the device's runtime. It finds the app (its assembly,
 // Resource class, Resources/, Assets/ and AndroidManifest.xml), runs the one UI thread, keeps
-// the activity stack, the open dialogs, the toasts and the intents handed to other apps.
+// the activity stack, the open dialogs, the toasts and the intents handed to other apps, and
+// knows when the app's work (the UI thread's and the threads and tasks it starts) has ended.
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
@@ -31,6 +32,12 @@ namespace Android
         static readonly BlockingCollection<Action> queue = new BlockingCollection<Action>();
         static Thread ui;
         static int busy;
+        // The UI thread's execution context carries this mark, and so do the threads, tasks and
+        // thread-pool work started from it (and from those): while one runs, the app is at work.
+        static readonly AsyncLocal<object> work = new AsyncLocal<object>(Flow);
+        static int working;
+        [ThreadStatic] static bool counted, waiting;
+        static readonly List<Timer> delayed = new List<Timer>();
         public static Tuple<Activity, int, Intent> PendingRequest { get; set; }
         public static Android.Widget.PopupMenu Popup { get; set; }
         public static Exception LastError { get; private set; }
@@ -78,8 +85,39 @@ namespace Android
             });
         }
 
+        static void Flow(AsyncLocalValueChangedArgs<object> e)
+        {
+            // Only a change of thread's context: a thread or task of the app starts or ends. The
+            // runtime's own service threads (background, outside the pool) are not the app's work.
+            if (!e.ThreadContextChanged || OnUiThread) return;
+            var t = Thread.CurrentThread;
+            if (e.CurrentValue != null && !counted && (!t.IsBackground || t.IsThreadPoolThread))
+            {
+                counted = true;
+                Interlocked.Increment(ref working);
+            }
+            else if (e.CurrentValue == null && counted)
+            {
+                if (!waiting) Interlocked.Decrement(ref working);
+                counted = waiting = false;
+            }
+        }
+
+        /// <summary>A device's stand-in tells that the app's thread calling it waits for the device
+        /// (a reader polled with nothing in its field): the app is idle meanwhile.</summary>
+        public static void WaitsForDevice(bool yes)
+        {
+            if (!counted || waiting == yes) return;
+            waiting = yes;
+            if (yes) Interlocked.Decrement(ref working); else Interlocked.Increment(ref working);
+        }
+
+        /// <summary>Starts a thread of the device (a reader's) that runs the app's code, as app work.</summary>
+        public static void StartThread(Action a) { Run(() => new Thread(() => a()).Start()); }
+
         static void Loop()
         {
+            work.Value = new object();
             foreach (var a in queue.GetConsumingEnumerable())
             {
                 try { a(); }
@@ -87,12 +125,14 @@ namespace Android
                 {
                     LastError = e;
                     Console.Error.WriteLine("[error] " + e);
-                    // As on Android, the app's UnhandledException handlers hear of it (Mono's own
-                    // entry point); the stand-in then goes on instead of ending the app.
+                    // As on Android, the app's UnhandledException handlers hear of it (those of the
+                    // process that hosts the device, a test runner's, are not the app's); the
+                    // stand-in then goes on instead of ending the app.
                     try
                     {
-                        typeof(AppDomain).GetMethod("DoUnhandledException", BindingFlags.NonPublic | BindingFlags.Instance, null, new[] { typeof(UnhandledExceptionEventArgs) }, null)
-                            ?.Invoke(AppDomain.CurrentDomain, new object[] { new UnhandledExceptionEventArgs(e, false) });
+                        var handlers = (Delegate)typeof(AppDomain).GetField("UnhandledException", BindingFlags.NonPublic | BindingFlags.Instance)?.GetValue(AppDomain.CurrentDomain);
+                        foreach (var h in handlers?.GetInvocationList() ?? new Delegate[0])
+                            if (h.Method.Module.Assembly == App) h.DynamicInvoke(AppDomain.CurrentDomain, new UnhandledExceptionEventArgs(e, false));
                     }
                     catch { }
                 }
@@ -110,8 +150,23 @@ namespace Android
 
         public static void PostDelayed(Action a, long ms)
         {
-            Timer timer = null;
-            timer = new Timer(_ => { Post(a); timer.Dispose(); }, null, ms, Timeout.Infinite);
+            lock (delayed)
+            {
+                Timer timer = null;
+                timer = new Timer(_ => { lock (delayed) if (!delayed.Remove(timer)) return; Post(a); timer.Dispose(); });
+                delayed.Add(timer);
+                timer.Change(ms, Timeout.Infinite);
+            }
+        }
+
+        /// <summary>The device is reset: the delayed posts not yet due are dropped, their timers stopped.</summary>
+        public static void Reset()
+        {
+            lock (delayed)
+            {
+                foreach (var t in delayed) t.Dispose();
+                delayed.Clear();
+            }
         }
 
         /// <summary>Runs an action on the UI thread and waits for it.</summary>
@@ -125,17 +180,19 @@ namespace Android
             if (err != null) throw new TargetInvocationException(err);
         }
 
-        /// <summary>Waits until the UI thread has had nothing to do for quietMs.</summary>
+        /// <summary>Waits until the UI thread has had nothing to do, and no thread or task that the
+        /// app started has run, for quietMs.</summary>
         public static void WaitIdle(int quietMs = 300, int maxMs = 60000)
         {
             var start = DateTime.Now;
             var quietSince = DateTime.Now;
             while ((DateTime.Now - start).TotalMilliseconds < maxMs)
             {
-                if (Volatile.Read(ref busy) > 0) quietSince = DateTime.Now;
+                if (Volatile.Read(ref busy) > 0 || Volatile.Read(ref working) > 0) quietSince = DateTime.Now;
                 else if ((DateTime.Now - quietSince).TotalMilliseconds >= quietMs) return;
                 Thread.Sleep(20);
             }
+            Console.Error.WriteLine("[idle] still at work after " + maxMs + " ms: " + busy + " on the UI thread, " + working + " threads");
         }
 
         public static Activity Current { get { lock (Activities) return Activities.LastOrDefault(); } }
