@@ -5,7 +5,7 @@ set -uo pipefail
 cd "$(dirname "$0")"
 if ! command -v mono >/dev/null || ! command -v sqlite3 >/dev/null || ! ls /usr/lib/x86_64-linux-gnu/libsqlite3.so >/dev/null 2>&1; then
   export DEBIAN_FRONTEND=noninteractive
-  apt-get update -qq && apt-get install -y -qq mono-complete sqlite3 libsqlite3-dev >/dev/null || exit 1
+  apt-get update -qq && apt-get install -y -qq mono-complete sqlite3 libsqlite3-dev >/dev/null || { echo "0 passed, 1 failed"; exit 1; }
 fi
 dotnet build tests/tests.csproj -nologo -v q || { echo "0 passed, 1 failed"; exit 1; }
 mkdir -p tests/results

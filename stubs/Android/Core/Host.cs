@@ -87,7 +87,7 @@ namespace Android
 
         static void Flow(AsyncLocalValueChangedArgs<object> e)
         {
-            // Only a change of thread's context: a thread or task of the app starts or ends. The
+            // Only a change of the thread's context: a thread or task of the app starts or ends. The
             // runtime's own service threads (background, outside the pool) are not the app's work.
             if (!e.ThreadContextChanged || OnUiThread) return;
             var t = Thread.CurrentThread;
