@@ -33,6 +33,7 @@ namespace Com.Handheld.UHF
             {
                 var l = field.ToList();
                 field.Clear();
+                Android.Host.WaitsForDevice(l.Count == 0);
                 return l;
             }
         }
