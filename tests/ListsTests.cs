@@ -54,8 +54,13 @@ namespace MIGApp.Tests
             LoginAndSync("DELETE FROM StoStrut WHERE IdStorico=1002", "UPDATE Storico SET F_Aggrega=1, Campione=50, Completamento=30 WHERE Id=1001");
             Device.Act("click BtnHomeOdl");
             Assert.Contains("1: Comp. programmata | ODL 2", Device.WaitFor("\"2 ordini di lavoro (2)\""));
+            var s = Act("click btngroup");
+            Assert.Contains("Solo le manutenzioni raccolte", s);
+            Assert.Contains("Completamento: 30%  - Campione: 50%", s);
+            Assert.DoesNotContain("ODL 2", s);
+            Assert.Contains("ODL 2", Act("click btngroup"));
             Device.Act("click search");
-            var s = Act("type search QE-01");
+            s = Act("type search QE-01");
             Assert.Contains("0: Comp. programmata | ODL 2", s);
             Assert.DoesNotContain("ODL 1", s);
             Device.Act("type search");
@@ -64,11 +69,6 @@ namespace MIGApp.Tests
             s = Act("tap lstviewMan 0 LblCodElem");
             Assert.Contains("STAB-N\n\tED-B\n\t\tQE-01", s.Replace("\r", ""));
             Device.Act("click btn_OK");
-            s = Act("click btngroup");
-            Assert.Contains("Solo le manutenzioni raccolte", s);
-            Assert.Contains("Completamento: 30%  - Campione: 50%", s);
-            Assert.DoesNotContain("ODL 2", s);
-            Assert.Contains("ODL 2", Act("click btngroup"));
         }
 
         [Fact]
@@ -77,16 +77,20 @@ namespace MIGApp.Tests
             LoginAndSync();
             Device.Act("click BtnHomeOdl");
             Device.WaitFor("\"2 ordini di lavoro (2)\"");
-            Device.Act("click fabBtnFilter");
+            // the filter button opens the panel (its fields are out of sight while it is closed)
+            Assert.Contains("SlidingUpPanel expanded", Act("click fabBtnFilter"));
             Device.Act("type FilterTxtNumMan 2");
             Device.Act("pick FilterSpnAssegnamento 1");
-            Assert.Contains("\"1 ordini di lavoro (2)\"", Act("click btnSearchFilter"));
+            var s = Act("click btnSearchFilter");
+            Assert.Contains("\"1 ordini di lavoro (2)\"", s);
+            Assert.Contains("SlidingUpPanel collapsed", s);
             Assert.Equal("2|1", Sql(DeviceDb, "SELECT NumMan, Assegnamento FROM FiltroPers"));
             Device.Act("back");
             Device.Act("click BtnHomeOdl");
-            var s = Device.WaitFor("\"1 ordini di lavoro (2)\"");
+            s = Device.WaitFor("\"1 ordini di lavoro (2)\"");
             Assert.Contains("ODL 2", s);
             Assert.DoesNotContain("ODL 1", s);
+            Device.Act("click fabBtnFilter");
             Assert.Contains("\"2 ordini di lavoro (2)\"", Act("click btnResetFilter"));
             Assert.Equal("|0", Sql(DeviceDb, "SELECT NumMan, Assegnamento FROM FiltroPers"));
         }

@@ -95,7 +95,7 @@ namespace MIGApp.Tests
             Assert.Contains("Valore inferiore al minimo (40). Sei sicuro?", Device.Screen());
             Device.Act("click Annulla");
             Device.Act("tap RecyclerELements 0");
-            Device.Act("type txtValMis 12a");
+            Device.Act("type txtValMis -");
             Device.Act("click Salva");
             Assert.Contains(Host.GetString(migapp.Resource.String.GenericFieldError), Device.WaitFor("[textViewTesto]"));
             Assert.Equal("0", Sql(ServerDb, "SELECT COUNT(*) FROM RegistrazioniValori WHERE Tipo=0"));

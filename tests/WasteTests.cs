@@ -186,9 +186,7 @@ namespace MIGApp.Tests
         {
             LoginToWaste();
             OpenRequest(1);
-            // the trash with nothing ticked, then every CER line deleted: the request can't move on
-            Device.Act("click CERCestino");
-            Message("Empty collection");
+            // every CER line deleted: the request can't move on
             Device.Act("click AllCER");
             Device.Act("click CERCestino");
             Until(() => Sql(DeviceDb, "SELECT COUNT(*) FROM Ritiri_CER WHERE IdRichRitiro=1") == "0");

@@ -26,7 +26,8 @@ namespace Android
   (<id> may be <list>/<n>/<id>: a view in row n of a list)
   enter <id>            press the keyboard's action key on a field
   quit
-(pick also sets a number picker to n; a check box or field without an id is #n, the n-th on the screen)";
+(pick also sets a number picker to n; a check box or field without an id is #n, the n-th on the screen;
+ only shown and enabled views are reached, and a number field takes only what its input type allows)";
 
         public static int Main(string[] args)
         {
@@ -78,7 +79,15 @@ namespace Android
             {
                 case "help": return Help;
                 case "screen": return null;
-                case "type": Host.Run(() => { var v = Find(a1); if (!v.Enabled) throw new InvalidOperationException(a1 + " is disabled"); v.RequestFocus(); if (v is SearchView sv) sv.SetQuery(a2 ?? "", false); else ((TextView)v).Text = a2 ?? ""; }); break;
+                case "type":
+                    Host.Run(() =>
+                    {
+                        var v = Find(a1);
+                        v.RequestFocus();
+                        if (v is SearchView sv) sv.SetQuery(a2 ?? "", false);
+                        else if ((((TextView)v).Text = ((TextView)v).Typeable(a2 ?? "")) != (a2 ?? "")) note = "(the field takes \"" + ((TextView)v).Text + "\")";
+                    });
+                    break;
                 case "check": Host.Run(() => ((CompoundButton)Find(a1)).Toggle()); break;
                 case "enter": Host.Run(() => { var t = (TextView)Find(a1); t.OnEditorAction(t.ImeOptions != Android.Views.InputMethods.ImeAction.Unspecified ? t.ImeOptions : Android.Views.InputMethods.ImeAction.Done); }); break;
                 case "click": Host.Run(() => Click(a1 + (a2 != null ? " " + a2 : ""))); break;
@@ -93,8 +102,8 @@ namespace Android
                         var act = Host.Current;
                         var menu = act.Menu ?? act.BuildMenu();
                         // by id name, or by the title of a shown item
-                        var item = ((Menu)menu).Items.FirstOrDefault(i => i.IsVisible && string.Equals(i.TitleFormatted, line.Substring(5), StringComparison.OrdinalIgnoreCase))
-                            ?? (Host.ResourceId("Id", a1) != 0 ? menu.FindItem(Host.ResourceId("Id", a1)) : null) ?? throw new ArgumentException("no menu item " + a1);
+                        var item = ((Menu)menu).Items.Where(i => i.IsVisible && i.IsEnabled).FirstOrDefault(i => string.Equals(i.TitleFormatted, line.Substring(5), StringComparison.OrdinalIgnoreCase)
+                            || Host.ResourceId("Id", a1) != 0 && i.ItemId == Host.ResourceId("Id", a1)) ?? throw new ArgumentException("no menu item " + a1);
                         act.OnOptionsItemSelected(item);
                     });
                     break;
@@ -112,7 +121,13 @@ namespace Android
                 case "job": if (!Android.App.Job.JobScheduler.RunJob(int.Parse(a1))) note = "(no such job)"; break;
                 case "notification":
                     Notification n;
-                    lock (NotificationManager.Posted) n = NotificationManager.Posted.Values.LastOrDefault();
+                    lock (NotificationManager.Posted)
+                    {
+                        var last = NotificationManager.Posted.LastOrDefault();
+                        n = last.Value;
+                        // opened, an auto-cancel notification goes away
+                        if (n != null && n.AutoCancel) NotificationManager.Posted.Remove(last.Key);
+                    }
                     if (n == null) return "(no notification)";
                     n.ContentIntent?.Send();
                     break;
@@ -137,19 +152,30 @@ namespace Android
             return d != null ? d.ContentView : Host.Current?.ContentView;
         }
 
-        /// <summary>A view of the top dialog, else of the current screen, by its id name.</summary>
+        /// <summary>A view of the top dialog, else of the current screen, by its id name; one
+        /// that a user can reach (shown and enabled).</summary>
         public static View Find(string idName)
         {
-            if (idName.StartsWith("#")) return Unnamed().ElementAtOrDefault(int.Parse(idName.Substring(1))) ?? throw new ArgumentException(idName + " is not on the screen");
+            if (idName.StartsWith("#")) return Reach(Unnamed().ElementAtOrDefault(int.Parse(idName.Substring(1))) ?? throw new ArgumentException(idName + " is not on the screen"), idName, null);
             // <list>/<n>/<id>: a view of row n of a list.
             var path = idName.Split('/');
             if (path.Length == 3 && Find(path[0]) is AndroidX.RecyclerView.Widget.RecyclerView rv)
-                return rv.Holders()[int.Parse(path[1])].ItemView.FindViewById(Host.ResourceId("Id", path[2])) ?? throw new ArgumentException(path[2] + " is not in the row");
+            {
+                var row = rv.Holders()[int.Parse(path[1])].ItemView;
+                return Reach(row.FindViewById(Host.ResourceId("Id", path[2])) ?? throw new ArgumentException(path[2] + " is not in the row"), idName, row);
+            }
             int id = Host.ResourceId("Id", idName);
             if (id == 0) throw new ArgumentException("no id " + idName);
-            var d = Host.TopDialog;
-            var v = d?.FindViewById(id) ?? Host.Current?.FindViewById(id);
-            return v ?? throw new ArgumentException(idName + " is not on the screen");
+            var all = Shown().Where(x => x.Id == id).ToList();
+            return Reach(all.FirstOrDefault(x => x.IsShown) ?? all.FirstOrDefault() ?? throw new ArgumentException(idName + " is not on the screen"), idName, null);
+        }
+
+        /// <summary>The view, if a device user could reach it: shown (in its row) and enabled.</summary>
+        static View Reach(View v, string idName, View row)
+        {
+            if (row != null ? !v.IsShownIn(row) : !v.IsShown) throw new ArgumentException(idName + " is not shown");
+            if (!v.Enabled) throw new InvalidOperationException(idName + " is disabled");
+            return v;
         }
 
         /// <summary>The shown check boxes and fields that have no id name, in screen order.</summary>
@@ -170,7 +196,7 @@ namespace Android
             }
             if (Host.Popup != null)
             {
-                var item = ((Menu)Host.Popup.Menu).Items.FirstOrDefault(x => string.Equals(x.TitleFormatted, what, StringComparison.OrdinalIgnoreCase) || Host.ResourceName("Id", x.ItemId) == what);
+                var item = ((Menu)Host.Popup.Menu).Items.Where(x => x.IsVisible && x.IsEnabled).FirstOrDefault(x => string.Equals(x.TitleFormatted, what, StringComparison.OrdinalIgnoreCase) || Host.ResourceName("Id", x.ItemId) == what);
                 if (item != null) { Host.Popup.Pick(item.ItemId); return; }
             }
             // A tab of a tab bar on the screen, by its text.
@@ -184,6 +210,7 @@ namespace Android
             if (Host.ResourceId("Id", what) != 0) v = Find(what);
             else v = (Root()?.Walk() ?? Enumerable.Empty<View>()).OfType<TextView>().FirstOrDefault(t => t.IsShown && string.Equals(t.Text, what, StringComparison.OrdinalIgnoreCase))
                 ?? throw new ArgumentException("nothing to click named " + what);
+            if (!v.Enabled) throw new InvalidOperationException(what + " is disabled");
             // A tap on a text that does nothing itself reaches the row it is in.
             var target = v;
             while (target != null && !target.PerformClick()) target = target.Parent as View;
@@ -252,10 +279,14 @@ namespace Android
                 foreach (var n in Host.Notifications) sb.AppendLine("  (notification) " + n);
                 Host.Notifications.Clear();
             }
+            var clip = Android.Content.ClipboardManager.Device.PrimaryClip;
+            if (clip != clipShown && clip != null) sb.AppendLine("  (clipboard) " + clip.Text);
+            clipShown = clip;
             return sb.ToString().TrimEnd();
         }
 
         static int sentShown;
+        static Android.Content.ClipData clipShown;
 
         static void Print(System.Text.StringBuilder sb, View v, string indent)
         {
@@ -268,7 +299,7 @@ namespace Android
             if (v is AdapterView av) foreach (var r in av.Rows().Select((r, i) => i + ": " + r)) sb.AppendLine(inner + r);
             else if (v is AutoCompleteTextView ac && ac.Adapter != null) sb.AppendLine(inner + "choices: " + string.Join(" | ", ac.Rows().Select((r, i) => i + "=" + r)));
             else if (v is AndroidX.RecyclerView.Widget.RecyclerView rv) foreach (var r in rv.Rows().Select((r, i) => i + ": " + r)) sb.AppendLine(inner + r);
-            if (v is ViewGroup g) foreach (var c in g.Children.ToList()) Print(sb, c, inner);
+            if (v is ViewGroup g) foreach (var c in g.Children.Where(g.Shows).ToList()) Print(sb, c, inner);
         }
     }
 }

@@ -270,6 +270,7 @@ namespace Android.Content
     public class ClipboardManager : Java.Lang.Object
     {
         public ClipData PrimaryClip { get; set; }
+        internal static ClipboardManager Device { get { return (ClipboardManager)SystemServices.Get(Context.ClipboardService); } }
     }
 
     public class ContentResolver : Java.Lang.Object

@@ -216,6 +216,7 @@ namespace Android.App
         public string Title { get; set; }
         public string Text { get; set; }
         public PendingIntent ContentIntent { get; set; }
+        internal bool AutoCancel;
     }
 
     public class NotificationChannel : Java.Lang.Object
@@ -255,7 +256,7 @@ namespace AndroidX.Core.App
             readonly Notification n = new Notification();
             public Builder(Context context) { }
             public Builder(Context context, string channelId) { }
-            public Builder SetAutoCancel(bool b) { return this; }
+            public Builder SetAutoCancel(bool b) { n.AutoCancel = b; return this; }
             public Builder SetContentIntent(PendingIntent p) { n.ContentIntent = p; return this; }
             public Builder SetVibrate(long[] pattern) { return this; }
             public Builder SetLights(int argb, int on, int off) { return this; }

@@ -108,6 +108,24 @@ namespace Android.Widget
             if (t != null) text = Host.StringValue(t);
             var h = attrs.Get("hint");
             if (h != null) Hint = Host.StringValue(h);
+            foreach (var f in (attrs.Get("inputType") ?? "").Split('|'))
+                switch (f)
+                {
+                    case "number": InputType |= Android.Text.InputTypes.ClassNumber; break;
+                    case "numberDecimal": InputType |= Android.Text.InputTypes.ClassNumber | Android.Text.InputTypes.NumberFlagDecimal; break;
+                    case "numberSigned": InputType |= Android.Text.InputTypes.ClassNumber | Android.Text.InputTypes.NumberFlagSigned; break;
+                }
+        }
+        /// <summary>What a keyboard can type into the field: a number field takes digits, with
+        /// its flags one decimal separator and a leading sign; other fields take any text.</summary>
+        public string Typeable(string s)
+        {
+            if (((int)InputType & 15) != (int)Android.Text.InputTypes.ClassNumber) return s;
+            var sb = new System.Text.StringBuilder();
+            foreach (var c in s)
+                if (c >= '0' && c <= '9' || (c == '.' || c == ',') && InputType.HasFlag(Android.Text.InputTypes.NumberFlagDecimal) && sb.ToString().IndexOfAny(new[] { '.', ',' }) < 0
+                    || (c == '-' || c == '+') && InputType.HasFlag(Android.Text.InputTypes.NumberFlagSigned) && sb.Length == 0) sb.Append(c);
+            return sb.ToString();
         }
         public override string Describe() { return GetType().Name + " \"" + Text + "\"" + (string.IsNullOrEmpty(Hint) ? "" : " (" + Hint + ")") + (Error != null ? " !" + Error : ""); }
         public enum BufferType { Normal = 0, Spannable = 1, Editable = 2 }
@@ -379,7 +397,7 @@ namespace Android.Widget
             var row = AdapterItems?.GetView(position, null, this);
             // A row with its own click handler takes the touch, as on a device.
             if (viewId == null && row != null && row.HasOnClickListeners) { row.PerformClick(); return; }
-            var clickable = row?.Walk().FirstOrDefault(v => viewId != null ? v.Id == Host.ResourceId("Id", viewId) : v.HasOnClickListeners);
+            var clickable = row?.Walk().FirstOrDefault(v => (viewId != null ? v.Id == Host.ResourceId("Id", viewId) : v.HasOnClickListeners) && v.IsShownIn(row) && v.Enabled);
             if (clickable != null && (viewId != null || ItemClick == null)) { clickable.PerformClick(); return; }
             if (viewId != null) throw new ArgumentException("no " + viewId + " in the row");
             ItemClick?.Invoke(this, new ItemClickEventArgs(this, row, position, position));

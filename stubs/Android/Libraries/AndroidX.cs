@@ -309,7 +309,7 @@ namespace AndroidX.RecyclerView.Widget
         public new View GetChildAt(int i) { var h = shown ?? Holders(); return i >= 0 && i < h.Count ? h[i].ItemView : null; }
         List<ViewHolder> shown;
         /// <summary>Long-presses row n: the first of its views that takes a long click.</summary>
-        public void LongTap(int n) { if (!Holders()[n].ItemView.Walk().Any(v => v.PerformLongClick())) throw new ArgumentException("the row takes no long press"); }
+        public void LongTap(int n) { var row = Holders()[n].ItemView; if (!row.Walk().Any(v => v.IsShownIn(row) && v.Enabled && v.PerformLongClick())) throw new ArgumentException("the row takes no long press"); }
 
         readonly List<Tuple<ViewHolder, int>> made = new List<Tuple<ViewHolder, int>>();
 
@@ -347,12 +347,13 @@ namespace AndroidX.RecyclerView.Widget
             if (viewId != null)
             {
                 var v = h.ItemView.Walk().FirstOrDefault(x => x.Id == Host.ResourceId("Id", viewId)) ?? throw new ArgumentException("no " + viewId + " in the row");
+                if (!v.IsShownIn(h.ItemView) || !v.Enabled) throw new ArgumentException(viewId + " is not shown or disabled");
                 if (!v.PerformClick()) throw new ArgumentException(viewId + " does nothing");
                 return;
             }
             if (!h.ItemView.PerformClick())
             {
-                var clickable = h.ItemView.Walk().FirstOrDefault(v => v.HasOnClickListeners);
+                var clickable = h.ItemView.Walk().FirstOrDefault(v => v.HasOnClickListeners && v.IsShownIn(h.ItemView) && v.Enabled);
                 if (clickable == null) throw new ArgumentException("the row does nothing");
                 clickable.PerformClick();
             }

@@ -132,7 +132,7 @@ namespace Google.Android.Material.TextField
             return true;
         }
         protected internal override void Apply(global::Android.Views.XmlAttributes attrs) { var h = attrs.Get("hint"); if (h != null) Hint = Host.StringValue(h); }
-        public override string Describe() { return "TextInputLayout" + (Hint != null ? " \"" + Hint + "\"" : "") + (Error != null ? " !" + Error : ""); }
+        public override string Describe() { return "TextInputLayout" + (Hint != null ? " \"" + Hint + "\"" : "") + (Error != null ? " !" + Error : "") + (string.IsNullOrEmpty(HelperText) ? "" : " - " + HelperText); }
     }
 
     public partial class TextInputEditText : EditText
@@ -249,6 +249,15 @@ namespace Google.Android.Material.Tabs
                 strategy.OnConfigureTab(t, i);
                 tabs.AddTab(t);
             }
+            // The tab bar follows the pager's page.
+            if (callback == null) pager.RegisterOnPageChangeCallback(callback = new PageCallback { tabs = tabs });
+            callback.OnPageSelected(pager.CurrentItem);
+        }
+        PageCallback callback;
+        class PageCallback : AndroidX.ViewPager2.Widget.ViewPager2.OnPageChangeCallback
+        {
+            internal TabLayout tabs;
+            public override void OnPageSelected(int position) { if (position != tabs.SelectedTabPosition) tabs.GetTabAt(position)?.Select(); }
         }
         public interface ITabConfigurationStrategy { void OnConfigureTab(TabLayout.Tab tab, int position); }
     }
@@ -444,6 +453,8 @@ namespace Com.Sothree.Slidinguppanel
             public override string ToString() { return name; }
         }
         public new class LayoutParams : ViewGroup.MarginLayoutParams { public LayoutParams(int w, int h) : base(w, h) { } }
+        // The sliding panel (the second child) is out of sight while collapsed or hidden.
+        internal override bool Shows(View child) { return child != GetChildAt(1) || (state != PanelState.Collapsed && state != PanelState.Hidden); }
         public override string Describe() { return "SlidingUpPanel " + state; }
     }
 }
