@@ -280,7 +280,7 @@ namespace Android
                 Host.Notifications.Clear();
             }
             var clip = Android.Content.ClipboardManager.Device.PrimaryClip;
-            if (clip != clipShown && clip != null) sb.AppendLine("  (clipboard) " + clip.Text);
+            if (clip != clipShown && clip != null) sb.AppendLine("  (clipboard) \"" + clip.Text + "\"");
             clipShown = clip;
             return sb.ToString().TrimEnd();
         }
