@@ -101,7 +101,7 @@ namespace Android
                     {
                         var act = Host.Current;
                         var menu = act.Menu ?? act.BuildMenu();
-                        // by id name, or by the title of a shown item
+                        // a shown, enabled item, by its title or id name
                         var item = ((Menu)menu).Items.Where(i => i.IsVisible && i.IsEnabled).FirstOrDefault(i => string.Equals(i.TitleFormatted, line.Substring(5), StringComparison.OrdinalIgnoreCase)
                             || Host.ResourceId("Id", a1) != 0 && i.ItemId == Host.ResourceId("Id", a1)) ?? throw new ArgumentException("no menu item " + a1);
                         act.OnOptionsItemSelected(item);

@@ -118,7 +118,7 @@ namespace Android.Widget
         }
         /// <summary>What a keyboard can type into the field: a number field takes digits, with
         /// its flags one decimal separator and a leading sign; other fields take any text.</summary>
-        public string Typeable(string s)
+        internal string Typeable(string s)
         {
             if (((int)InputType & 15) != (int)Android.Text.InputTypes.ClassNumber) return s;
             var sb = new System.Text.StringBuilder();
