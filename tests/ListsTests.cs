@@ -89,6 +89,15 @@ namespace MIGApp.Tests
             Assert.DoesNotContain("ODL 1", s);
             Assert.Contains("\"2 ordini di lavoro (2)\"", Act("click btnResetFilter"));
             Assert.Equal("|0", Sql(DeviceDb, "SELECT NumMan, Assegnamento FROM FiltroPers"));
+            // downstream of a building: the boiler's order, in the panel and when the list opens again
+            Device.Act("click fabBtnFilter");
+            Device.Act("type FilterTxtElement ED-A");
+            Device.Act("check chkAvalle");
+            Assert.Contains("ODL 1", Act("click btnSearchFilter"));
+            Device.Act("back");
+            Device.Act("click BtnHomeOdl");
+            s = Device.WaitFor("\"1 ordini di lavoro (2)\"");
+            Assert.Contains("ODL 1", s);
         }
 
         [Fact]
@@ -138,6 +147,14 @@ namespace MIGApp.Tests
             Assert.Equal("RIC|2|1|6|BASSA|PERD|mario", Sql(ServerDb, "SELECT RifAlfDoc, RifNumDoc, F_Stato, IdStruttur, p.Codice, g.Codice, UidRic FROM Storico s " +
                 "JOIN Priorita p ON p.IdDatabase=1 AND p.Id=s.IdPriorita JOIN MGuasti g ON g.IdDatabase=1 AND g.Id=s.IdGuasto WHERE s.IdDatabase=1 AND s.Id=" + id));
             Assert.Equal("RIC|2|1|6", Sql(DeviceDb, "SELECT RifAlfDoc, RifNumDoc, F_Stato, IdStruttur FROM Storico WHERE Id=" + id));
+            // after the next sync: read by its creator, and shown on its own asset
+            Device.Act("back");
+            Device.Act("back");
+            Device.Act("menu infositi");
+            Device.WaitFor("(toast) " + Android.Host.GetString(migapp.Resource.String.SyncOk), 60000);
+            Assert.Contains("[LblHomeNewMan] TextView \"3 non lette\"", Device.Screen());
+            Device.Act("click BtnHomeOds");
+            Assert.DoesNotContain(Android.Host.GetString(migapp.Resource.String.StrElements), Device.WaitFor("\"2 manutenzioni (2)\""));
         }
 
         [Fact]
@@ -145,7 +162,7 @@ namespace MIGApp.Tests
         {
             LoginAndSync();
             // an asset the device does not hold yet
-            Sql(ServerDb, "INSERT INTO Struttur (IdDatabase, Id, Codice, Descrizione, F_Figlio, PathId, Padre, TAG) VALUES (1, 9, 'VASO-01', 'Vaso di espansione', 0, '1-2-4-9-', 4, 'TAG-VASO')");
+            Sql(ServerDb, "INSERT INTO Struttur (IdDatabase, Id, Codice, Descrizione, F_Figlio, PathId, Padre, TAG) VALUES (1, 9, 'VASO-01', 'Vaso di espansione', 0, '1-2-4-9', 4, 'TAG-VASO')");
             Sql(ServerDb, "INSERT INTO RowScTcn VALUES (1, 9, 1, 'Capacita', '25 l')");
             Device.Act("click action_catalogo");
             Device.Act("click Testo");
@@ -157,7 +174,7 @@ namespace MIGApp.Tests
             Assert.Contains("VASO-01 - Vaso di espansione", s);
             Assert.Contains("0: TAG | TAG-VASO", s);
             Assert.Contains("Capacita | 25 l", s);
-            Assert.Equal("1-2-4-9-|25 l", Sql(DeviceDb, "SELECT PathId, (SELECT Testo FROM RowScTcn WHERE IdStruttur=9) FROM Struttur WHERE Id=9"));
+            Assert.Equal("1-2-4-9|25 l", Sql(DeviceDb, "SELECT PathId, (SELECT Testo FROM RowScTcn WHERE IdStruttur=9) FROM Struttur WHERE Id=9"));
             // the tree of the catalogue opens the sheet too
             Device.Act("back");
             Device.Act("click Albero");

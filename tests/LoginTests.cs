@@ -70,8 +70,15 @@ namespace MIGApp.Tests
         [Fact]
         public void AnOlderServiceIsUpdatedAndTheAppRestarts()
         {
-            Connect();
-            Sql(ServerDb, "UPDATE Impostazioni SET Valore='7.0.0' WHERE Chiave='ServiceVersion'");
+            // nothing newer to install: the app is told so and does not restart
+            Connect("UPDATE Impostazioni SET Valore='7.0.0' WHERE Chiave IN ('ServiceVersion', 'ServiceVersionAvailable')");
+            Login("mario", "mario123");
+            Device.WaitFor("[customDialog_btnPos]", 60000);
+            Device.Act("click customDialog_btnPos");
+            Device.WaitFor("Update service OFFLINE", 30000);
+            Assert.Equal("0", Sql(ServerDb, "SELECT COUNT(*) FROM AggiornamentiServizio"));
+            Device.Act("click btn_OK");
+            Sql(ServerDb, "UPDATE Impostazioni SET Valore='7.8.6' WHERE Chiave='ServiceVersionAvailable'");
             Login("mario", "mario123");
             Device.WaitFor("[customDialog_btnPos]", 60000);
             Device.Act("click customDialog_btnPos");

@@ -204,6 +204,41 @@ namespace MIGApp.Tests
         }
 
         [Fact]
+        public void AClosedOrdersValidationAndDeletedWorkItemReachTheServerAtTheSync()
+        {
+            Start(1);
+            Device.Act("click Lavori");
+            Device.Act("click LavorBtnBarSearch");
+            Device.Act("click secondlav");
+            Device.WaitFor("L-CONTR | Controllo generale e pulizia");
+            Device.Act("tap RecyclerELements 0");
+            Device.Act("click BtnConfirm");
+            Device.WaitFor("[Caldaia] L-CONTR");
+            Device.Act("click AllLav");
+            Device.Act("click LavorCestino");
+            Device.Act("click btncons");
+            Device.WaitFor("[ConsMan]");
+            Device.Act("type txtnota Riarmato");
+            Device.Act("click btncons");
+            Device.Act("click ButtonYes");
+            Device.WaitFor("[btnNext] MaterialButton \"Chiudi\"");
+            Device.Act("menu menuValida");
+            Device.Act("type txtUsername mario");
+            Device.Act("type txtPassword mario123");
+            Device.Act("click BtnConfirm");
+            Device.WaitFor("[textBoxNote]");
+            Device.Act("type textBoxNote Valido");
+            Device.Act("click btnConfirm");
+            Device.WaitFor("[ChangeManNew]");
+            Device.Act("back");
+            Device.Act("back");
+            Device.Act("menu infositi");
+            Device.WaitFor("(toast) " + Android.Host.GetString(migapp.Resource.String.SyncOk), 60000);
+            Assert.Equal("4|1|Valido|mario|0", Sql(ServerDb, "SELECT F_Stato, F_Validato, NoteValidazione, UserValidatore, " +
+                "(SELECT COUNT(*) FROM StoLavor WHERE IdDatabase=1 AND IdStorico=1002) FROM Storico WHERE IdDatabase=1 AND Id=1002"));
+        }
+
+        [Fact]
         public void OpeningIsSignedThenSuspendedResumedAndUndone()
         {
             OpenOrder(0);

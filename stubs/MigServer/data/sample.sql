@@ -152,7 +152,7 @@ CREATE TABLE Struttur (
     Descrizione  TEXT NOT NULL DEFAULT '',
     Nota         TEXT NOT NULL DEFAULT '',
     F_Figlio     INTEGER NOT NULL DEFAULT 0,     -- 1 = has children
-    PathId       TEXT NOT NULL DEFAULT '',       -- '1-2-4-' ids from the root
+    PathId       TEXT NOT NULL DEFAULT '',       -- '1-2-4' ids from the root
     CodTipStrut  TEXT NOT NULL DEFAULT '',
     DescTipStrut TEXT NOT NULL DEFAULT '',
     Padre        INTEGER NOT NULL DEFAULT 0,     -- 0 = root
@@ -161,16 +161,16 @@ CREATE TABLE Struttur (
     PRIMARY KEY (IdDatabase, Id)
 );
 INSERT INTO Struttur VALUES
- (1, 1, 'STAB-N', 'Stabilimento Nord', '', 1, '1-', 'SIT', 'Sito', 0, '', ''),
- (1, 2, 'ED-A', 'Edificio A - Uffici', '', 1, '1-2-', 'EDI', 'Edificio', 1, '', ''),
- (1, 3, 'ED-B', 'Edificio B - Produzione', '', 1, '1-3-', 'EDI', 'Edificio', 1, '', ''),
- (1, 4, 'CT-01', 'Centrale termica', 'Accesso dal cortile', 1, '1-2-4-', 'LOC', 'Locale', 2, '', 'A-PT'),
- (1, 5, 'CALD-01', 'Caldaia a condensazione 1', '', 0, '1-2-4-5-', 'APP', 'Apparecchiatura', 4, 'E28011606000020A00000005', 'CT-01'),
- (1, 6, 'POMPA-01', 'Pompa di circolazione primario', '', 0, '1-2-4-6-', 'APP', 'Apparecchiatura', 4, 'E28011606000020A00000006', 'CT-01'),
- (1, 7, 'QE-01', 'Quadro elettrico generale', '', 0, '1-3-7-', 'APP', 'Apparecchiatura', 3, '', 'B-PT'),
- (1, 8, 'UTA-01', 'Unita trattamento aria reparto', '', 0, '1-3-8-', 'APP', 'Apparecchiatura', 3, 'NFC-UTA-01', 'B-P1'),
- (2, 101, 'PAD-1', 'Padiglione 1', '', 1, '101-', 'EDI', 'Edificio', 0, '', ''),
- (2, 102, 'GE-01', 'Gruppo elettrogeno', '', 0, '101-102-', 'APP', 'Apparecchiatura', 101, '', '');
+ (1, 1, 'STAB-N', 'Stabilimento Nord', '', 1, '1', 'SIT', 'Sito', 0, '', ''),
+ (1, 2, 'ED-A', 'Edificio A - Uffici', '', 1, '1-2', 'EDI', 'Edificio', 1, '', ''),
+ (1, 3, 'ED-B', 'Edificio B - Produzione', '', 1, '1-3', 'EDI', 'Edificio', 1, '', ''),
+ (1, 4, 'CT-01', 'Centrale termica', 'Accesso dal cortile', 1, '1-2-4', 'LOC', 'Locale', 2, '', 'A-PT'),
+ (1, 5, 'CALD-01', 'Caldaia a condensazione 1', '', 0, '1-2-4-5', 'APP', 'Apparecchiatura', 4, 'E28011606000020A00000005', 'CT-01'),
+ (1, 6, 'POMPA-01', 'Pompa di circolazione primario', '', 0, '1-2-4-6', 'APP', 'Apparecchiatura', 4, 'E28011606000020A00000006', 'CT-01'),
+ (1, 7, 'QE-01', 'Quadro elettrico generale', '', 0, '1-3-7', 'APP', 'Apparecchiatura', 3, '', 'B-PT'),
+ (1, 8, 'UTA-01', 'Unita trattamento aria reparto', '', 0, '1-3-8', 'APP', 'Apparecchiatura', 3, 'NFC-UTA-01', 'B-P1'),
+ (2, 101, 'PAD-1', 'Padiglione 1', '', 1, '101', 'EDI', 'Edificio', 0, '', ''),
+ (2, 102, 'GE-01', 'Gruppo elettrogeno', '', 0, '101-102', 'APP', 'Apparecchiatura', 101, '', '');
 
 -- Technical sheet rows (NRiga 4/5 = address/locality).
 CREATE TABLE RowScTcn (IdDatabase INTEGER NOT NULL, IdStruttur INTEGER NOT NULL, NRiga INTEGER NOT NULL, Label TEXT NOT NULL, Testo TEXT NOT NULL DEFAULT '');
@@ -246,6 +246,7 @@ CREATE TABLE Storico (
     F_Sospeso INTEGER NOT NULL DEFAULT 0, ValUltRilevaz REAL, DataUltRilevaz INTEGER, UMis TEXT, Rilevaz REAL,
     F_Approvato INTEGER NOT NULL DEFAULT 0, DataApprov TEXT, NoteApprov TEXT NOT NULL DEFAULT '',
     F_Validazione INTEGER NOT NULL DEFAULT 0, F_ProgDaApprovare INTEGER NOT NULL DEFAULT 0, F_ProgApprovata INTEGER NOT NULL DEFAULT 0,
+    F_Validato INTEGER NOT NULL DEFAULT 0, DataValidazione TEXT, NoteValidazione TEXT NOT NULL DEFAULT '', UserValidatore TEXT NOT NULL DEFAULT '',
     IdApp INTEGER,                                   -- the (negative) id the order had on the device that created it
     PRIMARY KEY (IdDatabase, Id)
 );

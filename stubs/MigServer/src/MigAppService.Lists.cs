@@ -34,7 +34,7 @@ namespace MigServer
                         "VALUES (@p0, @p1, 'RIC', @p2, @p3, 1, @p4, @p5, @p6, @p7, @p8, @p9, @p10, @p11)",
                         Database, id, num, IdStruttur, F_TipMan, when, u.Str("Username"), string.IsNullOrEmpty(NomeRich) ? u.Str("NomeEsteso") : NomeRich, Nota ?? "",
                         IdPriorita > 0 ? (object)IdPriorita : null, IdEnteRichiedente > 0 ? (object)IdEnteRichiedente : null, IdGuasto > 0 ? (object)IdGuasto : null);
-                    Db.Exec(c, "INSERT INTO StoStrut (IdDatabase, IdStorico, IdStruttur, F_Do) VALUES (@p0, @p1, @p2, NULL)", Database, id, IdStruttur);
+                    Db.Exec(c, "INSERT INTO Consegne (IdDatabase, IdStorico, IdUtente, Data) VALUES (@p0, @p1, @p2, @p3)", Database, id, u.Int("Id"), Db.Now());
                     for (int i = 0; ListDoc != null && i < ListDoc.Length; i++)
                         Db.Exec(c, "INSERT INTO StoDoc (IdDatabase, IdStorico, NomeFile, DescrFile, FileBinary, Pos) VALUES (@p0, @p1, @p2, @p3, @p4, @p5)", Database, id,
                             ListName != null && i < ListName.Length ? ListName[i] : "", ListDesc != null && i < ListDesc.Length ? ListDesc[i] : "", Convert.ToBase64String(ListDoc[i] ?? new byte[0]), i + 1);

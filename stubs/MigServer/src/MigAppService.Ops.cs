@@ -122,7 +122,9 @@ namespace MigServer
         {
             if (!string.IsNullOrWhiteSpace(tag))
             {
-                var t = Db.First(c, "SELECT * FROM Utenti WHERE IdDatabase=@p0 AND TAG=@p1 AND TAG<>'' AND F_Attivo=1", database, tag.Trim());
+                // with a user name, the badge must be that user's
+                var t = Db.First(c, "SELECT * FROM Utenti WHERE IdDatabase=@p0 AND TAG=@p1 AND TAG<>'' AND F_Attivo=1 AND (@p2='' OR Username=@p2 COLLATE NOCASE)",
+                    database, tag.Trim(), (username ?? "").Trim());
                 err = t == null ? "TAG non riconosciuto" : "";
                 return t;
             }
@@ -148,13 +150,13 @@ namespace MigServer
                     var e = all[r.Int("Id")];
                     var codes = e.Str("PathId").Split(new[] { '-' }, StringSplitOptions.RemoveEmptyEntries)
                         .Select(x => { int id; Row n; return int.TryParse(x, out id) && all.TryGetValue(id, out n) ? n.Str("Codice") : x; });
-                    Db.AddRow(t, new Row { ["Id"] = e["Id"], ["Codice"] = e["Codice"], ["Descrizione"] = e["Descrizione"], ["CodPathId"] = string.Join("/", codes), ["PathId"] = e["PathId"] });
+                    Db.AddRow(t, new Row { ["Id"] = e["Id"], ["Codice"] = e["Codice"], ["Descrizione"] = e["Descrizione"], ["CodPathId"] = string.Join("\\", codes), ["PathId"] = e["PathId"] });
                 }
                 return One(t);
             }, "GetNewElem");
         }
 
-        /// <summary>The elements along a path of ids ("1-2-4-5-"), root first, as the sync sends them.</summary>
+        /// <summary>The elements along a path of ids ("1-2-4-5"), root first, as the sync sends them.</summary>
         [WebMethod]
         public DataSet GetStruttur(int Database, string Username, string Password, string PathId, ref string ErrorMsg)
         {

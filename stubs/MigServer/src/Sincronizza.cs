@@ -261,11 +261,9 @@ namespace MigServer
                 db, newId, alf, num, I(r, "IdStruttur") ?? 0, state == 5 ? 3 : Math.Max(1, Math.Min(state, 3)), I(r, "F_TipMan") ?? 1, Iso(ric),
                 S(r, "UidRic") ?? username, S(r, "NomeRic") ?? user.Str("NomeEsteso"), r.Str("NotaRic") ?? "",
                 I(r, "IdPriorita"), I(r, "IdEnteRichiedente"), I(r, "IdModoGuas"), I(r, "IdCsGuasto"), I(r, "F_Isp") ?? 0, deviceId);
-            var elems = Up("StoStrut").Where(s => I(s, "IdStorico") == deviceId).ToList();
-            if (elems.Count == 0 && I(r, "IdStruttur") != null)
-                Db.Exec(c, "INSERT INTO StoStrut (IdDatabase, IdStorico, IdStruttur, F_Do) VALUES (@p0, @p1, @p2, NULL)", db, newId, I(r, "IdStruttur").Value);
-            foreach (var s in elems)
+            foreach (var s in Up("StoStrut").Where(s => I(s, "IdStorico") == deviceId))
                 Db.Exec(c, "INSERT INTO StoStrut (IdDatabase, IdStorico, IdStruttur, F_Do) VALUES (@p0, @p1, @p2, @p3)", db, newId, I(s, "IdStruttur") ?? 0, I(s, "F_Do"));
+            Db.Exec(c, "INSERT INTO Consegne (IdDatabase, IdStorico, IdUtente, Data) VALUES (@p0, @p1, @p2, @p3)", db, newId, userId, Db.Now());
             newIds[deviceId] = newId;
             Db.AddRow(toUpdate, new Row { ["IdOld"] = deviceId, ["IdNew"] = newId });
             Db.Log(c, db, username, "Nuova " + (state <= 1 ? "richiesta" : "manutenzione") + " " + alf + " " + num + " (Id " + newId + ", sul dispositivo " + deviceId + ")");
@@ -339,12 +337,21 @@ namespace MigServer
             Db.Exec(c,
                 "UPDATE Storico SET F_Stato=4, DataInizio=COALESCE(@p0, DataInizio, @p1), DataFine=@p1, DataInizioEff=COALESCE(@p2, DataInizioEff, @p0, @p1), DataFineEff=@p3, " +
                 "UidCons=@p4, NomeCons=@p5, NotaCons=@p6, IdCsGuasto=COALESCE(@p7, IdCsGuasto), Rilevaz=@p8, F_CheckIsp=@p9, " +
-                "F_FermoMEff=COALESCE(@p10, F_FermoMEff), FermoEff=COALESCE(@p11, FermoEff) WHERE IdDatabase=@p12 AND Id=@p13",
+                "F_FermoMEff=COALESCE(@p10, F_FermoMEff), FermoEff=COALESCE(@p11, FermoEff), F_Validato=COALESCE(@p14, F_Validato), " +
+                "DataValidazione=COALESCE(@p15, DataValidazione), NoteValidazione=COALESCE(@p16, NoteValidazione), UserValidatore=COALESCE(@p17, UserValidatore) WHERE IdDatabase=@p12 AND Id=@p13",
                 Iso(start), Iso(end), Iso(startEff), Iso(endEff), S(r, "UidCons") ?? username, S(r, "NomeCons") ?? user.Str("NomeEsteso"),
-                r.Str("NotaCons") ?? "", I(r, "IdCsGuasto"), D(r, "Rilevaz"), I(r, "F_CheckIsp") ?? 0, I(r, "F_FermoMEff"), I(r, "FermoEff"), db, id);
+                r.Str("NotaCons") ?? "", I(r, "IdCsGuasto"), D(r, "Rilevaz"), I(r, "F_CheckIsp") ?? 0, I(r, "F_FermoMEff"), I(r, "FermoEff"), db, id,
+                I(r, "F_Validato"), Iso(Db.ParseDate(S(r, "DataValidazione"))), S(r, "NoteValidazione"), S(r, "UserValidatore"));
             if (D(r, "Rilevaz") != null)
+            {
                 Db.Exec(c, "UPDATE Storico SET ValUltRilevaz=@p0, DataUltRilevaz=@p1 WHERE IdDatabase=@p2 AND IdStruttur=@p3 AND F_Stato<4",
                     D(r, "Rilevaz"), Convert.ToInt32(end.ToString("yyyyMMdd", CultureInfo.InvariantCulture)), db, so.Int("IdStruttur"));
+                // the closing reading is a reading of the element's counter
+                Db.Exec(c, "INSERT INTO RegistrazioniValori (IdDatabase, Tipo, IdReg, IdStruttur, Data, Valore, Username, DataRicezione) VALUES (@p0, 1, " +
+                    "COALESCE((SELECT Id FROM Registrazioni WHERE IdDatabase=@p0 AND Tipo=1 AND IdStruttur=@p1 ORDER BY Id LIMIT 1), 0), @p1, @p2, @p3, @p4, @p5)",
+                    db, so.Int("IdStruttur"), Iso(end), D(r, "Rilevaz"), username, Db.Now());
+                readings++;
+            }
             Db.Log(c, db, username, "Chiuso l'ordine " + so.Str("RifAlfDoc") + " " + so.Str("RifNumDoc") + " (Id " + id + ")");
             closed++;
         }
@@ -353,6 +360,10 @@ namespace MigServer
         void StoreWork(int id, int deviceId)
         {
             Func<Row, bool> mine = x => I(x, "IdStorico") == deviceId;
+            // the device sends all the tasks of a closed order: the others were deleted there
+            var lavori = new HashSet<int>(Up("StoLavor").Where(mine).Select(l => I(l, "IdCodLavor") ?? 0));
+            foreach (var l in Db.Rows(c, "SELECT UniId, IdCodLavor FROM StoLavor WHERE IdDatabase=@p0 AND IdStorico=@p1", db, id).Where(l => !lavori.Contains(l.Int("IdCodLavor"))))
+                Db.Exec(c, "DELETE FROM StoLavor WHERE UniId=@p0", l.Int("UniId"));
             foreach (var l in Up("StoLavor").Where(mine))
             {
                 int idCod = I(l, "IdCodLavor") ?? 0;

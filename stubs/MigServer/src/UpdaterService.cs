@@ -19,8 +19,8 @@ namespace MigServer
 
         /// <summary>
         /// Updates the MIG service of the installation whose login (GetHexLogin) is given: the service
-        /// version becomes Impostazioni.ServiceVersionAvailable (when newer) and a row of
-        /// AggiornamentiServizio records it. An unknown login is refused (false).
+        /// version becomes Impostazioni.ServiceVersionAvailable and a row of AggiornamentiServizio
+        /// records it. An unknown login, or no newer version available, answers false.
         /// </summary>
         [WebMethod]
         public bool UpdateIxtaNixService(string Login)
@@ -38,12 +38,16 @@ namespace MigServer
                     string available = Db.Setting(c, "ServiceVersionAvailable");
                     var vb = Db.ParseVersion(before);
                     var va = Db.ParseVersion(available);
-                    string after = (va != null && (vb == null || va > vb)) ? available : before;
+                    if (va == null || (vb != null && va <= vb))
+                    {
+                        Db.Log(c, null, null, "Aggiornamento servizio: nessuna versione più recente della " + before);
+                        return false;
+                    }
                     Db.Exec(c, "BEGIN IMMEDIATE");
-                    Db.Exec(c, "INSERT OR REPLACE INTO Impostazioni (Chiave, Valore) VALUES ('ServiceVersion', @p0)", after);
-                    Db.Exec(c, "INSERT INTO AggiornamentiServizio (Data, Login, VersionePrima, VersioneDopo) VALUES (@p0, @p1, @p2, @p3)", Db.Now(), Login, before, after);
+                    Db.Exec(c, "INSERT OR REPLACE INTO Impostazioni (Chiave, Valore) VALUES ('ServiceVersion', @p0)", available);
+                    Db.Exec(c, "INSERT INTO AggiornamentiServizio (Data, Login, VersionePrima, VersioneDopo) VALUES (@p0, @p1, @p2, @p3)", Db.Now(), Login, before, available);
                     Db.Exec(c, "COMMIT");
-                    Db.Log(c, null, null, "Servizio aggiornato dalla versione " + before + " alla " + after);
+                    Db.Log(c, null, null, "Servizio aggiornato dalla versione " + before + " alla " + available);
                     return true;
                 }
             }
