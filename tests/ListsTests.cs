@@ -54,8 +54,13 @@ namespace MIGApp.Tests
             LoginAndSync("DELETE FROM StoStrut WHERE IdStorico=1002", "UPDATE Storico SET F_Aggrega=1, Campione=50, Completamento=30 WHERE Id=1001");
             Device.Act("click BtnHomeOdl");
             Assert.Contains("1: Comp. programmata | ODL 2", Device.WaitFor("\"2 ordini di lavoro (2)\""));
+            var s = Act("click btngroup");
+            Assert.Contains("Solo le manutenzioni raccolte", s);
+            Assert.Contains("Completamento: 30%  - Campione: 50%", s);
+            Assert.DoesNotContain("ODL 2", s);
+            Assert.Contains("ODL 2", Act("click btngroup"));
             Device.Act("click search");
-            var s = Act("type search QE-01");
+            s = Act("type search QE-01");
             Assert.Contains("0: Comp. programmata | ODL 2", s);
             Assert.DoesNotContain("ODL 1", s);
             Device.Act("type search");
@@ -64,11 +69,6 @@ namespace MIGApp.Tests
             s = Act("tap lstviewMan 0 LblCodElem");
             Assert.Contains("STAB-N\n\tED-B\n\t\tQE-01", s.Replace("\r", ""));
             Device.Act("click btn_OK");
-            s = Act("click btngroup");
-            Assert.Contains("Solo le manutenzioni raccolte", s);
-            Assert.Contains("Completamento: 30%  - Campione: 50%", s);
-            Assert.DoesNotContain("ODL 2", s);
-            Assert.Contains("ODL 2", Act("click btngroup"));
         }
 
         [Fact]
@@ -77,16 +77,20 @@ namespace MIGApp.Tests
             LoginAndSync();
             Device.Act("click BtnHomeOdl");
             Device.WaitFor("\"2 ordini di lavoro (2)\"");
-            Device.Act("click fabBtnFilter");
+            // the filter button opens the panel (its fields are out of sight while it is closed)
+            Assert.Contains("SlidingUpPanel expanded", Act("click fabBtnFilter"));
             Device.Act("type FilterTxtNumMan 2");
             Device.Act("pick FilterSpnAssegnamento 1");
-            Assert.Contains("\"1 ordini di lavoro (2)\"", Act("click btnSearchFilter"));
+            var s = Act("click btnSearchFilter");
+            Assert.Contains("\"1 ordini di lavoro (2)\"", s);
+            Assert.Contains("SlidingUpPanel collapsed", s);
             Assert.Equal("2|1", Sql(DeviceDb, "SELECT NumMan, Assegnamento FROM FiltroPers"));
             Device.Act("back");
             Device.Act("click BtnHomeOdl");
-            var s = Device.WaitFor("\"1 ordini di lavoro (2)\"");
+            s = Device.WaitFor("\"1 ordini di lavoro (2)\"");
             Assert.Contains("ODL 2", s);
             Assert.DoesNotContain("ODL 1", s);
+            Device.Act("click fabBtnFilter");
             Assert.Contains("\"2 ordini di lavoro (2)\"", Act("click btnResetFilter"));
             Assert.Equal("|0", Sql(DeviceDb, "SELECT NumMan, Assegnamento FROM FiltroPers"));
             // Tipologia: "Guasti" keeps the fault order only, "Tutti" lets every order through
@@ -99,6 +103,15 @@ namespace MIGApp.Tests
             Device.Act("pick FilterSpnTipologia 2");
             Device.Act("pick FilterSpnTipologia 0");
             Assert.Contains("\"2 ordini di lavoro (2)\"", Act("click btnSearchFilter"));
+            // downstream of a building: the boiler's order, in the panel and when the list opens again
+            Device.Act("click fabBtnFilter");
+            Device.Act("type FilterTxtElement ED-A");
+            Device.Act("check chkAvalle");
+            Assert.Contains("ODL 1", Act("click btnSearchFilter"));
+            Device.Act("back");
+            Device.Act("click BtnHomeOdl");
+            s = Device.WaitFor("\"1 ordini di lavoro (2)\"");
+            Assert.Contains("ODL 1", s);
         }
 
         [Fact]
@@ -148,6 +161,14 @@ namespace MIGApp.Tests
             Assert.Equal("RIC|2|1|6|BASSA|PERD|mario", Sql(ServerDb, "SELECT RifAlfDoc, RifNumDoc, F_Stato, IdStruttur, p.Codice, g.Codice, UidRic FROM Storico s " +
                 "JOIN Priorita p ON p.IdDatabase=1 AND p.Id=s.IdPriorita JOIN MGuasti g ON g.IdDatabase=1 AND g.Id=s.IdGuasto WHERE s.IdDatabase=1 AND s.Id=" + id));
             Assert.Equal("RIC|2|1|6", Sql(DeviceDb, "SELECT RifAlfDoc, RifNumDoc, F_Stato, IdStruttur FROM Storico WHERE Id=" + id));
+            // after the next sync: read by its creator, and shown on its own asset
+            Device.Act("back");
+            Device.Act("back");
+            Device.Act("menu infositi");
+            Device.WaitFor("(toast) " + Android.Host.GetString(migapp.Resource.String.SyncOk), 60000);
+            Assert.Contains("[LblHomeNewMan] TextView \"3 non lette\"", Device.Screen());
+            Device.Act("click BtnHomeOds");
+            Assert.DoesNotContain(Android.Host.GetString(migapp.Resource.String.StrElements), Device.WaitFor("\"2 manutenzioni (2)\""));
         }
 
         [Fact]
@@ -155,7 +176,7 @@ namespace MIGApp.Tests
         {
             LoginAndSync();
             // an asset the device does not hold yet
-            Sql(ServerDb, "INSERT INTO Struttur (IdDatabase, Id, Codice, Descrizione, F_Figlio, PathId, Padre, TAG) VALUES (1, 9, 'VASO-01', 'Vaso di espansione', 0, '1-2-4-9-', 4, 'TAG-VASO')");
+            Sql(ServerDb, "INSERT INTO Struttur (IdDatabase, Id, Codice, Descrizione, F_Figlio, PathId, Padre, TAG) VALUES (1, 9, 'VASO-01', 'Vaso di espansione', 0, '1-2-4-9', 4, 'TAG-VASO')");
             Sql(ServerDb, "INSERT INTO RowScTcn VALUES (1, 9, 1, 'Capacita', '25 l')");
             Device.Act("click action_catalogo");
             Device.Act("click Testo");
@@ -167,7 +188,7 @@ namespace MIGApp.Tests
             Assert.Contains("VASO-01 - Vaso di espansione", s);
             Assert.Contains("0: TAG | TAG-VASO", s);
             Assert.Contains("Capacita | 25 l", s);
-            Assert.Equal("1-2-4-9-|25 l", Sql(DeviceDb, "SELECT PathId, (SELECT Testo FROM RowScTcn WHERE IdStruttur=9) FROM Struttur WHERE Id=9"));
+            Assert.Equal("1-2-4-9|25 l", Sql(DeviceDb, "SELECT PathId, (SELECT Testo FROM RowScTcn WHERE IdStruttur=9) FROM Struttur WHERE Id=9"));
             // the tree of the catalogue opens the sheet too
             Device.Act("back");
             Device.Act("click Albero");
