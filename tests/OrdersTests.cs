@@ -34,6 +34,19 @@ namespace MIGApp.Tests
             return Device.WaitFor("[btnNext] MaterialButton \"Sospendi\"");
         }
 
+        /// <summary>Validates the open order as mario (a validator), with the note "Valido".</summary>
+        static void Validate()
+        {
+            Device.Act("menu menuValida");
+            Device.Act("type txtUsername mario");
+            Device.Act("type txtPassword mario123");
+            Device.Act("click BtnConfirm");
+            Device.WaitFor("[textBoxNote]");
+            Device.Act("type textBoxNote Valido");
+            Device.Act("click btnConfirm");
+            Device.WaitFor("[ChangeManNew]");
+        }
+
         [Fact]
         public void DetailsShowTheOrderStoreTheDowntimeAndOpenTheAssetMenu()
         {
@@ -193,14 +206,7 @@ namespace MIGApp.Tests
             Device.Act("click btnConfirm");
             Device.WaitFor("[ChangeManNew]");
             Assert.Equal("1|Ok", Sql(ServerDb, "SELECT F_Approvato, NoteApprov FROM Storico WHERE Id=1001"));
-            Device.Act("menu menuValida");
-            Device.Act("type txtUsername mario");
-            Device.Act("type txtPassword mario123");
-            Device.Act("click BtnConfirm");
-            Device.WaitFor("[textBoxNote]");
-            Device.Act("type textBoxNote Valido");
-            Device.Act("click btnConfirm");
-            Device.WaitFor("[ChangeManNew]");
+            Validate();
             Assert.Equal("1|1|Valido|mario", Sql(DeviceDb, "SELECT F_Approvato, F_Validato, NoteValidazione, UserValidatore FROM Storico WHERE Id=1001"));
         }
 
@@ -223,14 +229,7 @@ namespace MIGApp.Tests
             Device.Act("click btncons");
             Device.Act("click ButtonYes");
             Device.WaitFor("[btnNext] MaterialButton \"Chiudi\"");
-            Device.Act("menu menuValida");
-            Device.Act("type txtUsername mario");
-            Device.Act("type txtPassword mario123");
-            Device.Act("click BtnConfirm");
-            Device.WaitFor("[textBoxNote]");
-            Device.Act("type textBoxNote Valido");
-            Device.Act("click btnConfirm");
-            Device.WaitFor("[ChangeManNew]");
+            Validate();
             Device.Act("back");
             Device.Act("back");
             Device.Act("menu infositi");

@@ -216,7 +216,7 @@ namespace Android
         /// <summary>The view, if a device user could reach it: shown (in its row) and enabled.</summary>
         static View Reach(View v, string idName, View row)
         {
-            if (row != null ? !v.IsShownIn(row) : !v.IsShown) throw new ArgumentException(idName + " is not shown");
+            if (!v.IsShownIn(row)) throw new ArgumentException(idName + " is not shown");
             if (!v.Enabled) throw new InvalidOperationException(idName + " is disabled");
             return v;
         }

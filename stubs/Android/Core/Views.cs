@@ -87,7 +87,7 @@ namespace Android.Views
         // The activity's focused view (its CurrentFocus) is the one that last asked for focus.
         public bool RequestFocus() { if (Context is Android.App.Activity a) a.focused = this; return true; }
         public void ClearFocus() { if (Context is Android.App.Activity a && a.focused == this) a.focused = null; }
-        public bool IsShown { get { View v = this; while (v != null) { if (v.Visibility != ViewStates.Visible || v.Parent is ViewGroup g && !g.Shows(v)) return false; v = v.Parent as View; } return true; } }
+        public bool IsShown { get { return IsShownIn(null); } }
         public bool HasFocus { get { return false; } }
         public IBinder WindowToken { get { return null; } }
         public void SetBackgroundColor(Android.Graphics.Color c) { }

@@ -397,7 +397,7 @@ namespace Android.Widget
             var row = AdapterItems?.GetView(position, null, this);
             // A row with its own click handler takes the touch, as on a device.
             if (viewId == null && row != null && row.HasOnClickListeners) { row.PerformClick(); return; }
-            var clickable = row?.Walk().FirstOrDefault(v => (viewId != null ? v.Id == Host.ResourceId("Id", viewId) : v.HasOnClickListeners) && v.IsShownIn(row) && v.Enabled);
+            var clickable = row?.Walk().FirstOrDefault(v => (viewId != null ? v.Id == Host.ResourceId("Id", viewId) : v.HasOnClickListeners) && v.ReachableIn(row));
             if (clickable != null && (viewId != null || ItemClick == null)) { clickable.PerformClick(); return; }
             if (viewId != null) throw new ArgumentException("no " + viewId + " in the row");
             ItemClick?.Invoke(this, new ItemClickEventArgs(this, row, position, position));

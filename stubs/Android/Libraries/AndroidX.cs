@@ -309,7 +309,7 @@ namespace AndroidX.RecyclerView.Widget
         public new View GetChildAt(int i) { var h = shown ?? Holders(); return i >= 0 && i < h.Count ? h[i].ItemView : null; }
         List<ViewHolder> shown;
         /// <summary>Long-presses row n: the first of its views that takes a long click.</summary>
-        public void LongTap(int n) { var row = Holders()[n].ItemView; if (!row.Walk().Any(v => v.IsShownIn(row) && v.Enabled && v.PerformLongClick())) throw new ArgumentException("the row takes no long press"); }
+        public void LongTap(int n) { var row = Holders()[n].ItemView; if (!row.Walk().Any(v => v.ReachableIn(row) && v.PerformLongClick())) throw new ArgumentException("the row takes no long press"); }
 
         readonly List<Tuple<ViewHolder, int>> made = new List<Tuple<ViewHolder, int>>();
 
@@ -347,13 +347,13 @@ namespace AndroidX.RecyclerView.Widget
             if (viewId != null)
             {
                 var v = h.ItemView.Walk().FirstOrDefault(x => x.Id == Host.ResourceId("Id", viewId)) ?? throw new ArgumentException("no " + viewId + " in the row");
-                if (!v.IsShownIn(h.ItemView) || !v.Enabled) throw new ArgumentException(viewId + " is not shown or disabled");
+                if (!v.ReachableIn(h.ItemView)) throw new ArgumentException(viewId + " is not shown or disabled");
                 if (!v.PerformClick()) throw new ArgumentException(viewId + " does nothing");
                 return;
             }
             if (!h.ItemView.PerformClick())
             {
-                var clickable = h.ItemView.Walk().FirstOrDefault(v => v.HasOnClickListeners && v.IsShownIn(h.ItemView) && v.Enabled);
+                var clickable = h.ItemView.Walk().FirstOrDefault(v => v.HasOnClickListeners && v.ReachableIn(h.ItemView));
                 if (clickable == null) throw new ArgumentException("the row does nothing");
                 clickable.PerformClick();
             }
@@ -431,12 +431,15 @@ namespace Android.Views
 {
     public partial class View
     {
+        /// <summary>Shown up to root (a list's row; null: the screen).</summary>
         internal bool IsShownIn(View root)
         {
             View v = this;
-            while (v != null) { if (v.Visibility != ViewStates.Visible) return false; if (v == root) return true; v = v.Parent as View; }
+            while (v != null) { if (v.Visibility != ViewStates.Visible) return false; if (v == root) return true; if (v.Parent is ViewGroup g && !g.Shows(v)) return false; v = v.Parent as View; }
             return true;
         }
+        /// <summary>Whether a device user can reach the view in the row: shown there and enabled.</summary>
+        internal bool ReachableIn(View row) { return IsShownIn(row) && Enabled; }
     }
 }
 
