@@ -21,6 +21,11 @@ public class DoubleCutoutDrawable : MaterialShapeDrawable
 
     public DoubleCutoutDrawable()
     { 
+        cutoutPaint = new Paint(PaintFlags.AntiAlias);
+
+        setPaintStyles();
+        cutoutBounds0 = new RectF();
+        cutoutBounds1 = new RectF();
     }
 
     public DoubleCutoutDrawable(ShapeAppearanceModel shapeAppearanceModel) : base(shapeAppearanceModel)
