@@ -143,8 +143,8 @@ namespace migapp
                             // local file. The trimmed form is only for display.
                             byte[] AllegArray = Global.GlobalService.GetFileAllegato(Helpers.Settings.Database, Helpers.Settings.Username, Helpers.Settings.Password, path, first, ref strerr);
                             // A null result means the service failed, and strerr carries its
-                            // message. An empty array is a separate case: nothing is saved and the
-                            // loading dialog is not dismissed.
+                            // message. An empty array is a separate case: nothing is saved, the
+                            // loading dialog is dismissed and a message is shown.
                             if (AllegArray == null)
                             {
                                 RunOnUiThread(() =>
@@ -168,8 +168,7 @@ namespace migapp
                                 }
                                 else
                                 {
-                                    if (CheckSelfPermission(Manifest.Permission.AccessFineLocation) != Permission.Granted
-                                        && ShouldShowRequestPermissionRationale(Manifest.Permission.AccessFineLocation))
+                                    if (CheckSelfPermission(Manifest.Permission.WriteExternalStorage) != Permission.Granted)
                                     {
                                         RunOnUiThread(() =>
                                         {
@@ -185,6 +184,14 @@ namespace migapp
                                         Load.Dismiss();
                                     });
                                 }
+                            }
+                            else
+                            {
+                                RunOnUiThread(() =>
+                                {
+                                    Load.Dismiss();
+                                    Global.PopDialog(this, "The attachment is empty", false);
+                                });
                             }
                         }
                         catch (ActivityNotFoundException)
@@ -243,8 +250,14 @@ namespace migapp
                 // it, so a repeated download overwrites the earlier copy.
                 file.CreateNewFile();
                 Java.IO.FileOutputStream File = new Java.IO.FileOutputStream(file);
-                File.Write(AllegArray);
-                File.Close();
+                try
+                {
+                    File.Write(AllegArray);
+                }
+                finally
+                {
+                    File.Close();
+                }
 
                 file.SetReadable(true);
                 string mimet;
@@ -281,7 +294,7 @@ namespace migapp
                     IList<ResolveInfo> resInfoList = PackageManager.QueryIntentActivities(intent, PackageInfoFlags.MatchDefaultOnly);
 
                     foreach (ResolveInfo resolveInfo in resInfoList)
-                        GrantUriPermission(ApplicationContext.PackageName + ".provider",
+                        GrantUriPermission(resolveInfo.ActivityInfo.PackageName,
                             uri,
                             ActivityFlags.GrantWriteUriPermission | ActivityFlags.GrantReadUriPermission);
                     // NewTask is needed because the viewer is started with the grant flags
