@@ -273,13 +273,17 @@ namespace migapp
                 {
                     return;
                 }       
-                if (F_PesoChanged(IdRitiro, IdCER, e.Position, Activity))
+                int pos = e.Position;
+                Activity act = Activity;
+                ThreadPool.QueueUserWorkItem(delegate
                 {
-                    // prevPeso only advances after a successful save, so reselecting an item after
-                    // a failed attempt tries again.
-                    prevPeso = e.Position;
-                    Activity.RunOnUiThread(() => { SpnCheckPeso.SetBackgroundColor(new Android.Graphics.Color(45, 145, 51)); });
-                }
+                    if (F_PesoChanged(IdRitiro, IdCER, pos, act))
+                    {
+                        // prevPeso only advances after a successful save, so reselecting an item after
+                        // a failed attempt tries again.
+                        act.RunOnUiThread(() => { prevPeso = pos; SpnCheckPeso.SetBackgroundColor(new Android.Graphics.Color(45, 145, 51)); });
+                    }
+                });
             };
             
             // Same guard as prevPeso, for the destination spinner.
@@ -291,11 +295,15 @@ namespace migapp
                     return;
                 }
                 
-                if (F_DestChanged(IdRitiro, IdCER, e.Position, Activity))
+                int pos = e.Position;
+                Activity act = Activity;
+                ThreadPool.QueueUserWorkItem(delegate
                 {
-                    prevDest = e.Position;
-                    Activity.RunOnUiThread(() => { SpnDestinazione.SetBackgroundColor(new Android.Graphics.Color(45, 145, 51)); });
-                }
+                    if (F_DestChanged(IdRitiro, IdCER, pos, act))
+                    {
+                        act.RunOnUiThread(() => { prevDest = pos; SpnDestinazione.SetBackgroundColor(new Android.Graphics.Color(45, 145, 51)); });
+                    }
+                });
             };
 
             TxtPesoVer.AddTextChangedListener(new ClassExtender.WriteDelayMask(new TimerCallback(delegate (object PesoVer)
@@ -313,10 +321,15 @@ namespace migapp
                     TxtDataForm.Text = i.Date.ToShortDateString();
                     // Dates go to the service and local database in the SQL string form, not the
                     // displayed short form.
-                    if (DataFormChanged(IdRitiro, IdCER, Global.DateToSql(i.Date), Activity))
+                    string sqlDate = Global.DateToSql(i.Date);
+                    Activity act = Activity;
+                    ThreadPool.QueueUserWorkItem(delegate
                     {
-                        Activity.RunOnUiThread(() => { TxtDataForm.SetTextColor(new Android.Graphics.Color(45, 145, 51)); });
-                    }
+                        if (DataFormChanged(IdRitiro, IdCER, sqlDate, act))
+                        {
+                            act.RunOnUiThread(() => { TxtDataForm.SetTextColor(new Android.Graphics.Color(45, 145, 51)); });
+                        }
+                    });
 
 
                 }, today.Year, today.Month-1, today.Day);
