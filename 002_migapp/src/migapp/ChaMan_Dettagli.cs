@@ -411,7 +411,7 @@ namespace migapp
         /// </summary>
         private void BtnOpenMaps_Click()
         {
-            string addrStr = LocalQuery.GetIndirizzoAndLocal(idstr).Replace(" ", "+");
+            string addrStr = (LocalQuery.GetIndirizzoAndLocal(idstr) ?? String.Empty).Replace(" ", "+");
             var locUri = Android.Net.Uri.Parse("geo:0,0?q=" + addrStr);
             var intent = new Intent(Intent.ActionView, locUri);
             StartActivity(intent);
