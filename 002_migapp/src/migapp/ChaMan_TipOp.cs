@@ -241,16 +241,17 @@ namespace migapp
             // The loader is kept in the field so the UI-thread callback can dismiss it.
             Load = Global.Loading(RequireActivity(), GetString(Resource.String.Loading));
             Load.Show();
+            var act = RequireActivity();
 
             new Thread(new ThreadStart(() =>
             {
                 // The connectivity check runs off the UI thread; the UI work is then posted back.
                 bool IsConn = Global.IsConn();
-                RequireActivity().RunOnUiThread(() =>
+                act.RunOnUiThread(() =>
                 {
                     if (IsConn)
                     {
-                        Intent inte = new Intent(RequireActivity(), typeof(migapp.ArchivList));
+                        Intent inte = new Intent(act, typeof(migapp.ArchivList));
                         inte.PutExtra("IdMan", idman);
                         // Type 19 and request code 8 set the archive mode and how the activity
                         // routes the result.
@@ -258,13 +259,13 @@ namespace migapp
                         inte.PutExtra("Multiple", true);
 
                         Load.Dismiss();
-                        RequireActivity().StartActivityForResult(inte, 8);
-                        RequireActivity().OverridePendingTransition(Resource.Animation.fade_in, Resource.Animation.fade_out);
+                        act.StartActivityForResult(inte, 8);
+                        act.OverridePendingTransition(Resource.Animation.fade_in, Resource.Animation.fade_out);
                     }
                     else
                     {
                         Load.Dismiss();
-                        Global.PopDialog(RequireActivity(), GetString(Resource.String.Nointernetmessage), false);
+                        Global.PopDialog(act, act.GetString(Resource.String.Nointernetmessage), false);
                     }
                 });
             })).Start();
@@ -296,16 +297,17 @@ namespace migapp
             // This local dialog hides the Load field for the length of this method.
             Dialog Load = Global.Loading(RequireActivity(), GetString(Resource.String.Loading));
             Load.Show();
+            var act = RequireActivity();
 
             new Thread(new ThreadStart(delegate
             {
                 // Deletion needs the remote service, so without connectivity nothing is removed.
                 if (!Global.IsConn())
                 {
-                    RequireActivity().RunOnUiThread(() =>
+                    act.RunOnUiThread(() =>
                     {
                         Load.Dismiss();
-                        Global.PopDialog(Activity, GetString(Resource.String.Nointernetmessage), true);
+                        Global.PopDialog(act, act.GetString(Resource.String.Nointernetmessage), true);
                     });
                     return;
                 }
@@ -324,9 +326,9 @@ namespace migapp
                     bool ret = Global.GlobalService.DeleteStoTipOp(Settings.Database, Settings.Username, Settings.Password, idman, IdList.ToArray(), ref ErrMsg);
                     if (!ret)
                     {
-                        RequireActivity().RunOnUiThread(() =>
+                        act.RunOnUiThread(() =>
                         {
-                            Global.PopDialog(Activity, ErrMsg, true);
+                            Global.PopDialog(act, ErrMsg, true);
                             Load.Dismiss();
                         });
                         return;
@@ -337,16 +339,16 @@ namespace migapp
                     ret = LocalQuery.DeleteTipOp(IdList, idman);
                     if (!ret)
                     {
-                        RequireActivity().RunOnUiThread(() =>
+                        act.RunOnUiThread(() =>
                         {
                             // On this path the loader stays open until the later UI-thread block
                             // closes it.
-                            Global.PopDialog(RequireActivity(), "Error in DeleteStoTipOp", true);
+                            Global.PopDialog(act, "Error in DeleteStoTipOp", true);
                         });
                     }
                     else
                     {
-                        RequireActivity().RunOnUiThread(() =>
+                        act.RunOnUiThread(() =>
                         {
                             // Selected items are read again on the UI thread when removed, not
                             // taken from the list sent to the service.
@@ -357,7 +359,7 @@ namespace migapp
                     }
 
                     // Runs on both local outcomes; it hides select-all once the list is empty.
-                    RequireActivity().RunOnUiThread(() =>
+                    act.RunOnUiThread(() =>
                     {
                         if (TipOpAdapter.ItemCount == 0)
                         {
@@ -365,17 +367,17 @@ namespace migapp
                         }
                     });
 
-                    RequireActivity().RunOnUiThread(() =>
+                    act.RunOnUiThread(() =>
                     {
-                        ((ChangeManNew)RequireActivity()).updateBadgeTipOp(TipOpAdapter.ItemCount);
+                        ((ChangeManNew)act).updateBadgeTipOp(TipOpAdapter.ItemCount);
                         Load.Dismiss();
                     });
                 }
                 else
                 {
-                    RequireActivity().RunOnUiThread(() =>
+                    act.RunOnUiThread(() =>
                     {
-                        Global.PopDialog(RequireActivity(), "Empty collection", true);
+                        Global.PopDialog(act, "Empty collection", true);
                         Load.Dismiss();
                     });
                 }
@@ -403,8 +405,8 @@ namespace migapp
         //scan codice tag
         public override void TAGScanned(string text)
         {
-            // The tag lookup runs on the caller's thread, but the insert service call is posted to
-            // the UI thread.
+            // The tag lookup and the insert service call run on the caller's thread; the results
+            // are posted to the UI thread.
             if (Global.IsConn())
             {
                 int idtipOp = 0;
@@ -413,12 +415,12 @@ namespace migapp
 
                 if (Global.GlobalService.GetTipOp(Settings.Database, Settings.Username, Settings.Password, text.ToString(), ref idtipOp, ref desclav, ref err))
                 {
+                    string errmess = "";
+                    // The service takes an array; a scan always inserts exactly one id.
+                    int[] listtipOp = new int[] { idtipOp };
+                    bool sigportret = Global.GlobalService.InsertStoTipOp(Settings.Database, Settings.Username, Settings.Password, idman, listtipOp, ref errmess);
                     RequireActivity().RunOnUiThread(() =>
                     {
-                        string errmess = "";
-                        // The service takes an array; a scan always inserts exactly one id.
-                        int[] listtipOp = new int[] { idtipOp };
-                        bool sigportret = Global.GlobalService.InsertStoTipOp(Settings.Database, Settings.Username, Settings.Password, idman, listtipOp, ref errmess);
                         if (!sigportret)
                         {
                             Global.PopDialog(Activity, errmess, true);
