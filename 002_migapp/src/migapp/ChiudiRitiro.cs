@@ -190,8 +190,8 @@ namespace migapp
                     new Thread(new ThreadStart(delegate
                     {
                         bool s = Global.IsConn();
-                        // When there is no connection the loading dialog is never dismissed on
-                        // this path.
+                        // When there is no connection the loading dialog is dismissed and a retry
+                        // message is shown.
                         if (s)
                         {
                             string ErrMsg = "";
@@ -219,6 +219,14 @@ namespace migapp
                                 CardContenitori.Visibility = ViewStates.Visible;
                             });
 
+                        }
+                        else
+                        {
+                            RunOnUiThread(delegate
+                            {
+                                Load.Dismiss();
+                                Global.PopDialog(this, GetString(Resource.String.ms_riprovaPiuTardi), false);
+                            });
                         }
                     })).Start();
                 }
@@ -608,6 +616,8 @@ namespace migapp
             // is not raised for them.
             CONTCol = new List<int>();
             LinearCONT.RemoveAllViews();
+            F_VisCONT = false;
+            ExpandCONT.SetImageResource(Resource.Drawable.expand_down_arrow);
 
             if (DTCONT.Rows.Count > 0)
             {
@@ -696,11 +706,12 @@ namespace migapp
                 // Every row adds a description, so this is true whenever rows exist.
                 if (Col_CONTDesc.Count > 0)
                     ExpandCONT.Visibility = ViewStates.Visible;
+                AllCONT.Visibility = ViewStates.Visible;
             }
             else
             {
-                // With no containers the select-all box is hidden; it is not shown again here when
-                // containers are later added.
+                // With no containers the select-all box is hidden; the branch above shows it again
+                // when containers are later added.
                 AllCONT.Visibility = ViewStates.Gone;
             }
         }
@@ -783,45 +794,55 @@ namespace migapp
                 {
                     bool s = Global.IsConn();
 
-                    // The service call runs inside RunOnUiThread, so the network call happens on
-                    // the UI thread.
-                    RunOnUiThread(delegate
+                    // The service call and the local work run on this worker thread; views change
+                    // only through RunOnUiThread.
+                    if (s)
                     {
-                        if (s)
+                        string ErrMsg = "";
+                        if (Global.GlobalService.DeleteRitiroCONT(Helpers.Settings.Database, Helpers.Settings.Username, Helpers.Settings.Password, IdRitiro.ToString(), CONTCol.ToArray(), ref ErrMsg))
                         {
-                            string ErrMsg = "";
-                            if (Global.GlobalService.DeleteRitiroCONT(Helpers.Settings.Database, Helpers.Settings.Username, Helpers.Settings.Password, IdRitiro.ToString(), CONTCol.ToArray(), ref ErrMsg))
+                            // Local rows are removed only after the server confirms, so both
+                            // stay in step when the server refuses.
+                            if (LocalQuery.DeleteCONT(CONTCol, IdRitiro))
                             {
-                                // Local rows are removed only after the server confirms, so both
-                                // stay in step when the server refuses.
-                                if (LocalQuery.DeleteCONT(CONTCol, IdRitiro))
-                                {
-                                    DataTable DTCONT = LocalQuery.GetRitiroCONT(IdRitiro).Tables[0];
+                                DataTable DTCONT = LocalQuery.GetRitiroCONT(IdRitiro).Tables[0];
 
+                                RunOnUiThread(delegate
+                                {
                                     MakeCONT(DTCONT);
 
                                     Load.Dismiss();
                                     CONTCestino.Visibility = ViewStates.Gone;
-                                }
-                                else
-                                {
-                                    // On local failure the loading dialog is left open.
-                                    Global.PopDialog(this, "Error in DeleteCONT", true);
-                                }
+                                });
                             }
                             else
                             {
-                                Load.Dismiss();
-                                Global.PopDialog(this, "Error in ServiceDeleteRitiroCONT - " + ErrMsg, false);
+                                // On local failure the loading dialog is closed before the error
+                                // shows.
+                                RunOnUiThread(delegate
+                                {
+                                    Load.Dismiss();
+                                    Global.PopDialog(this, "Error in DeleteCONT", true);
+                                });
                             }
                         }
                         else
                         {
+                            RunOnUiThread(delegate
+                            {
+                                Load.Dismiss();
+                                Global.PopDialog(this, "Error in ServiceDeleteRitiroCONT - " + ErrMsg, false);
+                            });
+                        }
+                    }
+                    else
+                    {
+                        RunOnUiThread(delegate
+                        {
                             Load.Dismiss();
                             Global.PopDialog(this, GetString(Resource.String.ms_riprovaPiuTardi), false);
-                        }
-
-                    });
+                        });
+                    }
                 })).Start();
             }
             else
@@ -1054,6 +1075,20 @@ namespace migapp
                                     TxtTarga.Text = "";
                                 });
                             }
+                            else
+                            {
+                                RunOnUiThread(delegate
+                                {
+                                    Global.PopDialog(this, "Error SaveForniRitiro", true);
+                                });
+                            }
+                        }
+                        else if (requestCode == 5)
+                        {
+                            RunOnUiThread(delegate
+                            {
+                                Global.PopDialog(this, "Error ServiceSaveForniRitiro - " + ErrMsg, true);
+                            });
                         }
 
                         // The destination is only shown here; it is sent later with the checks and
@@ -1087,6 +1122,8 @@ namespace migapp
                                         {
                                             DataTable DTCONT = LocalQuery.GetRitiroCONT(IdRitiro).Tables[0];
                                             MakeCONT(DTCONT);
+                                            CONTCestino.Visibility = ViewStates.Gone;
+                                            AllCONT.Checked = false;
                                         });
                                     }
                                     else
@@ -1184,7 +1221,7 @@ namespace migapp
                         }
 
                         // Reached after any request code, so the loading dialog is dismissed even
-                        // when the carrier save fails silently.
+                        // when the carrier save fails.
                         RunOnUiThread(() =>
                         {
                             Load.Dismiss();
@@ -1234,8 +1271,8 @@ namespace migapp
                 CardContenitori.Visibility = ViewStates.Gone;
                 CardDetail.Visibility = ViewStates.Visible;
 
-                // Details are the first card when there are no pictograms at all.
-                if (QtaPITAss == 0 && QtaPITPres == 0)
+                // Details are the first card when no pictograms are shown.
+                if ((QtaPITAss == 0 || !showPit) && QtaPITPres == 0)
                     BtnPrev.Visibility = ViewStates.Gone;
             }
             else if (CardPittogrammiPRES.Visibility == ViewStates.Visible)
