@@ -314,6 +314,7 @@ namespace migapp
                         if (!Global.Gdbmgr.OpenConnection())
                         {
                             Global.PopDialog(this, "Error opening DB connection, please restart MIGApp", true);
+                            base.OnCreate(savedInstanceState);
                             return;
                         }
                     }
@@ -565,6 +566,7 @@ namespace migapp
                         if (!Global.Gdbmgr.OpenConnection())
                         {
                             Global.PopDialog(this, "Error opening DB connection, please restart MIGApp", true);
+                            base.OnCreate(savedInstanceState);
                             return;
                         }
                     }
