@@ -28,7 +28,7 @@ namespace migapp
         private int tipPreve, F_isp;
         private bool SetDate;
         private DateTime DataI, DataF;
-        private static Google.Android.Material.TextField.TextInputEditText WorkTime;
+        private Google.Android.Material.TextField.TextInputEditText WorkTime;
         private Google.Android.Material.TextField.TextInputEditText TextDateTime;
         private DateTime dataora, dataRilevaz;
         private double? ultRilev;
@@ -353,7 +353,7 @@ namespace migapp
                                 Global.PopDialog(this, "Cannot get LastID"); return;
                             }
                             lastId--;
-                            System.Data.DataSet dsne = Global.Gdbmgr.GetDataSet("SELECT RifAlfDoc, IdStruttur, F_TipMan, IdPriorita, IdModoGuas, NotaRic FROM Storico WHERE Id =" + idman);
+                            System.Data.DataSet dsne = Global.Gdbmgr.GetDataSet("SELECT RifAlfDoc, IdStruttur, F_TipMan, IdPriorita, IdModoGuas, IdEnteRichiedente, NotaRic FROM Storico WHERE Id =" + idman);
                             System.Data.DataRow rone = dsne.Tables[0].Rows[0];
                             int idpriorita;
                             // Missing priority, failure mode and requesting body are passed on as
@@ -461,8 +461,8 @@ namespace migapp
                     })
                     .SetNeutralButton("Annulla", (s, a) =>
                     {
-                        // Cancel leaves the transaction opened above without a commit or a
-                        // rollback.
+                        // Cancel rolls back the transaction opened above.
+                        Global.Gdbmgr.RollbackTrans();
                         return;
                     });
                 dialogb.Create().Show();
@@ -639,8 +639,8 @@ namespace migapp
         }
 
         /// <summary>
-        /// Runs when the end icon of the reading field is tapped. The connectivity check runs off
-        /// the UI thread, while the service call and all view updates run on the UI thread.
+        /// Runs when the end icon of the reading field is tapped. The connectivity check and the
+        /// service call run off the UI thread, while all view updates run on the UI thread.
         /// </summary>
         public void OnClick(View v)
         {
@@ -649,28 +649,44 @@ namespace migapp
             new System.Threading.Thread(new System.Threading.ThreadStart(() =>
             {
                 bool IsConn = Global.IsConn();
-                RunOnUiThread(() =>
+                if (IsConn)
                 {
-                    if (IsConn)
+                    string errMsg = "";
+                    // A negative value signals failure, and errMsg explains it. On success,
+                    // dataRilevaz receives the reading date from the server through ref, and
+                    // Consuntiva later saves that date with the reading.
+                    decimal ret;
+                    try
                     {
-                        string errMsg = "";
-                        // A negative value signals failure, and errMsg explains it. On success,
-                        // dataRilevaz receives the reading date from the server through ref, and
-                        // Consuntiva later saves that date with the reading.
-                        decimal ret = Global.GlobalService.GetContatorValueFromServ(migapp.Helpers.Settings.Database, migapp.Helpers.Settings.Username, migapp.Helpers.Settings.Password, idman.ToString(), ref dataRilevaz, ref errMsg);
+                        ret = Global.GlobalService.GetContatorValueFromServ(migapp.Helpers.Settings.Database, migapp.Helpers.Settings.Username, migapp.Helpers.Settings.Password, idman.ToString(), ref dataRilevaz, ref errMsg);
+                    }
+                    catch (Exception ex)
+                    {
+                        RunOnUiThread(() =>
+                        {
+                            Load.Dismiss();
+                            Global.PopDialog(this, ex.Message);
+                        });
+                        return;
+                    }
+                    RunOnUiThread(() =>
+                    {
                         Load.Dismiss();
                         if (ret < 0)
                         {
                             Global.PopDialog(this, errMsg); return;
                         }
                         FindViewById<TextInputEditText>(Resource.Id.textnotedit).Text = ret.ToString();
-                    }
-                    else
+                    });
+                }
+                else
+                {
+                    RunOnUiThread(() =>
                     {
                         Load.Dismiss();
                         Global.PopDialog(this, this.GetString(Resource.String.Offline), false);
-                    }
-                });
+                    });
+                }
             })).Start();
         }
         /// <summary>
