@@ -362,6 +362,8 @@ namespace migapp
                     return;
                 }
 
+                BtnConfirm.Enabled = false;
+                BtnCancel.Enabled = false;
                 new Thread(() =>
                 {
                     try
@@ -387,6 +389,8 @@ namespace migapp
                         activity.RunOnUiThread(() =>
                         {
                             Global.PopDialog(Context, ex.Message, true);
+                            BtnConfirm.Enabled = true;
+                            BtnCancel.Enabled = true;
                         });
                     }
                 }).Start();
