@@ -388,11 +388,12 @@ namespace migapp
         /// </summary>
         public IEnumerable<T> Select<T>(string query)
         {
-            var reader = _provider.ExecuteReader(query);
-
-            while (reader.Read())
+            using (var reader = _provider.ExecuteReader(query))
             {
-                yield return DataReaderMap<T>(reader);
+                while (reader.Read())
+                {
+                    yield return DataReaderMap<T>(reader);
+                }
             }
         }
 
