@@ -177,9 +177,10 @@ namespace migapp
         /// <returns>Returns the count of records affected</returns>
         public int ExecuteNonQuery(string commandText)
         {
-            var command = GetCommand(commandText);
-
-            return command.ExecuteNonQuery();
+            using (var command = GetCommand(commandText))
+            {
+                return command.ExecuteNonQuery();
+            }
         }
 
         /// <summary>
@@ -202,9 +203,10 @@ namespace migapp
         /// <returns>Scalar database result</returns>
         public object ExecuteScalar(string commandText)
         {
-            SqliteCommand command = GetCommand(commandText);
-
-            return command.ExecuteScalar();
+            using (SqliteCommand command = GetCommand(commandText))
+            {
+                return command.ExecuteScalar();
+            }
         }
 
         /// <summary>
