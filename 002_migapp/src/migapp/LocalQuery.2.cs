@@ -24,7 +24,7 @@ namespace migapp
             string b64_string = Android.Util.Base64.EncodeToString(array, Base64Flags.Default);
             if (desc.Length > 120)
             {
-                desc = desc.Substring(0, 119);
+                desc = desc.Substring(0, 120);
             }
             string base64Hash = null;
             using (SHA512CryptoServiceProvider cryptoServiceProvider = new SHA512CryptoServiceProvider())
