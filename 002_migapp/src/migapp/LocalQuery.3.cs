@@ -168,6 +168,7 @@ namespace migapp
             #endregion
             #region sincronizza
             if (Sdiag != null) Sdiag.percentage = 13;
+            bool transOpen = false;
             try
             {
                 ds.RemotingFormat = SerializationFormat.Binary;
@@ -181,6 +182,7 @@ namespace migapp
                     DataSet ret = Global.DSDecompress(returnbytes);
                     if (Sdiag != null) Sdiag.percentage = 41;
                     dbmgr.BeginTrans();
+                    transOpen = true;
                     if (ret != null)
                     {
                         #region aggiornamenti server
@@ -670,6 +672,7 @@ namespace migapp
                         dbmgr.CommitTrans();
                         return new Tuple<int, string, string, string>(-2, "Dataset is null", "", result);
                     }
+                    dbmgr.RollbackTrans();
                     return new Tuple<int, string, string, string>(-1, "Dataset is null", "", result);
                     #endregion
                 }
@@ -712,6 +715,7 @@ namespace migapp
             catch (Exception ex)
             {
                 if (dbmgr.HasError) { dbmgr.RollbackTrans(); return new Tuple<int, string, string, string>(-1, dbmgr.ErrorMessage, dbmgr.LastQuery, result); }
+                if (transOpen) dbmgr.RollbackTrans();
                 return new Tuple<int, string, string, string>(-1, ex.Message, "", result);
             }
             #endregion
