@@ -105,7 +105,8 @@ namespace migapp
             // clauses.
             string querycomplete = $"{query} {from} {where} {orderby}";
 
-            var dr = Global.Gdbmgr.GetDataReader(querycomplete);
+            using (var dr = Global.Gdbmgr.GetDataReader(querycomplete))
+            {
             while (dr.Read())
             {
                 Storico.Rows.Add(
@@ -152,6 +153,7 @@ namespace migapp
                         Global.Sicur ? (dr["Indirizzo"] != DBNull.Value) ? dr["Indirizzo"].ToString() : null : null,
                         Global.Sicur ? (dr["Localita"] != DBNull.Value) ? dr["Localita"].ToString() : null : null
                     });
+            }
             }
 
             // If the query failed, null is returned even when some rows were already added.
