@@ -695,7 +695,7 @@ namespace migapp
                 sNum = "Null";
             }
 
-            Global.Gdbmgr.Execute("UPDATE StoRicam SET QtaEff=" + sNum + " WHERE CodRicam='" + CodRicam.ToSql() + "' AND IdStorico=" + IdSto);
+            Global.Gdbmgr.Execute("UPDATE StoRicam SET QtaEff=" + sNum + " WHERE Codice='" + CodRicam.ToSql() + "' AND IdStorico=" + IdSto);
 
             if (Global.Gdbmgr.HasError)
             {
