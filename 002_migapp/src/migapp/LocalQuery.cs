@@ -159,10 +159,9 @@ namespace migapp
                     }
 
                     // The index is built while every Hash is still NULL. SQLite treats NULLs as
-                    // distinct in a unique index, so the build succeeds. Once hashes are filled,
-                    // two rows with the same IdStorico and identical FileBinary get the same hash,
-                    // and the index rejects that. The update then reports an error and the whole
-                    // upgrade rolls back.
+                    // distinct in a unique index, so the build succeeds. Two rows with the same
+                    // IdStorico and identical FileBinary would get the same hash, so only one of
+                    // them is hashed below and the others keep a NULL Hash.
                     Global.Gdbmgr.Execute("CREATE UNIQUE INDEX 'StoDoc_IDX' ON 'StoDoc' ('IdStorico','Hash')");
                     if (Global.Gdbmgr.HasError)
                     {
@@ -170,8 +169,9 @@ namespace migapp
                         return new Tuple<bool, string>(false, Global.Gdbmgr.ErrorMessage);
                     }
 
-                    // DISTINCT hashes each file content once. The UPDATE then tags every row that
-                    // holds that content. An empty StoDoc table means no iterations and no hashes.
+                    // DISTINCT hashes each file content once. The UPDATE then tags one row per
+                    // IdStorico that holds that content. An empty StoDoc table means no iterations
+                    // and no hashes.
                     using (DataSet ds = Global.Gdbmgr.GetDataSet("SELECT DISTINCT FileBinary FROM StoDoc"))
                     using (SHA512CryptoServiceProvider shaM = new SHA512CryptoServiceProvider())
                     {
@@ -186,7 +186,7 @@ namespace migapp
                             // Single quotes are doubled so both values remain valid SQL string
                             // literals. Rows are matched on the full FileBinary text, not on a
                             // key.
-                            Global.Gdbmgr.Execute("UPDATE StoDoc SET Hash='"+ hash_file.Replace("'", "''") + "' WHERE FileBinary='" + row["FileBinary"].ToString().Replace("'", "''") + "'");
+                            Global.Gdbmgr.Execute("UPDATE StoDoc SET Hash='"+ hash_file.Replace("'", "''") + "' WHERE rowid IN (SELECT MIN(rowid) FROM StoDoc WHERE FileBinary='" + row["FileBinary"].ToString().Replace("'", "''") + "' GROUP BY IdStorico)");
                             if (Global.Gdbmgr.HasError)
                             {
                                 Global.Gdbmgr.RollbackTrans();
