@@ -41,6 +41,7 @@ namespace migapp
         public ImageView Aggrega { get; private set; }
         public Context Context { get; private set; }
         public migapp.Classes.CardDoubleOutlined wrapLayout { get; private set; }
+        public float Label0TextSize { get; private set; }
         public LinearLayout SuspendLayout { get; private set; }
         public LinearLayout NoteLayout { get; private set; }
         public RelativeLayout Clickable { get; private set; }
@@ -78,6 +79,7 @@ namespace migapp
             LblNoteConsuntivazione = view.FindViewById<TextView>(Resource.Id.LblNoteConsuntivazione);
             LblNoteValidazione = view.FindViewById<TextView>(Resource.Id.LblNoteValid);
             wrapLayout = view.FindViewById<migapp.Classes.CardDoubleOutlined>(Resource.Id.CardDouble);
+            Label0TextSize = wrapLayout.label0.TextSize;
             NoteLabel = view.FindViewById<MaterialTextView>(Resource.Id.NoteLabel);
             Divider0 = view.FindViewById<MaterialDivider>(Resource.Id.Divider0);
             Divider1 = view.FindViewById<MaterialDivider>(Resource.Id.Divider1);
@@ -162,10 +164,12 @@ namespace migapp
 
             if (Global.Sicur)
             {
-                // Long descriptions of 30 or more characters get a smaller 10sp label. The size is
-                // never set back for shorter text, so a recycled holder keeps the smaller size.
+                // Long descriptions of 30 or more characters get a smaller 10sp label. Shorter text
+                // gets back the size the label had when the holder was built.
                 if (objects[position].DescElem.Length >= 30)
                     list.wrapLayout.label0.SetTextSize(Android.Util.ComplexUnitType.Sp, 10);
+                else
+                    list.wrapLayout.label0.SetTextSize(Android.Util.ComplexUnitType.Px, list.Label0TextSize);
                 list.wrapLayout.setText(objects[position].DescElem, objects[position].RifAlfNum);
             }
             else
@@ -174,13 +178,14 @@ namespace migapp
             }
 
 
-            // This runs a local query and appends to OdlSingElementi on every bind, so binding the
-            // same row again adds the element codes again.
+            // This runs a local query and refills OdlSingElementi on every bind with the element
+            // codes found.
             if (objects[position].ODLSing)
             {
                 DataSet DS = LocalQuery.GetODLStoStrut(objects[position].id.ToString());
                 if (DS.Tables[0].Rows.Count > 0)
                 {
+                    objects[position].OdlSingElementi.Clear();
                     foreach (DataRow dr in DS.Tables[0].Rows)
                     {
                         objects[position].OdlSingElementi.Add(dr["CodStr"].ToString());
@@ -225,6 +230,7 @@ namespace migapp
             Color statecolor = Color.Gray;
             list.LblOdlState.Text = context.GetString(Global.GeneraStatoMan(objects[position].F_Stato, ref statecolor));
             list.LblOdlState.SetTextColor(statecolor);
+            list.LblOdlState.SetCompoundDrawablesRelativeWithIntrinsicBounds(null, null, null, null);
             // For state 1, the tick means approved. The eye icon appears only when approval is
             // required and this user cannot approve.
             if (objects[position].F_Stato == 1)
@@ -271,12 +277,13 @@ namespace migapp
             if (objects[position].F_Sospeso)
             {
                 list.SuspendLayout.Visibility = ViewStates.Visible;
-                // With no suspension date, lblDatePausa keeps its earlier text, which may come
-                // from another row.
+                // With no suspension date, lblDatePausa is left empty.
                 if (objects[position].DataSospesa.HasValue)
                 {
                     list.lblDatePausa.Text = objects[position].DataSospesa.Value.ToString("g").Replace(" ", "\n");
                 }
+                else
+                    list.lblDatePausa.Text = "";
             }
             else
                 list.SuspendLayout.Visibility = ViewStates.Gone;
