@@ -357,7 +357,7 @@ namespace migapp {
       }
 
       var jobject = JObject.Parse(result);
-      string Username = jobject["mail"].ToString();
+      string Username = jobject["mail"]?.ToString();
       if (string.IsNullOrEmpty(Username)) {
         RunOnUiThread(() => { Global.PopDialog(this, "Token read and deciphered but userPrincipalName is empty", true); });
         return false;
@@ -381,7 +381,7 @@ namespace migapp {
       }
       catch (Exception ex) {
         RunOnUiThread(() => { Global.PopDialog(this, $"Graph API exception: {ex.Message}", true); });
-        return ex.ToString();
+        return null;
       }
     }
 
@@ -405,6 +405,7 @@ namespace migapp {
             dbmgr.OpenConnection();
             if (!LocalQuery.DropAll(dbmgr)) {
               Global.PopDialog(this, "Unable to Delete Records \n App will exit.", true);
+              dbmgr.CloseConnection();
               FinishAffinity();
               return;
             }
@@ -823,9 +824,11 @@ namespace migapp {
       Android.App.Dialog Dialog1 = Global.Loading(this, GetString(Resource.String.progressDialog_db));
       Dialog1.Show();
       Java.IO.File file = new Java.IO.File(Global.DBPath());
+      InputStream input = null;
+      OutputStream output = null;
       try {
-        InputStream input = new FileInputStream(file);
-        OutputStream output = new FileOutputStream(System.IO.Path.Combine(GetExternalFilesDir(null).Path, "MIGDB.db"));
+        input = new FileInputStream(file);
+        output = new FileOutputStream(System.IO.Path.Combine(GetExternalFilesDir(null).Path, "MIGDB.db"));
         var buffer = new byte[4048];
 
         int length;
@@ -838,9 +841,14 @@ namespace migapp {
         Dialog1.Dismiss();
       }
       catch (Exception e) {
+        CloseQuiet(output);
+        CloseQuiet(input);
         Dialog1.Dismiss();
         Global.PopDialog(this, e.Message, true);
       }
+    }
+    private static void CloseQuiet(ICloseable c) {
+      try { c?.Close(); } catch { }
     }
     public void RetrieveDB() {
       int version = Convert.ToInt32(Global.Gdbmgr.GetOneData("SELECT Versione FROM Opzioni"));
@@ -853,6 +861,7 @@ namespace migapp {
           dbmgr.InitializeConn(System.IO.Path.Combine(GetExternalFilesDir(null).Path, "MIGDB.db"));
           dbmgr.OpenConnection();
           int newDBVersion = Convert.ToInt32(dbmgr.GetOneData("SELECT Versione FROM Opzioni"));
+          dbmgr.CloseConnection();
 
           if (newDBVersion > version) {
             Dialog dialog = new Dialog(this);
@@ -872,12 +881,15 @@ namespace migapp {
             i2.SetImageResource(Resource.Drawable.icon);
 
             b1.Click += delegate {
+              Android.App.Dialog Load = null;
+              InputStream input = null;
+              OutputStream output = null;
               try {
-                Android.App.Dialog Load = Global.Loading(this, GetString(Resource.String.progressDialog_db));
+                Load = Global.Loading(this, GetString(Resource.String.progressDialog_db));
                 Load.Show();
                 dialog.Dismiss();
-                InputStream input = new FileInputStream(f2);
-                OutputStream output = new FileOutputStream(Global.DBPath());
+                input = new FileInputStream(f2);
+                output = new FileOutputStream(Global.DBPath());
                 var buffer = new byte[4048];
 
                 int length;
@@ -889,7 +901,7 @@ namespace migapp {
                 input.Close();
                 Load.Dismiss();
               }
-              catch (Exception e) { Global.PopDialog(this, e.Message, true); return; }
+              catch (Exception e) { Load?.Dismiss(); CloseQuiet(output); CloseQuiet(input); Global.PopDialog(this, e.Message, true); return; }
 
               Intent intent = new Intent(this, typeof(SplashScreen));
               intent.PutExtra("Reload", true);
@@ -1040,8 +1052,12 @@ namespace migapp {
           file.CreateNewFile();
           FileOutputStream fos = new FileOutputStream(file);
 
-          fos.Write(byteArray);
-          fos.Close();
+          try {
+            fos.Write(byteArray);
+          }
+          finally {
+            fos.Close();
+          }
 
           Java.IO.File fileOut = new Java.IO.File(filePath);
           Intent Install = new Intent("android.intent.action.VIEW");
@@ -1054,7 +1070,7 @@ namespace migapp {
             IList<ResolveInfo> resInfoList = this.PackageManager
                        .QueryIntentActivities(Install, PackageInfoFlags.MatchDefaultOnly);
             foreach (var resInfo in resInfoList) {
-              this.GrantUriPermission(Application.Context.ApplicationContext.PackageName + ".provider", photoURI, ActivityFlags.GrantReadUriPermission | ActivityFlags.GrantWriteUriPermission);
+              this.GrantUriPermission(resInfo.ActivityInfo.PackageName, photoURI, ActivityFlags.GrantReadUriPermission | ActivityFlags.GrantWriteUriPermission);
             }
 
             Install.SetFlags(ActivityFlags.GrantReadUriPermission | ActivityFlags.GrantWriteUriPermission | ActivityFlags.NewTask | ActivityFlags.ClearTop);
