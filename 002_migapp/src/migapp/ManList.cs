@@ -1255,6 +1255,7 @@ namespace migapp
                 }
                 else
                 {
+                    ListMansFiltered = new List<Manutenzione>();
                     current.RunOnUiThread(() =>
                     {
                         mAdapter.ChangeList(ListMansFiltered, PageTitle, title + " (" + ListMans.Count + ")");
