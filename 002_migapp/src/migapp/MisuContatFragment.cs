@@ -23,11 +23,21 @@ namespace migapp
         int IdRegis;
         int IdElem;
 
+        public MisuContatFragment()
+        {
+            IdRegis = -1;
+        }
+
         public MisuContatFragment(Global.TipRegis tipRegis, int idRegis, int idElem)
         {
             TipRegis = tipRegis;
             IdRegis = idRegis;
             IdElem = idElem;
+            Bundle args = new Bundle();
+            args.PutInt("TipRegis", (int)tipRegis);
+            args.PutInt("IdRegis", idRegis);
+            args.PutInt("IdElem", idElem);
+            Arguments = args;
         }
 
         public override View OnCreateView(LayoutInflater inflater, ViewGroup container, Bundle savedInstanceState)
@@ -41,6 +51,13 @@ namespace migapp
             TextView TxtError = (TextView)view.FindViewById(Resource.Id.txtErrMisuContat);
             Progress.Visibility = ViewStates.Visible;
             TxtError.Visibility = ViewStates.Gone;
+
+            if (Arguments != null)
+            {
+                TipRegis = (Global.TipRegis)Arguments.GetInt("TipRegis");
+                IdRegis = Arguments.GetInt("IdRegis", -1);
+                IdElem = Arguments.GetInt("IdElem");
+            }
 
             // An id of -1 means the arguments were missing; the view is returned with the progress
             // bar still visible and nothing is loaded.
