@@ -44,7 +44,7 @@ namespace migapp
         {
             MovList vh = holder as MovList;
 
-            // Causes not listed leave label0 with whatever text the recycled holder last showed.
+            // Causes not listed clear label0 so a recycled holder shows no stale text.
             switch (objects[position].Causale)
             {
                 case CausaliMovimenti.AltriIngressi:
@@ -55,6 +55,9 @@ namespace migapp
                     break;
                 case CausaliMovimenti.AggiornamentoSaldi:
                     vh.wrapLayout.label0.Text = context.GetString(Resource.String.lblMovAggiornaSaldi);
+                    break;
+                default:
+                    vh.wrapLayout.label0.Text = "";
                     break;
             }
 
@@ -67,27 +70,26 @@ namespace migapp
             vh.wrapLayout.label1.Text = objects[position].Data.ToString("d");
             vh.LblCodMag.Text = context.GetString(Resource.String.lblMagazzino) + ": " + objects[position].CodMag;
             vh.LblQtaRicam.Text = context.GetString(Resource.String.colRicamQta) + ": " + objects[position].Qta;
+
+            ((MaterialCardView)vh.ItemView).Checked = Selected.Contains(objects[position].Id);
         }
 
         void ItemView_LongClick(object sender, View.LongClickEventArgs e)
         {
-            // GetChildAdapterPosition gives an adapter position, but GetChildAt takes an index
-            // among currently attached children; the two match only while the first row is on
-            // screen.
             var pos = recyclerView.GetChildAdapterPosition((View)sender);
             // Selection is tracked by movement Id, so two entries with the same Id toggle
             // together.
             if (Selected.Contains(objects[pos].Id))
             {
                 Selected.Remove(objects[pos].Id);
-                MaterialCardView viewHolder = (MaterialCardView)recyclerView.GetChildAt(pos);
+                MaterialCardView viewHolder = (MaterialCardView)sender;
                 viewHolder.Checked = false;
                 OnLongClick();
             }
             else
             {
                 Selected.Add(objects[pos].Id);
-                MaterialCardView viewHolder = (MaterialCardView)recyclerView.GetChildAt(pos);
+                MaterialCardView viewHolder = (MaterialCardView)sender;
                 viewHolder.Checked = true;
                 OnLongClick();
             }
@@ -103,14 +105,14 @@ namespace migapp
                 if (Selected.Contains(objects[pos].Id))
                 {
                     Selected.Remove(objects[pos].Id);
-                    MaterialCardView viewHolder = (MaterialCardView)recyclerView.GetChildAt(pos);
+                    MaterialCardView viewHolder = (MaterialCardView)sender;
                     viewHolder.Checked = false;
                     OnClick();
                 }
                 else
                 {
                     Selected.Add(objects[pos].Id);
-                    MaterialCardView viewHolder = (MaterialCardView)recyclerView.GetChildAt(pos);
+                    MaterialCardView viewHolder = (MaterialCardView)sender;
                     viewHolder.Checked = true;
                     OnClick();
                 }
@@ -598,9 +600,9 @@ namespace migapp
             else
             {
                 // Input is parsed with the invariant culture, so "12.5" is read as 12.5 whatever
-                // the device locale; text that is not a number, such as a lone "-", throws from
-                // the handler.
-                objects[position].Val = Convert.ToDecimal(e.Text.ToString(), System.Globalization.CultureInfo.InvariantCulture);
+                // the device locale; text that is not a number, such as a lone "-", clears the
+                // reading to null.
+                objects[position].Val = Decimal.TryParse(e.Text.ToString(), System.Globalization.NumberStyles.Number, System.Globalization.CultureInfo.InvariantCulture, out Decimal val) ? val : (Decimal?)null;
             }
 
             // SelectedRegis holds the same item objects as the list when filled by the checkbox,
@@ -630,7 +632,7 @@ namespace migapp
             }
             else
             {
-                objects[position].ValConta = Convert.ToDecimal(e.Text.ToString(), System.Globalization.CultureInfo.InvariantCulture);
+                objects[position].ValConta = Decimal.TryParse(e.Text.ToString(), System.Globalization.NumberStyles.Number, System.Globalization.CultureInfo.InvariantCulture, out Decimal val) ? val : (Decimal?)null;
             }
 
             if (SelectedIds.Contains(objects[position].Id))
