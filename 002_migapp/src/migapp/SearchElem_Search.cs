@@ -35,11 +35,16 @@ namespace migapp
         public SearchElem_Search(int mode)
         {
             this.Mode = mode;
+            Bundle args = new Bundle();
+            args.PutInt("Mode", mode);
+            Arguments = args;
         }
 
         public override View OnCreateView(LayoutInflater inflater, ViewGroup container, Bundle savedInstanceState)
         {
             // Use this to return your custom view for this Fragment
+            if (Arguments != null)
+                Mode = Arguments.GetInt("Mode", Mode);
             View view = inflater.Inflate(Resource.Layout.ElemenSearch_Search, container, false);
             RecyclerElements = (RecyclerView)view.FindViewById(Resource.Id.RecyclerELements);
             LinearLayoutManager linearLayoutManager = new LinearLayoutManager(RequireActivity());
