@@ -92,12 +92,12 @@ namespace migapp {
 
     private void ViewPager_PageSelected(object sender, ViewPager.PageSelectedEventArgs e) {
       int z = 0;
-      IMenuItem MI1 = btmNav.Menu.GetItem(0);
+      IMenuItem MI1 = btmNav.Menu.GetItem(e.Position);
       Global.PopToast(this, TrimTitle(MI1.TitleFormatted.ToString()), ToastLength.Short, Color.White, GravityFlags.NoGravity);
       do {
         btmNav.Menu.GetItem(z).SetChecked(e.Position == z);
         z++;
-      } while (e.Position != z);
+      } while (z < btmNav.Menu.Size());
     }
 
     const int requestWriteId = 0;
@@ -160,7 +160,7 @@ namespace migapp {
             viewPager.SetCurrentItem(z, true); break;
           }
           z++;
-        } while (!btmNav.Menu.GetItem(z).IsEnabled & !btmNav.Menu.GetItem(z).IsChecked & z <= 5);
+        } while (z <= 5 && !btmNav.Menu.GetItem(z).IsEnabled && !btmNav.Menu.GetItem(z).IsChecked);
         var menu = btmNav.Menu;
         for (int i = 0; i < menu.Size(); i++) {
           var submenu = menu.GetItem(i).SubMenu;
@@ -206,7 +206,7 @@ namespace migapp {
       ActivityOptions activityOptions;
       if (MultiWindows) {
         DisplayMetrics displayMetrics = MyApp.Context.Resources.DisplayMetrics;
-        DisplayMetricsDensityDpi = (int)displayMetrics.Density;
+        DisplayMetricsDensityDpi = (int)displayMetrics.DensityDpi;
 
         Console.WriteLine(DisplayMetricsDensityDpi);
         activityOptions = ActivityOptions.MakeBasic();
@@ -218,7 +218,8 @@ namespace migapp {
       StartActivity(intent, activityOptions.ToBundle());
     }
     public int PixelToDip(int pixelValue) {
-      return (int)(pixelValue * (160 / DisplayMetricsDensityDpi));
+      int dpi = DisplayMetricsDensityDpi != 0 ? DisplayMetricsDensityDpi : (int)Resources.DisplayMetrics.DensityDpi;
+      return (int)(pixelValue * (160f / dpi));
     }
     #endregion
 
