@@ -123,7 +123,7 @@ namespace migapp
                 dialog.SetContentView(Resource.Layout.LblPopup);
                 TextView text = (TextView)dialog.FindViewById(Resource.Id.Lbl);
                 text.Text = this.RequireActivity().GetString(Resource.String.AskStART);
-                AndroidX.Core.Widget.TextViewCompat.SetTextAppearance(text, Android.Resource.Attribute.TextAppearanceLarge);
+                AndroidX.Core.Widget.TextViewCompat.SetTextAppearance(text, Android.Resource.Style.TextAppearanceLarge);
                 text.Gravity = GravityFlags.CenterHorizontal;
                 text.SetTextColor(new Color(0, 0, 0));
 
