@@ -86,8 +86,9 @@ namespace migapp
                 {
                     // The empty app id is sent as it is.
                     string appid = "";
-                    // The handler is added on every tap and never removed, so after several taps
-                    // one completion runs it several times.
+                    // Any earlier subscription is removed first, so one completion runs the
+                    // handler once.
+                    GlobalService.GetLogCompleted -= GlobalService_GetLogCompleted;
                     GlobalService.GetLogCompleted += GlobalService_GetLogCompleted;
                     GlobalService.GetLogAsync(appid);
                 };
@@ -103,6 +104,12 @@ namespace migapp
             {
                 TxtLog.Text = "EX - " + ex.Message;
             }
+        }
+
+        protected override void OnDestroy()
+        {
+            GlobalService.GetLogCompleted -= GlobalService_GetLogCompleted;
+            base.OnDestroy();
         }
 
         private void GlobalService_GetLogCompleted(object sender, MigService.GetLogCompletedEventArgs e)
@@ -359,7 +366,7 @@ namespace migapp
 
         /// <summary>
         /// Overwrites the live database file with the chosen content. The file's contents are not
-        /// checked, and the streams are not closed if a read or write throws.
+        /// checked.
         /// </summary>
         private void MountDB(Android.Net.Uri file)
         {
@@ -369,13 +376,19 @@ namespace migapp
             // fill the buffer with bytes from the upload input stream
             byte[] buffer = new byte[4048];
             int bytesRead;
-            while ((bytesRead = inputStream.Read(buffer)) > 0)
+            try
             {
-                outputStream.Write(buffer, 0, bytesRead);
-                outputStream.Flush();
+                while ((bytesRead = inputStream.Read(buffer)) > 0)
+                {
+                    outputStream.Write(buffer, 0, bytesRead);
+                    outputStream.Flush();
+                }
             }
-            outputStream.Close();
-            inputStream.Close();
+            finally
+            {
+                outputStream.Close();
+                inputStream.Close();
+            }
 
             // The splash screen is restarted with Reload so the app opens the replaced database.
             // This activity is closed.
