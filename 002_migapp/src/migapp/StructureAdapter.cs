@@ -44,7 +44,8 @@ namespace migapp
             View view = context.LayoutInflater.Inflate(Resource.Layout.TreeListCell, null);
             Tuple<int, string, string> arg = GetItem(position);
 
-            // Every inflated view is added to this list and none is ever removed.
+            // Only the most recently inflated view is kept in this list.
+            list.Clear();
             list.Add(view);
 
             // A non-null result shows the arrow for going deeper; otherwise the button is hidden
