@@ -54,7 +54,7 @@ namespace migapp
                             }
                             catch
                             {
-                                BackgroundSync(this.context);
+                                new System.Threading.Thread(() => BackgroundSync(this.context)).Start();
                                 return;
                             }
 
@@ -207,6 +207,11 @@ namespace migapp
                         Settings.IsSyncro = false;
                         current.RunOnUiThread(() => { SyncEventDone(true); });
                     }
+                    else
+                    {
+                        Settings.IsSyncro = false;
+                        current.RunOnUiThread(() => { SyncEventDone(true); });
+                    }
                 }
                 catch (Exception e)
                 {
@@ -232,6 +237,8 @@ namespace migapp
         }
         private void BackgroundSync(Context context)
         {
+            DBManager dbmgr = null;
+            bool globalClosed = false;
             try
             {
                 Log.Debug("MIGAppService", "INSIDE Catch TRY");
@@ -244,7 +251,7 @@ namespace migapp
                 if (Global.IsConn(srv))
                 {
                     Log.Debug("MIGAppService", "INSIDE catch try IF IS CONN");
-                    DBManager dbmgr = new DBManager();
+                    dbmgr = new DBManager();
                     dbmgr.AutoInit();
                     dbmgr.OpenConnection();
                     var manIds = LocalQuery.GetAllManId(dbmgr);
@@ -259,12 +266,14 @@ namespace migapp
                         }
 
                         Global.Gdbmgr.CloseConnection();
+                        globalClosed = true;
                     }
                     var syncResult = LocalQuery.AllSync(srv, dbmgr, Settings.Database, Settings.Username, Settings.Password, null); //int: 0 - OK; 1 - Errors; 2 - Trans Errors; -1 - Fatal Errors;
                     var newManSync = LocalQuery.NewManSync(manIds, dbmgr);
                     
                     if (Global.Gdbmgr != null)
                     {
+                        globalClosed = false;
                         Global.Gdbmgr.OpenConnection();
                     }
                     string title = "";
@@ -303,6 +312,7 @@ namespace migapp
                             break;
                     }
                     dbmgr.CloseConnection();
+                    dbmgr = null;
                     if (newManSync.Item1 == 1)
                     {
                         Global.Notification(context, title, message, typeof(ChangeManNew), newManSync.Item2, 2);
@@ -327,6 +337,10 @@ namespace migapp
             {
                 Log.Debug("MIGAppService", e.Message);
                 Settings.IsSyncro = false;
+                if (dbmgr != null)
+                    dbmgr.CloseConnection();
+                if (globalClosed && Global.Gdbmgr != null)
+                    Global.Gdbmgr.OpenConnection();
                 SyncEventDone(false);
             }
         }
