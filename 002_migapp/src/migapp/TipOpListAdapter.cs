@@ -112,7 +112,7 @@ namespace migapp
             var scale = item.ItemView.Context.Resources.DisplayMetrics.Density;
             // Sets a width of 130 dp in pixels; for example a density of 2.0 gives 260 px.
             item.linearLayout4.LayoutParameters.Width = (int)(130 * scale);
-            // The invariant culture is used so the text read back with Convert.ToInt32 in
+            // The invariant culture is used so the text read back with int.TryParse in
             // TxtQtaTipOp_TextChanged parses the same way on every device locale.
             item.TxtQtaTipOp.Text = objects[position].Qta.HasValue ? objects[position].Qta.Value.ToString(NumberFormatInfo.InvariantInfo) : "";
             item.TxtQtaTipOp.TextChanged += TxtQtaTipOp_TextChanged;
@@ -149,9 +149,9 @@ namespace migapp
             }
             else
             {
-                // Text that is not a whole number, or is too large for an int, throws here, and
-                // nothing in this method catches it.
-                objects[position].Qta = Convert.ToInt32(e.Text.ToString(),System.Globalization.CultureInfo.InvariantCulture);
+                // Text that is not a whole number, or is too large for an int, is stored as an
+                // empty quantity.
+                objects[position].Qta = int.TryParse(e.Text.ToString(), NumberStyles.Integer, System.Globalization.CultureInfo.InvariantCulture, out int qta) ? qta : (int?)null;
             }
 
             // SelectedTipOp normally holds the same instances as objects, so this assignment
