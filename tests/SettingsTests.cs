@@ -233,5 +233,18 @@ namespace MIGApp.Tests
             Assert.Equal(1006, Host.Current.Intent.GetIntExtra("IdMan", 0));
             lock (Android.App.Job.JobScheduler.Log) Assert.Equal(new[] { "started 123", "finished 123 (rescheduled)" }, Android.App.Job.JobScheduler.Log.Distinct());
         }
+
+        [Fact]
+        public void BackgroundJobOnTheLoginScreenEndsAndTheNextLoginStillSyncs()
+        {
+            Connect();
+            Login();
+            Device.Act("menu signout");
+            Device.WaitFor("[LoginBtn]");
+            lock (Android.App.Job.JobScheduler.Log) Android.App.Job.JobScheduler.Log.Clear();
+            Device.Act("job 123");
+            lock (Android.App.Job.JobScheduler.Log) Assert.Contains("finished 123 (rescheduled)", Android.App.Job.JobScheduler.Log);
+            Login();
+        }
     }
 }
