@@ -40,11 +40,16 @@ namespace migapp
         public SearchElem_Tree(int mode)
         {
             this.Mode= mode;
+            Bundle args = new Bundle();
+            args.PutInt("Mode", mode);
+            Arguments = args;
         }
 
         public override View OnCreateView(LayoutInflater inflater, ViewGroup container, Bundle savedInstanceState)
         {
             // Use this to return your custom view for this Fragment
+            if (Arguments != null)
+                Mode = Arguments.GetInt("Mode", Mode);
             View view = inflater.Inflate(Resource.Layout.ElemenSearch_Tree, container, false);
             PathCod = (TextView)view.FindViewById(Resource.Id.ElemSearch_pathcod);
             BtnPrev = (ImageButton)view.FindViewById(Resource.Id.BtnElemPrevLevel);
