@@ -244,7 +244,7 @@ public class LavorListAdapter : RecyclerView.Adapter {
         } else {
             // Read through ToNum and parsed with the invariant culture to match how the value is
             // written back in OnBindViewHolder; for example "12,5" becomes 12.5.
-            objects[position].ValoreRegis = Convert.ToDecimal(Extensions.ToNum(e.Text.ToString()), System.Globalization.CultureInfo.InvariantCulture);
+            objects[position].ValoreRegis = Decimal.TryParse(Extensions.ToNum(e.Text.ToString()), System.Globalization.NumberStyles.Number, System.Globalization.CultureInfo.InvariantCulture, out decimal val) ? val : (decimal?)null;
         }
 
         if (SelectedIds.Contains(objects[position].Id)) {
