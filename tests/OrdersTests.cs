@@ -162,6 +162,17 @@ namespace MIGApp.Tests
         }
 
         [Fact]
+        public void AnOperationTypeQuantityTooLargeIsStoredEmptyWithoutAnError()
+        {
+            Start(0);
+            Device.Act("click Tipi operazione");
+            Device.Act("type OperList/0/textFieldQuantTipOp 3");
+            Device.Act("type OperList/0/textFieldQuantTipOp 99999999999");
+            Assert.Equal("", Sql(DeviceDb, "SELECT Qta FROM StoTipOp WHERE IdStorico=1001 AND IdTipOp=2"));
+            Assert.Equal("0", Sql(DeviceDb, "SELECT COUNT(*) FROM GLog WHERE Testo LIKE 'Unhandled%'"));
+        }
+
+        [Fact]
         public void ClosingChecksReadingAndSignatureThenSavesOnceAndIsApprovedAndValidated()
         {
             Start(0);
