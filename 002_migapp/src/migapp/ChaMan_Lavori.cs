@@ -251,15 +251,16 @@ namespace migapp
         {
             Load = Global.Loading(RequireActivity(), GetString(Resource.String.Loading));
             Load.Show();
+            var act = RequireActivity();
 
             new Thread(new ThreadStart(() =>
             {
                 bool IsConn = Global.IsConn();
-                RequireActivity().RunOnUiThread(() =>
+                act.RunOnUiThread(() =>
                 {
                     if (IsConn)
                     {
-                        Intent inte = new Intent(RequireActivity(), typeof(migapp.ArchivList));
+                        Intent inte = new Intent(act, typeof(migapp.ArchivList));
                         inte.PutExtra("IdMan", idman);
                         // IdStr and IsOdlSing let the archive filter tasks; Type 0 with request
                         // code 5 sets the mode and result routing.
@@ -269,13 +270,13 @@ namespace migapp
                         inte.PutExtra("Multiple", true);
 
                         Load.Dismiss();
-                        RequireActivity().StartActivityForResult(inte, 5);
-                        RequireActivity().OverridePendingTransition(Resource.Animation.fade_in, Resource.Animation.fade_out);
+                        act.StartActivityForResult(inte, 5);
+                        act.OverridePendingTransition(Resource.Animation.fade_in, Resource.Animation.fade_out);
                     }
                     else
                     {
                         Load.Dismiss();
-                        Global.PopDialog(RequireActivity(), GetString(Resource.String.Nointernetmessage), false);
+                        Global.PopDialog(act, act.GetString(Resource.String.Nointernetmessage), false);
                     }
                 });
             })).Start();
