@@ -72,6 +72,18 @@ namespace MIGApp.Tests
         }
 
         [Fact]
+        public void ASuspendedOrderWithoutADateShowsNoOtherRowsDate()
+        {
+            // both orders open and suspended, only ODL 1 with an open suspension (and so a date)
+            LoginAndSync("UPDATE Storico SET F_Stato=3, F_Sospeso=1 WHERE Id IN (1001, 1002)", "INSERT INTO StoSosp VALUES (1, 1001, 2, '2025-01-21 09:30:00', NULL)");
+            Device.Act("click BtnHomeOdl");
+            Assert.Equal(2, Device.WaitFor("\"2 ordini di lavoro (2)\"").Split(new[] { "09:30" }, StringSplitOptions.None).Length);
+            // sorted the other way, each row is bound again to the other order
+            Device.Act("click btnorder");
+            Assert.Equal(2, Act("click btnorder").Split(new[] { "09:30" }, StringSplitOptions.None).Length);
+        }
+
+        [Fact]
         public void TheFilterPanelIsSavedAndAppliedWhenTheListOpensAgain()
         {
             LoginAndSync();
