@@ -310,6 +310,22 @@ namespace MIGApp.Tests
         }
 
         [Fact]
+        public void EmptyAssetAttachmentIsReportedAndTheLoadingDialogCloses()
+        {
+            OpenOrder(0);
+            Sql(ServerDb, "INSERT INTO AllegatiElem (IdDatabase, IdStruttur, Tipo, NomeFile) VALUES (1, 5, 'Doc', 'vuoto.txt')");
+            Device.Act("click btnInfoElem");
+            Device.Act("click popDetailElem");
+            Device.WaitFor("Viessmann");
+            Device.Act("click BtnAllegati");
+            Device.WaitFor("vuoto.txt");
+            Device.Act("click vuoto.txt");
+            Device.WaitFor("[textViewTesto] TextView \"The attachment is empty");
+            Device.Act("click btn_OK");
+            Assert.Contains("manuale.txt", Device.Screen());
+        }
+
+        [Fact]
         public void ReadingHistoryOfACounterComesFromTheServer()
         {
             LoginAndSync();

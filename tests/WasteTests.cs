@@ -378,5 +378,33 @@ namespace MIGApp.Tests
             Assert.Equal("4", Sql(ServerDb, "SELECT group_concat(Id) FROM Ritiri_CONT WHERE IdRichRitiro=2"));
             Assert.Equal("0|0|0", Sql(DeviceDb, "SELECT (SELECT COUNT(*) FROM Ritiri WHERE Id=2), (SELECT COUNT(*) FROM Ritiri_CER WHERE IdRichRitiro=2), (SELECT COUNT(*) FROM Ritiri_PITT)"));
         }
+
+        [Fact]
+        public void ClosingWizardOfflineAsksToRetryLater()
+        {
+            LoginToWaste();
+            OpenRequest(0);
+            Device.Act("click ModifyRitiroBtn");
+            Device.Act("click " + S(migapp.Resource.String.Closed));
+            Device.Act("click Ok");
+            Device.Act("click Ok");
+            Device.WaitFor(S(migapp.Resource.String.WantClsResPaper));
+            Device.Act("click BtnYes");
+            Device.WaitFor("[ChiudiRitiro]");
+            Device.Act("click btnNext");
+            Device.Act("click btnNext");
+            Device.Act("click txtAutista");
+            Device.WaitFor("3: AUT04 | Sara Gallo");
+            Device.Act("tap RecyclerELements 3");
+            Device.Act("click txtTarga");
+            Device.WaitFor("0: AB123CD");
+            Device.Act("tap RecyclerELements 0");
+            Device.WaitFor("[txtTarga] EditText \"AB123CD\"");
+            // offline, Next on the details closes the loading dialog and says so
+            Server("stop");
+            Device.Act("click btnNext");
+            Message(S(migapp.Resource.String.ms_riprovaPiuTardi));
+            Assert.Contains("[txtTrasporto] EditText \"TRASP01\"", Device.Screen());
+        }
     }
 }
