@@ -46,14 +46,14 @@ namespace migapp
         /// is minutes, so "02:30" gives 2 * 60 + 30 = 150. The text must hold exactly one colon
         /// with numbers on both sides, or Convert.ToInt32 throws.
         /// </summary>
-        private int GetOperatorHours()
+        private int GetOperatorMinutes()
         {
             string[] parts = WorkTime.Text.Split(":");
-            int hours = Convert.ToInt32(parts[1]);
+            int minutes = Convert.ToInt32(parts[1]);
             string sHour = Convert.ToString(parts[0]);
             int iHour = Convert.ToInt32(sHour.ToString());
-            int HHtot = iHour * 60 + hours;
-            return HHtot;
+            int totalMinutes = iHour * 60 + minutes;
+            return totalMinutes;
         }
 
         protected override void OnCreate(Bundle savedInstanceState)
@@ -220,7 +220,7 @@ namespace migapp
             WorkTime.Click += delegate {
                 ShowTimePicker();
             };
-            // Seeds the field in the "HH:MM" format that GetOperatorHours parses back.
+            // Seeds the field in the "HH:MM" format that GetOperatorMinutes parses back.
             WorkTime.Text = Hours.ToString("00") + ":" + Minutes.ToString("00");
             TextDateTime = base.FindViewById<Google.Android.Material.TextField.TextInputEditText>(Resource.Id.txtdatapren);
             TextDateTime.Click += DataAppuntamentoClick;
@@ -347,59 +347,59 @@ namespace migapp
                             int lastId = 0;
                             // The new request is given lastId - 1 both as its id and as its
                             // reference, with the value taken from LocalQuery.LastID.
-                            bool ret2 = LocalQuery.LastID(ref lastId);
-                            if (!ret2)
+                            bool gotLastId = LocalQuery.LastID(ref lastId);
+                            if (!gotLastId)
                             {
                                 Global.PopDialog(this, "Cannot get LastID"); return;
                             }
                             lastId--;
-                            System.Data.DataSet dsne = Global.Gdbmgr.GetDataSet("SELECT RifAlfDoc, IdStruttur, F_TipMan, IdPriorita, IdModoGuas, IdEnteRichiedente, NotaRic FROM Storico WHERE Id =" + idman);
-                            System.Data.DataRow rone = dsne.Tables[0].Rows[0];
+                            System.Data.DataSet dsMan = Global.Gdbmgr.GetDataSet("SELECT RifAlfDoc, IdStruttur, F_TipMan, IdPriorita, IdModoGuas, IdEnteRichiedente, NotaRic FROM Storico WHERE Id =" + idman);
+                            System.Data.DataRow man = dsMan.Tables[0].Rows[0];
                             int idpriorita;
                             // Missing priority, failure mode and requesting body are passed on as
                             // -1.
-                            if (rone["IdPriorita"] is System.DBNull)
+                            if (man["IdPriorita"] is System.DBNull)
                             {
                                 idpriorita = -1;
                             }
                             else
                             {
-                                idpriorita = Convert.ToInt32(rone["IdPriorita"]);
+                                idpriorita = Convert.ToInt32(man["IdPriorita"]);
                             }
                             int IdModoGuas;
 
-                            if (rone["IdModoGuas"] is System.DBNull)
+                            if (man["IdModoGuas"] is System.DBNull)
                             {
                                 IdModoGuas = -1;
                             }
                             else
                             {
-                                IdModoGuas = Convert.ToInt32(rone["IdModoGuas"]);
+                                IdModoGuas = Convert.ToInt32(man["IdModoGuas"]);
                             }
                             int idente;
 
-                            if (rone["IdEnteRichiedente"] is System.DBNull)
+                            if (man["IdEnteRichiedente"] is System.DBNull)
                             {
                                 idente = -1;
                             }
                             else
                             {
-                                idente = Convert.ToInt32(rone["IdEnteRichiedente"]);
+                                idente = Convert.ToInt32(man["IdEnteRichiedente"]);
                             }
-                            Intent buoIntent = new Intent(this, typeof(ManList));
+                            Intent manListIntent = new Intent(this, typeof(ManList));
                             // The new request's note joins the original request note, this closure
                             // note and the chosen appointment date, for example "Rimandato al:
                             // 05/03/2025 14:30".
-                            string nota = Convert.ToString(rone["NotaRic"]) + System.Environment.NewLine + NotaCons.Text + System.Environment.NewLine + "Rimandato al: " + dataora.ToString("dd/MM/yyyy HH:mm");
-                            System.Data.DataSet dstop = LocalQuery.GetTipOpera();
-                            var rett = LocalQuery.NewRequest(migapp.Helpers.Settings.Username, lastId, Global.GIdAnaPers, Global.GMatricola, Global.GFesterno, Convert.ToInt32(dstop.Tables[0].Rows[0]["Id"]), "App", lastId, Convert.ToInt32(rone["IdStruttur"]), Convert.ToInt32(rone["F_TipMan"]), idpriorita, idente, IdModoGuas, DateTime.Now, Global.GNomeEst, nota, Global.GPermessi.CanSeeNewMan, new List<(string, string, string)>());
+                            string nota = Convert.ToString(man["NotaRic"]) + System.Environment.NewLine + NotaCons.Text + System.Environment.NewLine + "Rimandato al: " + dataora.ToString("dd/MM/yyyy HH:mm");
+                            System.Data.DataSet dsTipOpera = LocalQuery.GetTipOpera();
+                            var rett = LocalQuery.NewRequest(migapp.Helpers.Settings.Username, lastId, Global.GIdAnaPers, Global.GMatricola, Global.GFesterno, Convert.ToInt32(dsTipOpera.Tables[0].Rows[0]["Id"]), "App", lastId, Convert.ToInt32(man["IdStruttur"]), Convert.ToInt32(man["F_TipMan"]), idpriorita, idente, IdModoGuas, DateTime.Now, Global.GNomeEst, nota, Global.GPermessi.CanSeeNewMan, new List<(string, string, string)>());
                             if (rett.Item1)
                             {
                                 string err = "";
                                 // Confirms the new job at the chosen date and time. If this fails,
                                 // the request still exists in the requested state.
-                                bool ret4 = LocalQuery.ConfMan(lastId, dataora, DateTime.Now, -1, ref err, Global.GIdAnaPers, Global.GMatricola, Global.GFesterno, "");
-                                if (ret4)
+                                bool confirmed = LocalQuery.ConfMan(lastId, dataora, DateTime.Now, -1, ref err, Global.GIdAnaPers, Global.GMatricola, Global.GFesterno, "");
+                                if (confirmed)
                                 {
                                     if (Global.GPermessi.CanSeeNewMan)
                                     {
@@ -409,7 +409,7 @@ namespace migapp
                                     {
                                         // Users who cannot see new jobs get a confirmation and go
                                         // back to ManList instead of opening the new job.
-                                        Global.PopDialog(this, GetString(Resource.String.ManSave), Resource.Drawable.mig, 16973892, GravityFlags.Center, WithOk: true, false, buoIntent);
+                                        Global.PopDialog(this, GetString(Resource.String.ManSave), Resource.Drawable.mig, 16973892, GravityFlags.Center, WithOk: true, false, manListIntent);
                                     }
                                 }
                                 else
@@ -422,7 +422,7 @@ namespace migapp
                                     }
                                     else
                                     {
-                                        Global.PopDialog(this, GetString(Resource.String.exception) + "\n" + GetString(Resource.String.Error) + "\n" + err, Resource.Drawable.mig, 16973892, GravityFlags.Center, WithOk: true, false, buoIntent);
+                                        Global.PopDialog(this, GetString(Resource.String.exception) + "\n" + GetString(Resource.String.Error) + "\n" + err, Resource.Drawable.mig, 16973892, GravityFlags.Center, WithOk: true, false, manListIntent);
                                     }
                                 }
                             }
@@ -521,20 +521,20 @@ namespace migapp
             }
             // The outcome is sent only when the outcome field applies. Otherwise it is false.
             bool operatoreInSede = F_isp == 1 ? (bool)Esito.selectedItem.ID : false;
-            return LocalQuery.ConsMan(idman, DataF, idcas, NotaCons.Text, GetOperatorHours(), operatoreInSede, Global.Gdbmgr, Global.GIdAnaPers, Note, dataRilevaz, lstSignatures, ref errMsg);
+            return LocalQuery.ConsMan(idman, DataF, idcas, NotaCons.Text, GetOperatorMinutes(), operatoreInSede, Global.Gdbmgr, Global.GIdAnaPers, Note, dataRilevaz, lstSignatures, ref errMsg);
         }
 
         /// <summary>
         /// Navigates after a successful save. Outside Sicur mode it always opens ChangeManNew for
-        /// idelse. In Sicur mode it first counts the other jobs on the same element with F_Stato
+        /// idMan. In Sicur mode it first counts the other jobs on the same element with F_Stato
         /// below 5 and offers to list them.
         /// </summary>
-        private void CheckAltreMan(int idelse)
+        private void CheckAltreMan(int idMan)
         {
             if (!Global.Sicur)
             {
                 Intent intent = new Intent(this, typeof(ChangeManNew));
-                intent.PutExtra("IdMan", idelse);
+                intent.PutExtra("IdMan", idMan);
                 Finish();
                 StartActivity(intent); 
                 return;
@@ -546,7 +546,7 @@ namespace migapp
                 if (ret2 == null || Convert.ToInt32(ret2) == 0)
                 {
                     Intent intent = new Intent(this, typeof(ChangeManNew));
-                    intent.PutExtra("IdMan", idelse);
+                    intent.PutExtra("IdMan", idMan);
                     Finish();
                     StartActivity(intent);
                     return;
@@ -564,7 +564,7 @@ namespace migapp
                     .SetNegativeButton("No", (s, a) =>
                     {
                         Intent intent = new Intent(this, typeof(ChangeManNew));
-                        intent.PutExtra("IdMan", idelse);
+                        intent.PutExtra("IdMan", idMan);
                         Finish();
                         StartActivity(intent);
                     });
