@@ -452,25 +452,25 @@ namespace migapp {
       string cod_forn = (string)row["CodForni"];
       string desc_forn = (string)row["DescForni"];
       string lstidstrutt = (string)row["LstIdStruttur"];
-      int CSNM = (int)row["CanSeeNewMan"];
-      int CC = (int)row["CanCreate"];
-      int CCF = (int)row["CanConfirm"];
-      int CO = (int)row["CanOpen"];
-      int Cerich = (int)row["CanEditRich"];
-      int Cerconf = (int)row["CanEditConf"];
-      int CerApe = (int)row["CanEditApe"];
-      int CClose = (int)row["CanClose"];
-      int CRead = (int)row["CanReadElem"];
+      int CanSeeNewMan = (int)row["CanSeeNewMan"];
+      int CanCreate = (int)row["CanCreate"];
+      int CanConfirm = (int)row["CanConfirm"];
+      int CanOpen = (int)row["CanOpen"];
+      int CanEditRich = (int)row["CanEditRich"];
+      int CanEditConf = (int)row["CanEditConf"];
+      int CanEditApe = (int)row["CanEditApe"];
+      int CanClose = (int)row["CanClose"];
+      int CanReadElem = (int)row["CanReadElem"];
       int MIGIM = (int)row["MIGIM"];
       int MIGWaste = (int)row["MIGWaste"];
       int MIGRCM = (int)row["MIGRCM"];
       string MagIds = (string)row["MagIds"];
       string MagCods = (string)row["MagCods"];
-      int LavLB = (int)row["LavListObb"];
-      int RicamLB = (int)row["RicamListObb"];
-      int LavCM = (int)row["LavConsObb"];
-      int RicamCM = (int)row["RicamConsObb"];
-      int askFix = (int)row["AskFermo"];
+      int LavListObb = (int)row["LavListObb"];
+      int RicamListObb = (int)row["RicamListObb"];
+      int LavConsObb = (int)row["LavConsObb"];
+      int RicamConsObb = (int)row["RicamConsObb"];
+      int AskFermo = (int)row["AskFermo"];
       int BarCodeInApe = (int)row["BarCodeInApe"];
       int BarCodeInCons = (int)row["BarCodeInCons"];
       int CanSignApertura = (int)row["CanSignApertura"];
@@ -499,8 +499,8 @@ namespace migapp {
       return LocalQuery.SalvaInfo(
 
         usr, pwd, NomeEsteso, id_op, cod_op, desc_op, id_forn, cod_forn,
-        desc_forn, lstidstrutt, CSNM, CC, CCF, CO, Cerich, Cerconf, CerApe, CClose, CRead, MIGIM, MIGWaste,
-        MIGRCM, MagIds, MagCods, LavLB, RicamLB, LavCM, RicamCM, askFix, BarCodeInApe, BarCodeInCons,
+        desc_forn, lstidstrutt, CanSeeNewMan, CanCreate, CanConfirm, CanOpen, CanEditRich, CanEditConf, CanEditApe, CanClose, CanReadElem, MIGIM, MIGWaste,
+        MIGRCM, MagIds, MagCods, LavListObb, RicamListObb, LavConsObb, RicamConsObb, AskFermo, BarCodeInApe, BarCodeInCons,
         CanSignApertura, CanSignConsuntivazione, CanSignSospensione, RequiredSignApertura, RequiredSignConsuntivazione, RequiredSignSospensione, TAGRequired,
         CanSignApprovazione, RequiredSignApprovazione, ApprovazioneEnabled, RequiredApprovazione, CanApprove, CanValidate, CanSignValidazione, RequiredSignValidazione,
         IdEnteRichiedente, PriorOblg, CanApprovProgr, CanSignApprovProgr, RequiredSignApprovProgr, RequiredNoteRich, RequiredNoteConf,
