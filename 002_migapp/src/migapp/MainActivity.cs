@@ -681,12 +681,12 @@ namespace migapp {
               DataSet Auth = Global.GlobalService.Autentica(Settings.Database, Settings.Username, Settings.Password, ref strErr);
 
               if (!(Auth is null)) {
-                string ua = "";
-                string pa = "";
+                string savedUser = "";
+                string savedPwd = "";
                 dbmgr.OpenConnection();
-                LocalQuery.TakeSavedData(ref ua, ref pa, dbmgr);
+                LocalQuery.TakeSavedData(ref savedUser, ref savedPwd, dbmgr);
 
-                if (ua == Settings.Username || ua == "") {
+                if (savedUser == Settings.Username || savedUser == "") {
                   Global.Gdbmgr.Execute($"UPDATE Opzioni SET Service='{Settings.Service?.Replace("'", "''")}', SSL={(Settings.SSL ? 1 : 0)}");
                   int o = 0;
                   if (DbSelect.Enabled) {
@@ -1167,8 +1167,8 @@ namespace migapp {
           Load.Show();
           new Thread(() => {
             Settings.IsSyncro = true;
-            bool GC = Global.IsDbConn();
-            if (GC) {
+            bool dbConnected = Global.IsDbConn();
+            if (dbConnected) {
               RunOnUiThread(() => { Load.FindViewById<TextView>(Resource.Id.customDialog_body).Text = GetString(Resource.String.loading_uploadRemoteDb); });
               try {
                 var NewFile = Global.Compress(System.IO.File.ReadAllBytes(Global.DBPath()));
