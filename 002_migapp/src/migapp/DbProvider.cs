@@ -76,20 +76,20 @@ namespace migapp
         {
             // Every command is created here, so each one gets the current CommandTimeout, measured
             // in seconds.
-            var oleCommand = _connection.CreateCommand();
+            var command = _connection.CreateCommand();
 
-            oleCommand.CommandText = commandText;
-            oleCommand.CommandTimeout = CommandTimeout;
+            command.CommandText = commandText;
+            command.CommandTimeout = CommandTimeout;
             // Microsoft.Data.Sqlite refuses to run a command on a connection with a pending
             // transaction unless the command's Transaction is set to it, so this line is what lets
             // queries run after BeginTransaction.
-            if (_transactionOpen) { oleCommand.Transaction = _transaction; }
+            if (_transactionOpen) { command.Transaction = _transaction; }
 
             // Stored before execution, so LastCommandText holds the failing text when a command
             // throws.
             _lastCommandText = commandText;
 
-            return oleCommand;
+            return command;
         }
         #endregion
 
