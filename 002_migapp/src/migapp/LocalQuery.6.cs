@@ -12,15 +12,15 @@ namespace migapp
         /// </summary>
         public static DataSet GetDataSheet(int idstruttur)
         {
-            DataSet dsetCalen = Global.Gdbmgr.GetDataSet("SELECT * FROM RowScTcn WHERE idStruttur=" + idstruttur.ToString() + " ORDER BY NRiga");
+            DataSet dsetSheet = Global.Gdbmgr.GetDataSet("SELECT * FROM RowScTcn WHERE idStruttur=" + idstruttur.ToString() + " ORDER BY NRiga");
 
             // Callers get null both on a query error and when no DataSet is returned.
-            if (Global.Gdbmgr.HasError || dsetCalen == null)
+            if (Global.Gdbmgr.HasError || dsetSheet == null)
             {
                 return null;
             }
 
-            return dsetCalen;
+            return dsetSheet;
         }
 
         /// <summary>
@@ -73,11 +73,11 @@ namespace migapp
         /// </summary>
         public static long[] GetQtaMan(DBManager dbmgr)
         {
-            long[] myEr = new long[2];
+            long[] counts = new long[2];
 
             // Both counts cover only visible records. State 1 is counted alone, states 2 and 3
             // together.
-            myEr[0] = Convert.ToInt64(dbmgr.GetOneData("SELECT COUNT(Id) FROM Storico WHERE F_Stato = 1 AND F_Visible = 1"));
+            counts[0] = Convert.ToInt64(dbmgr.GetOneData("SELECT COUNT(Id) FROM Storico WHERE F_Stato = 1 AND F_Visible = 1"));
 
             // Each count has its own error check, so a failure on either one returns null and
             // never a partial array.
@@ -87,14 +87,14 @@ namespace migapp
             }
 
 
-            myEr[1] = Convert.ToInt64(dbmgr.GetOneData("SELECT COUNT(Id) FROM Storico WHERE (F_Stato = 2 OR F_Stato = 3) AND F_Visible = 1"));
+            counts[1] = Convert.ToInt64(dbmgr.GetOneData("SELECT COUNT(Id) FROM Storico WHERE (F_Stato = 2 OR F_Stato = 3) AND F_Visible = 1"));
 
             if (dbmgr.HasError)
             {
                 return null;
             }
 
-            return myEr;
+            return counts;
 
         }
 
@@ -103,10 +103,10 @@ namespace migapp
         /// </summary>
         public static long[] GetQtaNewMan(DBManager dbmgr)
         {
-            long[] myEr = new long[2];
+            long[] counts = new long[2];
 
             // Same counts as GetQtaMan, but only records flagged as new.
-            myEr[0] = Convert.ToInt64(dbmgr.GetOneData("SELECT COUNT(Id) FROM Storico WHERE F_Stato = 1 AND F_New = 1"));
+            counts[0] = Convert.ToInt64(dbmgr.GetOneData("SELECT COUNT(Id) FROM Storico WHERE F_Stato = 1 AND F_New = 1"));
 
             if (dbmgr.HasError)
             {
@@ -114,14 +114,14 @@ namespace migapp
             }
 
 
-            myEr[1] = Convert.ToInt64(dbmgr.GetOneData("SELECT COUNT(Id) FROM Storico WHERE (F_Stato = 2 OR F_Stato = 3) AND F_New = 1"));
+            counts[1] = Convert.ToInt64(dbmgr.GetOneData("SELECT COUNT(Id) FROM Storico WHERE (F_Stato = 2 OR F_Stato = 3) AND F_New = 1"));
 
             if (dbmgr.HasError)
             {
                 return null;
             }
 
-            return myEr;
+            return counts;
 
         }
 
@@ -788,7 +788,7 @@ namespace migapp
         /// <summary>
         /// Inserisce le lavorazioni fatte con ottimizzazione su più record per aumentare velocità operazione
         /// </summary>
-        public static bool InsertLavorsOnline(string[] UniIds, List<int> idlavors, List<string> cods, List<string> descrs, List<string> componente, int idStorico, List<int> F_TipoDatos, List<string> CodMisConts, List<string> CodUMs, List<int> F_ConsObbls, ref string StrErr, List<string> IdContAsss = null, List<string> CodContAsss = null)
+        public static bool InsertLavorsOnline(string[] UniIds, List<int> idlavors, List<string> cods, List<string> descrs, List<string> componente, int idStorico, List<int> F_TipoDatos, List<string> CodMisConts, List<string> CodUMs, List<int> F_ConsObbls, ref string StrErr, List<string> IdContAss = null, List<string> CodContAss = null)
         {
 
             Global.Gdbmgr.BeginTrans();
@@ -822,9 +822,9 @@ namespace migapp
                     // The linked-meter columns are filled only when an entry exists at this index
                     // and is not empty. The optional lists may therefore be shorter than idlavors
                     // or null.
-                    if (IdContAsss != null && IdContAsss.Count >= i + 1 && !String.IsNullOrEmpty(IdContAsss[i]))
+                    if (IdContAss != null && IdContAss.Count >= i + 1 && !String.IsNullOrEmpty(IdContAss[i]))
                     {
-                        sql = "INSERT INTO StoLavor (Id, IdCodLavor, Codice, Descrizione, Componente, IdStorico, F_TipoDato, CodMisCont, CodUM, IdContAss, CodContAss, F_ConsObbl) VALUES (" + uid + ", " + idlavor.ToString() + ", '" + cods[i].ToSql() + "','" + descrs[i].ToSql() + "','" + componente[i].ToSql() + "'," + idStorico.ToString() + "," + F_TipoDatos[i].ToString() + ", '" + (CodMisConts[i] ?? "").ToSql() + "', '" + (CodUMs[i] ?? "").ToSql() + "', " + SqlNumericId(IdContAsss[i]) + ", '" + CodContAsss[i].ToSql() + "'," + F_ConsObbls[i].ToString() + ")";
+                        sql = "INSERT INTO StoLavor (Id, IdCodLavor, Codice, Descrizione, Componente, IdStorico, F_TipoDato, CodMisCont, CodUM, IdContAss, CodContAss, F_ConsObbl) VALUES (" + uid + ", " + idlavor.ToString() + ", '" + cods[i].ToSql() + "','" + descrs[i].ToSql() + "','" + componente[i].ToSql() + "'," + idStorico.ToString() + "," + F_TipoDatos[i].ToString() + ", '" + (CodMisConts[i] ?? "").ToSql() + "', '" + (CodUMs[i] ?? "").ToSql() + "', " + SqlNumericId(IdContAss[i]) + ", '" + CodContAss[i].ToSql() + "'," + F_ConsObbls[i].ToString() + ")";
                     }
                     else
                     {
