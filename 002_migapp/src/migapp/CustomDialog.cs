@@ -316,13 +316,13 @@ namespace migapp
             this.BtnConfirm.Click += BtnConfirm_Click; ;
 
             //Listas
-            DataSet Elementos = Global.Gdbmgr.GetDataSet("SELECT Id, Codice FROM Magazzini");
+            DataSet magazzini = Global.Gdbmgr.GetDataSet("SELECT Id, Codice FROM Magazzini");
             // Two separate item arrays, one per drop-down, filled from the same rows so both list
             // every warehouse in the same order.
-            ListItem[] ListaItems = new ListItem[Elementos.Tables[0].Rows.Count];
-            ListItem[] ListaItems2 = new ListItem[Elementos.Tables[0].Rows.Count];
+            ListItem[] ListaItems = new ListItem[magazzini.Tables[0].Rows.Count];
+            ListItem[] ListaItems2 = new ListItem[magazzini.Tables[0].Rows.Count];
             int ix = 0;
-            foreach (DataRow row in Elementos.Tables[0].Rows)
+            foreach (DataRow row in magazzini.Tables[0].Rows)
             {
                 ListaItems[ix] = new ListItem(row["Id"], row["Codice"].ToString());
                 ListaItems2[ix] = new ListItem(row["Id"], row["Codice"].ToString());
