@@ -1155,26 +1155,26 @@ namespace migapp
                     });
                 }
 
-                DataTable jManSrv;
+                DataTable manTable;
                 // Query Man
                 if (string.IsNullOrEmpty(idStruttur)) // Manutenzioni
                 {
                     if (ODL == 0) // Stato Manutenzioni
                     {
-                        jManSrv = LocalQuery.GetAllMan(new int[] { 1 });
+                        manTable = LocalQuery.GetAllMan(new int[] { 1 });
                     }
                     else if (ODL == 1) // Stato OdL
                     {
-                        jManSrv = LocalQuery.GetAllMan(new int[] { 2, 3, 5 });
+                        manTable = LocalQuery.GetAllMan(new int[] { 2, 3, 5 });
                     }
                     else // Entrambi
                     {
-                        jManSrv = LocalQuery.GetAllMan(new int[] { 1, 2, 3, 5 }, true);
+                        manTable = LocalQuery.GetAllMan(new int[] { 1, 2, 3, 5 }, true);
                     }
                 }
                 else
                 {
-                    jManSrv = LocalQuery.GetAllMan(new int[] { 1, 2, 3, 5 },false,idStruttur);
+                    manTable = LocalQuery.GetAllMan(new int[] { 1, 2, 3, 5 },false,idStruttur);
                 }
 
                 // The adapter is bound to this ListMansFiltered instance, and the worker appends
@@ -1264,7 +1264,7 @@ namespace migapp
 
                 // A null table means the query failed. The loading dialog is closed and the
                 // database error is shown, and the lists stay empty.
-                if (jManSrv == null)
+                if (manTable == null)
                 {
                     current.RunOnUiThread(() =>
                     {
@@ -1278,7 +1278,7 @@ namespace migapp
                     // and the thread has no handler for that.
                     DataRow Filtro = Global.Gdbmgr.GetDataSet("SELECT * FROM FiltroPers").Tables[0].Rows[0];
 
-                    foreach (DataRow r in jManSrv.Rows)
+                    foreach (DataRow r in manTable.Rows)
                     {
                         //Man Changes
                         Manutenzione man = new Manutenzione();
