@@ -390,7 +390,7 @@ namespace migapp
 
         public static DBManager Gdbmgr { get; set; }
 
-        public static bool GflagDone { get; set; }
+        public static bool GSessionSyncDone { get; set; }
 
         public static bool ManNotExist { get; set; }
 

@@ -139,7 +139,7 @@ namespace migapp {
       lbl_version.Text = $"ver. {ver}";
 
       string strErr = "";
-      Global.GflagDone = false;
+      Global.GSessionSyncDone = false;
       try {
         TxtIp.Text = Intent.GetStringExtra("Ip").ToString();
         ChkSSL.Checked = Intent.GetBooleanExtra("SSL", false);

@@ -86,10 +86,10 @@ namespace migapp
             base.OnStart();
             // Sync runs once per session when online, through the flag, or whenever a sync is
             // pending, even if one already ran.
-            if ((GOnline && GflagDone == false) || IsSyncPending)
+            if ((GOnline && GSessionSyncDone == false) || IsSyncPending)
             {
                 sync.StartSyncro(0, true);
-                GflagDone = true;
+                GSessionSyncDone = true;
             }
         }
 
