@@ -162,14 +162,14 @@ public class LavorListAdapter : RecyclerView.Adapter {
         }
 
         //remove listener per evitare che si animi al ricaricamento della lista
-        list.ChkSelected.CheckedChange -= CheckBox1_CheckedChange;
+        list.ChkSelected.CheckedChange -= ChkSelected_CheckedChange;
 
         // Setting Checked while the handler is detached keeps a recycled row from adding or
         // removing a selection on its own.
         list.ChkSelected.Checked = SelectedIds.Contains(objects[position].Id);
 
         //settare listener 
-        list.ChkSelected.CheckedChange += CheckBox1_CheckedChange;
+        list.ChkSelected.CheckedChange += ChkSelected_CheckedChange;
 
         // Removing before adding keeps exactly one subscription per card even when the holder is
         // bound many times.
@@ -258,7 +258,7 @@ public class LavorListAdapter : RecyclerView.Adapter {
         OnTextChanged(objects[position].Id, objects[position].ValoreRegis);
     }
 
-    private void CheckBox1_CheckedChange(object sender, CompoundButton.CheckedChangeEventArgs e) {
+    private void ChkSelected_CheckedChange(object sender, CompoundButton.CheckedChangeEventArgs e) {
         // Three parents up from the check box reaches the row view registered with the
         // RecyclerView.
         int position = recyclerView.GetChildAdapterPosition((View)((View)((View)sender).Parent).Parent);

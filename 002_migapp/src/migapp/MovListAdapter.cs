@@ -562,13 +562,13 @@ namespace migapp
                 vh.ChkSelected.Visibility = ViewStates.Visible;
             }
             // Detaching first keeps the programmatic Checked assignment from running
-            // CheckBox1_CheckedChange, which would add or remove the row from the selection and
+            // ChkSelected_CheckedChange, which would add or remove the row from the selection and
             // raise CheckedChange during scrolling.
-            vh.ChkSelected.CheckedChange -= CheckBox1_CheckedChange;
+            vh.ChkSelected.CheckedChange -= ChkSelected_CheckedChange;
             // Checked state comes from SelectedIds rather than the view, because recycled holders
             // keep the last row's check state.
             vh.ChkSelected.Checked = SelectedIds.Contains(objects[position].Id);
-            vh.ChkSelected.CheckedChange += CheckBox1_CheckedChange;
+            vh.ChkSelected.CheckedChange += ChkSelected_CheckedChange;
 
             vh.wrapLayout.Click -= ItemView_Click;
             vh.wrapLayout.Click += ItemView_Click;
@@ -648,7 +648,7 @@ namespace migapp
             OnValContaChanged(objects[position].Id, e.Text.ToString());
         }
 
-        private void CheckBox1_CheckedChange(object sender, CompoundButton.CheckedChangeEventArgs e)
+        private void ChkSelected_CheckedChange(object sender, CompoundButton.CheckedChangeEventArgs e)
         {
             // The checkbox is two view levels below the row root; a deeper or shallower layout
             // makes this position wrong.

@@ -119,9 +119,9 @@ namespace migapp
             if (!actionVisible || disabled) { item.ChkSelected.Visibility = ViewStates.Gone; } else { item.ChkSelected.Visibility = ViewStates.Visible; }
             // The checked state comes from SelectedIds with the handler detached, so a recycled
             // holder does not carry another row's tick or fire a spurious change.
-            item.ChkSelected.CheckedChange -= CheckBox1_CheckedChange;
+            item.ChkSelected.CheckedChange -= ChkSelected_CheckedChange;
             item.ChkSelected.Checked = SelectedIds.Contains(objects[position].Id);
-            item.ChkSelected.CheckedChange += CheckBox1_CheckedChange;
+            item.ChkSelected.CheckedChange += ChkSelected_CheckedChange;
             item.wrapLayout.Click -= ItemView_Click;
             item.wrapLayout.Click += ItemView_Click;
             if (!String.IsNullOrEmpty(objects[position].ErrorMessage))
@@ -169,7 +169,7 @@ namespace migapp
 
         }
 
-        private void CheckBox1_CheckedChange(object sender, CompoundButton.CheckedChangeEventArgs e)
+        private void ChkSelected_CheckedChange(object sender, CompoundButton.CheckedChangeEventArgs e)
         {
             // The checkbox sits two levels below the row root; changing that layout changes which
             // view is passed here.

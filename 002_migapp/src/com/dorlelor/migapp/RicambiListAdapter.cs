@@ -108,9 +108,9 @@ namespace com.dorlelor.migapp
 
             // For the same reason, setting Checked from SelectedIds must not add the item to the
             // selection or remove it.
-            ricamList.ChkSelected.CheckedChange -= CheckBox1_CheckedChange;
+            ricamList.ChkSelected.CheckedChange -= ChkSelected_CheckedChange;
             ricamList.ChkSelected.Checked = SelectedIds.Contains(objects[position].Id);
-            ricamList.ChkSelected.CheckedChange += CheckBox1_CheckedChange;
+            ricamList.ChkSelected.CheckedChange += ChkSelected_CheckedChange;
 
             //bind the click event:
             ricamList.wrapLayout.Click -= ItemView_Click;
@@ -156,7 +156,7 @@ namespace com.dorlelor.migapp
             OnTextChanged(objects[position].Id, e.Text.ToString(), objects[position].DefMag);
         }
 
-        private void CheckBox1_CheckedChange(object sender, CompoundButton.CheckedChangeEventArgs e)
+        private void ChkSelected_CheckedChange(object sender, CompoundButton.CheckedChangeEventArgs e)
         {
             // The checkbox sits two levels below the row view, hence two Parent steps.
             var position = recyclerView.GetChildAdapterPosition((View)((View)sender).Parent.Parent);
