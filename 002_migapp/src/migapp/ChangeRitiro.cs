@@ -212,12 +212,12 @@ namespace migapp
 
             // DATA TO SHOW
             var d = LocalQuery.GetRitiro(IdRitiro);
-            var dd = d.Tables["Ritiri"].Rows[0];
-            var ddd = d.Tables["Ritiri_CER"];
-            var dddd = d.Tables["Ritiri_CONT"];
+            var ritiro = d.Tables["Ritiri"].Rows[0];
+            var cerRows = d.Tables["Ritiri_CER"];
+            var contRows = d.Tables["Ritiri_CONT"];
 
-            string RifAlfDoc = dd["RifAlfDoc"].ToString();
-            string RifNumDoc = dd["RifNumDoc"].ToString();
+            string RifAlfDoc = ritiro["RifAlfDoc"].ToString();
+            string RifNumDoc = ritiro["RifNumDoc"].ToString();
             // "*" marks a request without an alphabetic series. The title then shows only the
             // number.
             if (RifAlfDoc == "*")
@@ -227,16 +227,16 @@ namespace migapp
 
             // A date and its time column are joined into one string before parsing. "g" shows
             // short date and time in the device culture. An empty date gives an empty text.
-            var dataEmis = (dd["DataEmis"].ToString() == "") ? "" : Global.SqlToDateTime(dd["DataEmis"].ToString() + " " + dd["OraEmis"].ToString()).ToString("g");
-            var dataConf = (dd["DataConf"].ToString() == "") ? "" : Global.SqlToDateTime(dd["DataConf"].ToString() + " " + dd["OraConf"].ToString()).ToString("g");
-            var dataProg = (dd["DataProg"].ToString() == "") ? "" : Global.SqlToDateTime(dd["DataProg"].ToString() + " " + dd["OraProg"].ToString()).ToString("g");
-            var dataChiu = (dd["DataChiu"].ToString() == "") ? "" : Global.SqlToDateTime(dd["DataChiu"].ToString() + " " + dd["OraChiu"].ToString()).ToString("g");
-            var dataInvio = (dd["DataInvio"].ToString() == "") ? "" : Global.SqlToDateTime(dd["DataInvio"].ToString() + " " + dd["OraInvio"].ToString()).ToString("g");
-            var dataRitiro = (dd["DataRitiro"].ToString() == "") ? "" : Global.SqlToDateTime(dd["DataRitiro"].ToString() + " " + dd["OraRitiro"].ToString()).ToString("g");
-            var CodTrasp = dd["CodTrasp"].ToString();
-            var CodInter = dd["CodInter"].ToString();
-            var CodDest = dd["CodDest"].ToString();
-            var Nota = dd["Nota"].ToString();
+            var dataEmis = (ritiro["DataEmis"].ToString() == "") ? "" : Global.SqlToDateTime(ritiro["DataEmis"].ToString() + " " + ritiro["OraEmis"].ToString()).ToString("g");
+            var dataConf = (ritiro["DataConf"].ToString() == "") ? "" : Global.SqlToDateTime(ritiro["DataConf"].ToString() + " " + ritiro["OraConf"].ToString()).ToString("g");
+            var dataProg = (ritiro["DataProg"].ToString() == "") ? "" : Global.SqlToDateTime(ritiro["DataProg"].ToString() + " " + ritiro["OraProg"].ToString()).ToString("g");
+            var dataChiu = (ritiro["DataChiu"].ToString() == "") ? "" : Global.SqlToDateTime(ritiro["DataChiu"].ToString() + " " + ritiro["OraChiu"].ToString()).ToString("g");
+            var dataInvio = (ritiro["DataInvio"].ToString() == "") ? "" : Global.SqlToDateTime(ritiro["DataInvio"].ToString() + " " + ritiro["OraInvio"].ToString()).ToString("g");
+            var dataRitiro = (ritiro["DataRitiro"].ToString() == "") ? "" : Global.SqlToDateTime(ritiro["DataRitiro"].ToString() + " " + ritiro["OraRitiro"].ToString()).ToString("g");
+            var CodTrasp = ritiro["CodTrasp"].ToString();
+            var CodInter = ritiro["CodInter"].ToString();
+            var CodDest = ritiro["CodDest"].ToString();
+            var Nota = ritiro["Nota"].ToString();
 
             TxtTrasportatore.Text = CodTrasp;
             TxtIntermediario.Text = CodInter;
@@ -245,7 +245,7 @@ namespace migapp
 
             // The state is read as an integer. Later checks compare it with >= Chiuso, so they
             // rely on the enum order Emesso, Confermato, Programmato, Chiuso.
-            F_Stato = (Global.StatoRitiro)Convert.ToInt32(dd["F_Stato"]);
+            F_Stato = (Global.StatoRitiro)Convert.ToInt32(ritiro["F_Stato"]);
             switch (F_Stato)
             {
                 case Global.StatoRitiro.Emesso:
@@ -317,11 +317,11 @@ namespace migapp
             Col_CerCheck = new List<int>();
             Col_CerDesc = new List<int>();
             PosCER = new List<int>();
-            if (ddd.Rows.Count > 0)
+            if (cerRows.Rows.Count > 0)
             {
                 EditQtasBtn.Visibility = ViewStates.Visible;
 
-                foreach (DataRow r in ddd.Rows)
+                foreach (DataRow r in cerRows.Rows)
                 {
 
                     var CerRow = new LinearLayout(this) { LayoutParameters = new ViewGroup.LayoutParams(ViewGroup.LayoutParams.MatchParent, ViewGroup.LayoutParams.MatchParent), Orientation = Orientation.Vertical };
@@ -437,9 +437,9 @@ namespace migapp
 
             Col_CONTCheck = new List<int>();
             Col_CONTDesc = new List<int>();
-            if (dddd.Rows.Count > 0)
+            if (contRows.Rows.Count > 0)
             {
-                foreach (DataRow r in dddd.Rows)
+                foreach (DataRow r in contRows.Rows)
                 {
 
                     var CONTRow = new LinearLayout(this) { LayoutParameters = new ViewGroup.LayoutParams(ViewGroup.LayoutParams.MatchParent, ViewGroup.LayoutParams.MatchParent), Orientation = Orientation.Vertical };
