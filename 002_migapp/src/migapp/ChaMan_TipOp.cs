@@ -418,10 +418,10 @@ namespace migapp
                     string errmess = "";
                     // The service takes an array; a scan always inserts exactly one id.
                     int[] listtipOp = new int[] { idtipOp };
-                    bool sigportret = Global.GlobalService.InsertStoTipOp(Settings.Database, Settings.Username, Settings.Password, idman, listtipOp, ref errmess);
+                    bool inserted = Global.GlobalService.InsertStoTipOp(Settings.Database, Settings.Username, Settings.Password, idman, listtipOp, ref errmess);
                     RequireActivity().RunOnUiThread(() =>
                     {
-                        if (!sigportret)
+                        if (!inserted)
                         {
                             Global.PopDialog(Activity, errmess, true);
                             return;
