@@ -192,11 +192,11 @@ namespace migapp
                             dbmgr.Execute("UPDATE Storico SET F_Stato=" + dr["F_Stato"].ToString() + " WHERE Id=" + dr["Id"]);
                             if (dbmgr.HasError) { dbmgr.RollbackTrans(); return new Tuple<int, string, string, string>(-1, dbmgr.ErrorMessage, dbmgr.LastQuery, result); }
                         }
-                        bool nnew = false;
+                        bool hasNewOrders = false;
                         //aggiorna i manuali e/o la misura contatori aperti nel server
                         foreach (DataRow dr in ret.Tables["ToOpenLavor"].Rows)
                         {
-                            nnew = true;
+                            hasNewOrders = true;
                             dbmgr.Execute("UPDATE Storico SET F_Stato=3, F_New=2 WHERE Id=" + dr["Id"]);
                             if (dbmgr.HasError) { dbmgr.RollbackTrans(); return new Tuple<int, string, string, string>(-1, dbmgr.ErrorMessage, dbmgr.LastQuery, result); }
                             if (Convert.ToInt32(dr["Id"]) > 0)
@@ -207,13 +207,13 @@ namespace migapp
                         }
                         foreach (DataRow dr in ret.Tables["ToOpenMan"].Rows)
                         {
-                            nnew = true;
+                            hasNewOrders = true;
                             dbmgr.Execute("UPDATE Storico SET F_Stato=3, F_New=2, Message='" + Extensions.ToSql(dr["Message"].ToString()) + "' WHERE Id=" + dr["Id"]);
                             if (dbmgr.HasError) { dbmgr.RollbackTrans(); return new Tuple<int, string, string, string>(-1, dbmgr.ErrorMessage, dbmgr.LastQuery, result); }
                         }
                         foreach (DataRow dr in ret.Tables["ToOpenStoMiCo"].Rows)
                         {
-                            nnew = true;
+                            hasNewOrders = true;
                             dbmgr.Execute("UPDATE Storico SET F_Stato=3, F_New=2 WHERE Id=" + dr["IdStorico"]);
                             if (dbmgr.HasError) { dbmgr.RollbackTrans(); return new Tuple<int, string, string, string>(-1, dbmgr.ErrorMessage, dbmgr.LastQuery, result); }
                             if (Convert.ToInt32(dr["IdStorico"]) > 0)
@@ -637,7 +637,7 @@ namespace migapp
                         #endregion
                         if (Sdiag != null) Sdiag.percentage = 100;
                         dbmgr.CommitTrans();
-                        if (nnew)
+                        if (hasNewOrders)
                             return new Tuple<int, string, string, string>(notvalidated ? 3 : 1, "", "", "");
                         return new Tuple<int, string, string, string>(notvalidated ? 2 : 0, "", "", "");
                     }
