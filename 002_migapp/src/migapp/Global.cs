@@ -693,9 +693,9 @@ namespace migapp
             int heightPixels;
             if (Build.VERSION.SdkInt >= BuildVersionCodes.R)
             {
-                var matrics = activity.WindowManager.CurrentWindowMetrics;
-                var insets = matrics.WindowInsets.GetInsetsIgnoringVisibility(WindowInsets.Type.SystemBars());
-                var height = matrics.Bounds.Height() - insets.Top - insets.Bottom;
+                var metrics = activity.WindowManager.CurrentWindowMetrics;
+                var insets = metrics.WindowInsets.GetInsetsIgnoringVisibility(WindowInsets.Type.SystemBars());
+                var height = metrics.Bounds.Height() - insets.Top - insets.Bottom;
                 heightPixels = height;
             }
             else

@@ -77,7 +77,7 @@ namespace migapp
         readonly int idMan;
         bool canEdit;
 
-        public LavorFragAdapter(AndroidX.Fragment.App.FragmentManager fm, Lifecycle lifecyle, int idMan, bool canEdit) : base(fm, lifecyle)
+        public LavorFragAdapter(AndroidX.Fragment.App.FragmentManager fm, Lifecycle lifecycle, int idMan, bool canEdit) : base(fm, lifecycle)
         {
             LavorList = new List<int>();
             DataSet ds = LocalQuery.GetOdlLavori(idMan);

@@ -472,9 +472,9 @@ namespace migapp
 
                     if (value.ToNum().Contains("."))
                     {
-                        string[] splittedNUmber = value.ToNum().Split('.');
+                        string[] splitNumber = value.ToNum().Split('.');
                         // dato in ore con la virgola
-                        hm = (Convert.ToInt32(splittedNUmber[0]) * 60 + Convert.ToInt32(splittedNUmber[1])).ToString().ToNum();
+                        hm = (Convert.ToInt32(splitNumber[0]) * 60 + Convert.ToInt32(splitNumber[1])).ToString().ToNum();
                     }
                     else
                     {

@@ -11,8 +11,8 @@ namespace migapp
     public class MainApplication : Application, Application.IActivityLifecycleCallbacks
     {
         static bool activityVisible;
-        public MainApplication(IntPtr handle, JniHandleOwnership transer)
-          : base(handle, transer)
+        public MainApplication(IntPtr handle, JniHandleOwnership transfer)
+          : base(handle, transfer)
         {
         }
 
