@@ -1,5 +1,5 @@
-// Tests of the maintenance home, the work lists, the asset search and the screens they open
-// (jobs J11-J14 of the analysis), with the replacement MIG server holding the sample data.
+// Tests of the maintenance home, the work lists, the asset search and the screens they open,
+// with the replacement MIG server holding the sample data.
 using System;
 using Xunit;
 using static MIGApp.Tests.ServerTests;

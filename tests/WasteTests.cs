@@ -1,4 +1,4 @@
-// Tests of the waste module (J24–J28) with the replacement MIG server: the section and its
+// Tests of the waste module with the replacement MIG server: the section and its
 // screens, loads into a deposit, a pickup request edited online (CER lines, dates, suppliers,
 // note, pictogram photos and their viewer), the CER details and the closing wizard.
 using System;
