@@ -101,7 +101,7 @@ namespace migapp
             // field are hidden and the field shows a generic label.
             if (!IsOdlSing)
             {
-                ((TextView)edtElem).Text = LocalQuery.GetCod(idstr, "Struttur").Trim();
+                edtElem.Text = LocalQuery.GetCod(idstr, "Struttur").Trim();
                 tilElem.HelperText = LocalQuery.GetDescr(idstr, "Struttur").Trim();
 
                 if (Global.Sicur)
@@ -134,19 +134,19 @@ namespace migapp
             if (!Dettagli.IsNull("FermoEff"))
                 if (Convert.ToDouble(Dettagli["FermoEff"], CultureInfo.InvariantCulture) > 0)
                 {
-                    ((TextView)edtFermoMach).Text = Dettagli["FermoEff"].ToString().ToNumHoursDecimalFromMinutes();
+                    edtFermoMach.Text = Dettagli["FermoEff"].ToString().ToNumHoursDecimalFromMinutes();
                 }
 
-            ((TextView)edtFermoMach).TextChanged -= EdtFermoMach_TextChanged;
-            ((TextView)edtFermoMach).TextChanged += EdtFermoMach_TextChanged;
+            edtFermoMach.TextChanged -= EdtFermoMach_TextChanged;
+            edtFermoMach.TextChanged += EdtFermoMach_TextChanged;
 
             // Downtime is read-only when edits are not allowed or the status is past 3. A
             // read-only field with nothing in it is hidden.
             if (!CanEditMan || F_stato > 3)
             {
-                ((View)edtFermoMach).Enabled = false;
+                edtFermoMach.Enabled = false;
 
-                if (((TextView)edtFermoMach).Text.Length == 0)
+                if (edtFermoMach.Text.Length == 0)
                     tilFermoMach.Visibility = ViewStates.Gone;
             }
 
@@ -157,7 +157,7 @@ namespace migapp
             }
             else
             {
-                ((TextView)edtPriorita).Text = LocalQuery.GetCod(Convert.ToInt32(Dettagli["IdPriorita"]), "Priorita");
+                edtPriorita.Text = LocalQuery.GetCod(Convert.ToInt32(Dettagli["IdPriorita"]), "Priorita");
                 tilPriorita.HelperText = LocalQuery.GetDescr(Convert.ToInt32(Dettagli["IdPriorita"]), "Priorita");
             }
 
@@ -167,7 +167,7 @@ namespace migapp
             }
             else
             {
-                ((TextView)edtEnteRich).Text = LocalQuery.GetCod(Convert.ToInt32(Dettagli["IdEnteRichiedente"]), "Richiede");
+                edtEnteRich.Text = LocalQuery.GetCod(Convert.ToInt32(Dettagli["IdEnteRichiedente"]), "Richiede");
                 tilEnteRich.HelperText = LocalQuery.GetDescr(Convert.ToInt32(Dettagli["IdEnteRichiedente"]), "Richiede");
             }
 
@@ -178,12 +178,12 @@ namespace migapp
             if (F_TipPrev != 5 && F_TipPrev != -1)
             {
                 tilMG.Hint = "Template";
-                ((TextView)edtMG).Text = Dettagli["CodTemplPre"].ToString();
+                edtMG.Text = Dettagli["CodTemplPre"].ToString();
                 tilMG.HelperText = Dettagli["DescrTemplPre"].ToString().Trim();
             }
             else if (Convert.ToInt32(Dettagli["F_TipMan"]) == 1 && !(Dettagli["IdModoGuas"] is DBNull) && Convert.ToInt32(Dettagli["IdModoGuas"]) != -1)
             {
-                ((TextView)edtMG).Text = LocalQuery.GetCod(Convert.ToInt32(Dettagli["IdModoGuas"]), "MGuasti");
+                edtMG.Text = LocalQuery.GetCod(Convert.ToInt32(Dettagli["IdModoGuas"]), "MGuasti");
                 tilMG.HelperText = LocalQuery.GetDescr(Convert.ToInt32(Dettagli["IdModoGuas"]), "MGuasti").Trim();
             }
             else
@@ -197,7 +197,7 @@ namespace migapp
             }
             else
             {
-                ((TextView)edtCaus).Text = LocalQuery.GetCod(Convert.ToInt32(Dettagli["IdCsGuasto"]), "CsGuasti");
+                edtCaus.Text = LocalQuery.GetCod(Convert.ToInt32(Dettagli["IdCsGuasto"]), "CsGuasti");
                 tilCaus.HelperText = LocalQuery.GetDescr(Convert.ToInt32(Dettagli["IdCsGuasto"]), "CsGuasti").Trim();
             }
 
@@ -209,7 +209,7 @@ namespace migapp
             }
             else
             {
-                ((TextView)edtNoteRich).Text = Dettagli["NotaRic"].ToString();
+                edtNoteRich.Text = Dettagli["NotaRic"].ToString();
             }
 
             if (Dettagli["NoteApprov"].ToString() == "")
@@ -218,7 +218,7 @@ namespace migapp
             }
             else
             {
-                ((TextView)edtNoteApprov).Text = Dettagli["NoteApprov"].ToString();
+                edtNoteApprov.Text = Dettagli["NoteApprov"].ToString();
             }
 
             if (Dettagli["NotaConf"].ToString() == "")
@@ -227,7 +227,7 @@ namespace migapp
             }
             else
             {
-                ((TextView)edtNoteConf).Text = Dettagli["NotaConf"].ToString();
+                edtNoteConf.Text = Dettagli["NotaConf"].ToString();
             }
 
             if (F_stato != 5 || Dettagli["NotaCons"].ToString() == "")
@@ -236,7 +236,7 @@ namespace migapp
             }
             else
             {
-                ((TextView)edtNoteGes).Text = Dettagli["NotaCons"].ToString();
+                edtNoteGes.Text = Dettagli["NotaCons"].ToString();
             }
 
             // Validation notes show only when F_Validato is 1 and the text is not empty.
@@ -246,7 +246,7 @@ namespace migapp
             }
             else
             {
-                ((TextView)edtNoteValid).Text = Dettagli["NoteValidazione"].ToString();
+                edtNoteValid.Text = Dettagli["NoteValidazione"].ToString();
             }
 
             Android.Widget.PopupMenu popupMenuElem = new PopupMenu(RequireActivity(), btnInfoEle);
@@ -327,7 +327,7 @@ namespace migapp
             if (e.Text.ToString().EndsWith(".") || e.Text.ToString().EndsWith(","))
                 return;
 
-            ((TextView)edt).TextChanged -= EdtFermoMach_TextChanged;
+            edt.TextChanged -= EdtFermoMach_TextChanged;
 
             string num = e.Text.ToString().ToNumForcedHoursDecimal();
 
@@ -335,18 +335,18 @@ namespace migapp
             // hours. If it succeeds, the field shows the normalised string.
             if (!LocalQuery.SetFermoMach(idman, num))
             {
-                ((TextView)edt).Text = LocalQuery.GetFermoMach(idman).ToNumHoursDecimalFromMinutes();
+                edt.Text = LocalQuery.GetFermoMach(idman).ToNumHoursDecimalFromMinutes();
             }
             else
             {
-                ((TextView)edt).Text = num;
+                edt.Text = num;
             }
 
             // Setting Text moves the caret to the start, so it is put back at the end to keep
             // typing natural.
-            edt.SetSelection(((TextView)edt).Text.Length);
+            edt.SetSelection(edt.Text.Length);
 
-            ((TextView)edt).TextChanged += EdtFermoMach_TextChanged;
+            edt.TextChanged += EdtFermoMach_TextChanged;
         }
 
         /// <summary>
