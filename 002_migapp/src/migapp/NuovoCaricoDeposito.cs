@@ -52,7 +52,7 @@ namespace migapp
             // The containers are those of the chosen CER code.
             TxtCont.Click += delegate
             {
-                if (((TextView)TxtCodCER).Text == "")
+                if (TxtCodCER.Text == "")
                     Global.PopDialog(this, GetString(Resource.String.GenericFieldError), true);
                 else
                     OpenArchiv(Global.Archive.RIF_ContenitCarichi);
@@ -97,7 +97,7 @@ namespace migapp
                     }
                     Intent intent = new Intent(this, typeof(ArchivList));
                     intent.PutExtra("Type", (int)type);
-                    intent.PutExtra("CER", ((TextView)TxtCodCER).Text);
+                    intent.PutExtra("CER", TxtCodCER.Text);
                     intent.PutExtra("Multiple", type == Global.Archive.RIF_ContenitCarichi);
                     StartActivityForResult(intent, (int)type);
                 });
@@ -129,16 +129,16 @@ namespace migapp
 
         private void Salva()
         {
-            string cer = ((TextView)TxtCodCER).Text;
-            string dep = ((TextView)TxtCodDEP).Text;
+            string cer = TxtCodCER.Text;
+            string dep = TxtCodDEP.Text;
             double qta;
-            if (cer == "" || dep == "" || !double.TryParse(((TextView)TxtQta).Text.ToNum(), NumberStyles.Float, CultureInfo.InvariantCulture, out qta))
+            if (cer == "" || dep == "" || !double.TryParse(TxtQta.Text.ToNum(), NumberStyles.Float, CultureInfo.InvariantCulture, out qta))
             {
                 Global.PopDialog(this, GetString(Resource.String.GenericFieldError), true);
                 return;
             }
 
-            string err = LocalQuery.InsertCarico(cer, dep, qta, ((TextView)TxtNota).Text, ContIds, ContQta);
+            string err = LocalQuery.InsertCarico(cer, dep, qta, TxtNota.Text, ContIds, ContQta);
             if (err != null)
             {
                 Global.PopDialog(this, "Error InsertCarico - " + err, true);
