@@ -40,7 +40,7 @@ namespace migapp
                 return;
             }
             IdStruttur = Val.GetInt("Id");
-            ((TextView)FindViewById<TextInputEditText>(Resource.Id.edtElem)).Text = Val.GetString("Cod");
+            FindViewById<TextInputEditText>(Resource.Id.edtElem).Text = Val.GetString("Cod");
             FindViewById<TextInputLayout>(Resource.Id.tilElem).HelperText = Val.GetString("Desc");
 
             SpnPriorita = FindViewById<DropDownView>(Resource.Id.edtPriorita);
@@ -75,7 +75,7 @@ namespace migapp
 
         private void Salva()
         {
-            string nota = ((TextView)TxtNote).Text;
+            string nota = TxtNote.Text;
             int idPriorita = Selected(SpnPriorita);
             if ((Global.GPermessi.PriorOblg && idPriorita == -1) || (Global.GPermessi.RequiredNoteRich && nota == ""))
             {
