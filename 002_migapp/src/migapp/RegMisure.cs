@@ -153,8 +153,8 @@ namespace migapp
                 .SetView(layout)
                 .SetPositiveButton(GetString(Resource.String.Save), (s, a) =>
                 {
-                    string valore = ToNum(((TextView)TxtValore).Text);
-                    string valCont = reg.IdContAss != -1 ? ToNum(((TextView)TxtValCont).Text) : "";
+                    string valore = ToNum(TxtValore.Text);
+                    string valCont = reg.IdContAss != -1 ? ToNum(TxtValCont.Text) : "";
                     if (valore == null || valCont == null)
                     {
                         Global.PopDialog(this, GetString(Resource.String.GenericFieldError), true);
