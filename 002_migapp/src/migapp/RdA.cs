@@ -433,9 +433,9 @@ namespace migapp
                     text.SetTextAppearance(Android.Resource.Style.TextAppearanceMedium);
 
                     Google.Android.Material.Button.MaterialButton btnOk = (Google.Android.Material.Button.MaterialButton)showDialog.FindViewById(Resource.Id.BtnOk);
-                    ((TextView)btnOk).Text = this.GetString(Resource.String.UpdateYes);
+                    btnOk.Text = this.GetString(Resource.String.UpdateYes);
                     Google.Android.Material.Button.MaterialButton btnCancel = (Google.Android.Material.Button.MaterialButton)showDialog.FindViewById(Resource.Id.BtnCancel);
-                    ((TextView)btnCancel).Text = this.GetString(Resource.String.UpdateNo);
+                    btnCancel.Text = this.GetString(Resource.String.UpdateNo);
 
                     ImageView resultImg = showDialog.FindViewById<ImageView>(Resource.Id.ResultIm);
                     resultImg.SetImageResource(Resource.Drawable.questionmark48px);
