@@ -240,7 +240,7 @@ namespace migapp
                     dialog2.Window.SetBackgroundDrawable(new ColorDrawable(Color.Transparent));
 
                     MaterialButton BtnYes = (MaterialButton)dialog2.FindViewById(Resource.Id.btnok);
-                    ((TextView)BtnYes).Text = GetString(Resource.String.conferma);
+                    BtnYes.Text = GetString(Resource.String.conferma);
                     MaterialButton BtnNo = (MaterialButton)dialog2.FindViewById(Resource.Id.btncanc);
 
                     NumberPicker HoursPick = (NumberPicker)dialog2.FindViewById(Resource.Id.number_picker_hours);
@@ -396,9 +396,9 @@ namespace migapp
             LblMsg.Gravity = GravityFlags.Center;
             LblMsg.SetTextColor(new Color(0, 0, 0));
             MaterialButton BtnYes = (MaterialButton)dialog2.FindViewById(Resource.Id.btnyes);
-            ((TextView)BtnYes).Text = GetString(Resource.String.ms_si);
+            BtnYes.Text = GetString(Resource.String.ms_si);
             MaterialButton BtnNo = (MaterialButton)dialog2.FindViewById(Resource.Id.btnno);
-            ((TextView)BtnNo).Text = "No";
+            BtnNo.Text = "No";
 
             ImageView IcoConferma = dialog2.FindViewById<ImageView>(Resource.Id.icoConferma);
             IcoConferma.SetImageResource(Resource.Drawable.MIG_ICO);
@@ -459,9 +459,9 @@ namespace migapp
                                         Lbl.Gravity = GravityFlags.Center;
                                         Lbl.SetTextColor(new Color(0, 0, 0));
                                         MaterialButton si = (MaterialButton)ask.FindViewById(Resource.Id.btnyes);
-                                        ((TextView)si).Text = "Ok";
+                                        si.Text = "Ok";
                                         MaterialButton no = (MaterialButton)ask.FindViewById(Resource.Id.btnno);
-                                        ((TextView)no).Text = GetString(Resource.String.ms_annulla);
+                                        no.Text = GetString(Resource.String.ms_annulla);
 
                                         ImageView IcoConferma = ask.FindViewById<ImageView>(Resource.Id.icoConferma);
                                         IcoConferma.SetImageResource(Resource.Drawable.MIG_ICO);
@@ -636,7 +636,7 @@ namespace migapp
                         LayoutParameters = new LinearLayout.LayoutParams(LinearLayout.LayoutParams.MatchParent, LinearLayout.LayoutParams.WrapContent),
                         Orientation = Orientation.Horizontal
                     };
-                    ((View)HContainer).SetPadding(0, 16, 0, 0);
+                    HContainer.SetPadding(0, 16, 0, 0);
 
                     // The tag holds the container Id, which CONTSelection collects and DelCONT
                     // sends to the server.
