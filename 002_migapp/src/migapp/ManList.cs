@@ -990,7 +990,7 @@ namespace migapp
             viewAggrega = !viewAggrega;
             if (viewAggrega)
             {
-                ((ViewGroup)LinearLegend).RemoveAllViews(); // Reset
+                LinearLegend.RemoveAllViews(); // Reset
                 IEnumerable<Manutenzione> query = ListMans.Where(x => x.IdTemplPre != -1);
                 ListMansFiltered = query.ToList();
                 ListMansFiltered.Sort(delegate (Manutenzione x, Manutenzione y)
@@ -1058,7 +1058,7 @@ namespace migapp
                     layout.AddView(templ);
                     layout.AddView(testo);
 
-                    ((ViewGroup)LinearLegend).AddView(layout);
+                    LinearLegend.AddView(layout);
                 }
                 Global.PopToast(current, current.GetString(Resource.String.only_collected_man), ToastLength.Short, Color.Green, GravityFlags.Bottom, 0, -10);
             }
