@@ -56,8 +56,7 @@ namespace migapp
             BtnPrev.Visibility = ViewStates.Invisible;
             LstStrut = (ListView)view.FindViewById(Resource.Id.ElemSearch_list);
             DataSet dataSet;
-            object test = Global.Gdbmgr.GetOneData("SELECT LstIdStruttur FROM Opzioni");
-            LstIdStruttur = Convert.ToString(test);
+            LstIdStruttur = Convert.ToString(Global.Gdbmgr.GetOneData("SELECT LstIdStruttur FROM Opzioni"));
             // An empty option starts from root 0; otherwise the configured node list is the top
             // level.
             if (LstIdStruttur == "")
