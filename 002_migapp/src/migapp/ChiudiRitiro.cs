@@ -234,7 +234,7 @@ namespace migapp
                 {
                     Dialog dialog2 = new Dialog(this);
                     // 1 is Window.FEATURE_NO_TITLE, so the dialog shows no title bar.
-                    dialog2.RequestWindowFeature(1);
+                    dialog2.RequestWindowFeature((int)WindowFeatures.NoTitle);
                     dialog2.SetContentView(Resource.Layout.hours_picker_input);
                     dialog2.SetCancelable(false);
                     dialog2.Window.SetBackgroundDrawable(new ColorDrawable(Color.Transparent));
@@ -387,7 +387,7 @@ namespace migapp
         private void Chiudi()
         {
             Dialog dialog2 = new Dialog(this);
-            dialog2.RequestWindowFeature(1);
+            dialog2.RequestWindowFeature((int)WindowFeatures.NoTitle);
             dialog2.SetCancelable(false);
             dialog2.SetContentView(Resource.Layout.confirmation);
             TextView LblMsg = (TextView)dialog2.FindViewById(Resource.Id.msg);
@@ -450,7 +450,7 @@ namespace migapp
                                     RunOnUiThread(delegate
                                     {
                                         Dialog ask = new Dialog(this);
-                                        ask.RequestWindowFeature(1);
+                                        ask.RequestWindowFeature((int)WindowFeatures.NoTitle);
                                         ask.SetCancelable(false);
                                         ask.SetContentView(Resource.Layout.confirmation);
                                         TextView Lbl = (TextView)ask.FindViewById(Resource.Id.msg);
