@@ -293,7 +293,7 @@ namespace migapp
         {
             string errMsg = "";
             Dialog dialog = new Dialog(this);
-            dialog.RequestWindowFeature(1);
+            dialog.RequestWindowFeature((int)WindowFeatures.NoTitle);
             dialog.SetCancelable(false);
             dialog.SetContentView(Resource.Layout.Popdrag);
             dialog.Window.SetBackgroundDrawable(new ColorDrawable(Color.Transparent));
@@ -603,7 +603,7 @@ namespace migapp
         private void ShowTimePicker()
         {
             Android.App.Dialog dialog = new Android.App.Dialog(this);
-            dialog.RequestWindowFeature(1);
+            dialog.RequestWindowFeature((int)WindowFeatures.NoTitle);
             dialog.SetContentView(Resource.Layout.TimePick);
             dialog.SetCancelable(false);
             dialog.Window.SetBackgroundDrawable(new ColorDrawable(Color.Transparent));
