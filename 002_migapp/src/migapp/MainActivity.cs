@@ -122,7 +122,7 @@ namespace migapp {
           Version v1 = new Version(AssignedVersion);
           Version v2 = new Version(Android.App.Application.Context.ApplicationContext.PackageManager.GetPackageInfo(Android.App.Application.Context.ApplicationContext.PackageName, 0).VersionName);
           if (v1 > v2) {
-            Global.PopMDialog(this, "E' disponibile un aggiornamento, aggiornare?", Resource.Drawable.ic_update, 16973890, GravityFlags.Left, true, true, "Yes", "No", () => {
+            Global.PopMDialog(this, "E' disponibile un aggiornamento, aggiornare?", Resource.Drawable.ic_update, global::Android.Resource.Style.TextAppearanceLarge, GravityFlags.Left, true, true, "Yes", "No", () => {
               UpdateMIGApp(Login);
             });
           }
@@ -871,7 +871,7 @@ namespace migapp {
 
             TextView txt = dialog.FindViewById<TextView>(Resource.Id.customDialog_title);
             txt.Text = GetString(Resource.String.switchver);
-            TextViewCompat.SetTextAppearance(txt, 16974255);
+            TextViewCompat.SetTextAppearance(txt, global::Android.Resource.Style.TextAppearanceDeviceDefaultSmall);
             txt.Gravity = GravityFlags.Center;
             txt.SetTextColor(new Color(0, 0, 0));
 
@@ -960,7 +960,7 @@ namespace migapp {
       dbmgr.CloseConnection();
       if (!Result) {
         dialog.Dismiss();
-        Global.PopDialog(this, "Error LoadPermessi\n" + strError, Resource.Drawable.ic_error, 16973892, GravityFlags.Center, true, false, intent, null, true);
+        Global.PopDialog(this, "Error LoadPermessi\n" + strError, Resource.Drawable.ic_error, global::Android.Resource.Style.TextAppearanceMedium, GravityFlags.Center, true, false, intent, null, true);
         return;
       }
       else {
@@ -1116,7 +1116,7 @@ namespace migapp {
 
           Global.ServiceUpdater.Timeout = 10 * 60 * 1000;
           if (Global.ServiceUpdater.UpdateIxtaNixService(login)) {
-            RunOnUiThread(() => { dialog.Dismiss(); Global.PopDialog(this, "Servizio aggiornato. La app verrà riavviata", Resource.Drawable.icon, 16973890, GravityFlags.Center, false, false, null, null); });
+            RunOnUiThread(() => { dialog.Dismiss(); Global.PopDialog(this, "Servizio aggiornato. La app verrà riavviata", Resource.Drawable.icon, global::Android.Resource.Style.TextAppearanceLarge, GravityFlags.Center, false, false, null, null); });
             Global.IsConn();
 
             RunOnUiThread(() => {
@@ -1151,7 +1151,7 @@ namespace migapp {
 
       TextView txt = dialog.FindViewById<TextView>(Resource.Id.customDialog_title);
       txt.Text = GetString(Resource.String.btn_upldb);
-      TextViewCompat.SetTextAppearance(txt, 16974255);
+      TextViewCompat.SetTextAppearance(txt, global::Android.Resource.Style.TextAppearanceDeviceDefaultSmall);
       txt.Gravity = GravityFlags.Center;
       txt.SetTextColor(new Color(0, 0, 0));
 
