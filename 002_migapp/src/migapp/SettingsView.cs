@@ -48,8 +48,7 @@ namespace migapp
             {
                 cvChangelog.Click += (object a, EventArgs b) =>
                 {
-                    // 16973890 is a raw Android style resource id passed as the dialog theme.
-                    PopMDialog(this, GetString(Resource.String.changelog) + "\n" + Changelog.ChangeLog, Resource.Drawable.biglogo, 16973890, GravityFlags.Left, true, false, "OK", "No", null, null);
+                    PopMDialog(this, GetString(Resource.String.changelog) + "\n" + Changelog.ChangeLog, Resource.Drawable.biglogo, Android.Resource.Style.TextAppearanceLarge, GravityFlags.Left, true, false, "OK", "No", null, null);
                 };
 
                 CopyLog.Click += (object a, EventArgs b) =>
@@ -227,8 +226,7 @@ namespace migapp
             dialog.SetContentView(Resource.Layout.CustomDialog2Btn);
             TextView dontxt = (TextView)dialog.FindViewById(Resource.Id.txt_message);
             dontxt.Text = GetString(Resource.String.sharecurrent);
-            // 16974255 is a raw Android style resource id used as the text appearance.
-            TextViewCompat.SetTextAppearance(dontxt, 16974255);
+            TextViewCompat.SetTextAppearance(dontxt, Android.Resource.Style.TextAppearanceDeviceDefaultSmall);
             dontxt.Gravity = GravityFlags.Center;
             dontxt.SetTextColor(new Android.Graphics.Color(0, 0, 0));
             MaterialButton btnPos = (MaterialButton)dialog.FindViewById(Resource.Id.btn_ok);
