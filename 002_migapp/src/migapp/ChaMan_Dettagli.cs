@@ -368,7 +368,7 @@ namespace migapp
                 textElem = textElem + new string(Convert.ToChar("\t"), counter) + count + "\n";
                 counter++;
             }
-            Global.PopDialog(RequireActivity(), textElem, Resource.Mipmap.vuoto, 16973894, GravityFlags.Left);
+            Global.PopDialog(RequireActivity(), textElem, Resource.Mipmap.vuoto, Android.Resource.Style.TextAppearanceSmall, GravityFlags.Left);
         }
         private void BtnGoToDetailElem()
         {
