@@ -205,23 +205,23 @@ namespace migapp
 
             SpnPeriodoArrText = new string[] { "", GetString(Resource.String.oggi), GetString(Resource.String.attivita_pregresse), GetString(Resource.String.questo_mese) };
             FilterSpnPeriodo = (MaterialAutoCompleteTextView)FindViewById(Resource.Id.FilterSpnPeriodo);
-            ArrayAdapter adapter2 = new ArrayAdapter(this, 17367062, SpnPeriodoArrText);
+            ArrayAdapter adapter2 = new ArrayAdapter(this, Android.Resource.Layout.SimpleListItemActivated1, SpnPeriodoArrText);
             FilterSpnPeriodo.Adapter = adapter2;
 
             SpnAssegnamentoArrText = new string[] { "", GetString(Resource.String.assegnate_a_me), GetString(Resource.String.create_da_me), GetString(Resource.String.libere)};
             FilterSpnAssegnamento = (MaterialAutoCompleteTextView)FindViewById(Resource.Id.FilterSpnAssegnamento);
-            ArrayAdapter adapter3 = new ArrayAdapter(this, 17367062, SpnAssegnamentoArrText);
+            ArrayAdapter adapter3 = new ArrayAdapter(this, Android.Resource.Layout.SimpleListItemActivated1, SpnAssegnamentoArrText);
             FilterSpnAssegnamento.Adapter = adapter3;
 
             SpnTipologiaArrText = new string[] { GetString(Resource.String.tutti), GetString(Resource.String.programmate), GetString(Resource.String.guasti), GetString(Resource.String.tempo), GetString(Resource.String.condizione) };
             FilterSpnTipologia = (AppCompatMultiAutoCompleteTextView)FindViewById(Resource.Id.FilterSpnTipologia);
-            ArrayAdapter adapter5 = new ArrayAdapter(this, 17367062, SpnTipologiaArrText);
+            ArrayAdapter adapter5 = new ArrayAdapter(this, Android.Resource.Layout.SimpleListItemActivated1, SpnTipologiaArrText);
             FilterSpnTipologia.Adapter = adapter5;
             FilterSpnTipologia.SetTokenizer(new MultiAutoCompleteTextView.CommaTokenizer());
 
             SpnStatoArrText = new string[] { GetString(Resource.String.eseguite), GetString(Resource.String.non_eseguite)};
             FilterSpnStato = (AppCompatMultiAutoCompleteTextView)FindViewById(Resource.Id.FilterSpnStato);
-            ArrayAdapter adapter4 = new ArrayAdapter(this, 17367062, SpnStatoArrText);
+            ArrayAdapter adapter4 = new ArrayAdapter(this, Android.Resource.Layout.SimpleListItemActivated1, SpnStatoArrText);
             FilterSpnStato.Adapter = adapter4;
             FilterSpnStato.SetTokenizer(new MultiAutoCompleteTextView.CommaTokenizer());
 
@@ -1231,7 +1231,7 @@ namespace migapp
                                 }
 
                                 Global.PopDialog(current, pathCodice, Resource.Drawable.ic_information,
-                                    16973894, GravityFlags.Left);
+                                    Android.Resource.Style.TextAppearanceSmall, GravityFlags.Left);
                             }
                         };
                     }
