@@ -90,7 +90,7 @@ public class LavorListAdapter : RecyclerView.Adapter {
                     new ListItem(F_Do.NonFatto, "No"),
                     new ListItem(F_Do.Fatto, context.GetString(Resource.String.lb_Fatto)),
                 };
-                list.SpinnerSvolto.Adapter = new ListItemAdapter(context, 17367062, listN);
+                list.SpinnerSvolto.Adapter = new ListItemAdapter(context, Android.Resource.Layout.SimpleListItemActivated1, listN);
 
                 F_Do values_status = objects[position].Status;
                 // The selected index must follow the order of listN; a status not in that list
@@ -116,7 +116,7 @@ public class LavorListAdapter : RecyclerView.Adapter {
                         new ListItem(F_Do.CheckOk, "OK"),
                         new ListItem(F_Do.CheckKO, "KO"),
                     };
-                list.SpinnerSvolto.Adapter = new ListItemAdapter(context, 17367062, listI);
+                list.SpinnerSvolto.Adapter = new ListItemAdapter(context, Android.Resource.Layout.SimpleListItemActivated1, listI);
 
                 // The indices follow the order of listI, so reordering that array needs the same
                 // change here.
