@@ -181,7 +181,7 @@ namespace migapp
                 str += new string(Convert.ToChar("\t"), i) + path + "\n";
                 i++;
             }
-            Global.PopDialog(context, str, Resource.Drawable.Information, 16973894, GravityFlags.Left, true, false, null, null, false);
+            Global.PopDialog(context, str, Resource.Drawable.Information, global::Android.Resource.Style.TextAppearanceSmall, GravityFlags.Left, true, false, null, null, false);
         }
         public override int ItemCount => objects.Count;
         private void OnClick(int position)
