@@ -1110,7 +1110,7 @@ namespace migapp
                         dialog.SetContentView(Resource.Layout.item_dialog);
                         TextView ItemText = (TextView)dialog.FindViewById(Resource.Id.ItemDialogText);
                         ItemText.Text = this.GetString(Resource.String.WantClsResPaper);
-                        TextViewCompat.SetTextAppearance(ItemText, 16974255);
+                        TextViewCompat.SetTextAppearance(ItemText, Android.Resource.Style.TextAppearanceDeviceDefaultSmall);
                         ItemText.Gravity = GravityFlags.Center;
                         ItemText.SetTextColor(new Android.Graphics.Color(0, 0, 0));
                         MaterialButton BtnYes = (MaterialButton)dialog.FindViewById(Resource.Id.BtnYes);
