@@ -265,8 +265,7 @@ namespace migapp
 
                 TextView text = (TextView)showDialog.FindViewById(Resource.Id.TxtMessage);
                 text.Text = GetString(Resource.String.UploadMov);
-                // 16974255 is a platform text appearance resource id passed as a raw number.
-                TextViewCompat.SetTextAppearance(text, 16974255);
+                TextViewCompat.SetTextAppearance(text, Android.Resource.Style.TextAppearanceDeviceDefaultSmall);
                 text.Gravity = GravityFlags.Center;
                 text.SetTextColor(new Color(0, 0, 0));
 
