@@ -104,11 +104,11 @@ namespace migapp
             titleLayout.Orientation = Orientation.Horizontal;
 
             var title = new TextView(context) { Text = imageList[position].Item2 };
-            title.SetTextAppearance(16974255);
+            title.SetTextAppearance(Android.Resource.Style.TextAppearanceDeviceDefaultSmall);
             title.LayoutParameters = new ViewGroup.LayoutParams(-2, -2);
             TextView txtDate = new TextView(context) { Text = (position + 1).ToString() + "/" + imageList.Count.ToString() };
 
-            txtDate.SetTextAppearance(16974255);
+            txtDate.SetTextAppearance(Android.Resource.Style.TextAppearanceDeviceDefaultSmall);
             txtDate.Gravity = GravityFlags.Right;
             // The counter fills the remaining width so that right gravity pushes it to the right
             // edge of the bar.
