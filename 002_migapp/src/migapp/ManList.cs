@@ -97,17 +97,17 @@ namespace migapp
 
             // ODL defaults to 1 (work orders). The add button is shown only for ODL 0 or below and
             // only with create permission.
-            ODL = Intent.GetIntExtra("ODL", 1);
+            ODL = Intent.GetIntExtra("ODL", (int)TIPOMAN.ODL);
             if ((ODL > 0) || !Global.GPermessi.CanCreate)
             {
                 BtnAdd.Visibility = ViewStates.Gone;
             }
             IdStruttur = Intent.GetStringExtra("IdStruttur");
-            if (ODL == 0)
+            if (ODL == (int)TIPOMAN.ODS)
             {
                 PTitle = "{0} " + GetString(Resource.String.manutenzioni);
             }
-            else if (ODL == 1)
+            else if (ODL == (int)TIPOMAN.ODL)
             {
                 PTitle = "{0} " + GetString(Resource.String.ordini_di_lavoro);
             }
@@ -247,7 +247,7 @@ namespace migapp
             LoadFilter();
             // The state filter is turned off for single jobs (ODL 0), and IsVisible and SaveFilter
             // skip Stato there too.
-            if (ODL == 0)
+            if (ODL == (int)TIPOMAN.ODS)
             {
                 FilterSpnStato.Enabled = false;
                 ((TextInputLayout)FilterSpnStato.Parent.Parent).Enabled = false;
@@ -973,11 +973,11 @@ namespace migapp
         private static void ShowHideOnlyAggregati(Activity current, LinearLayout LinearLegend, SearchView Search, ImageButton Order, TextView PageTitle, int ODL)
         {
             string PT;
-            if (ODL == 0)
+            if (ODL == (int)TIPOMAN.ODS)
             {
                 PT = "{0} " + current.GetString(Resource.String.manutenzioni);
             }
-            else if (ODL == 1)
+            else if (ODL == (int)TIPOMAN.ODL)
             {
                 PT = "{0} " + current.GetString(Resource.String.ordini_di_lavoro);
             }
@@ -1131,11 +1131,11 @@ namespace migapp
             Thread thread = new Thread(() =>
             {
                 string title;
-                if (ODL == 0)
+                if (ODL == (int)TIPOMAN.ODS)
                 {
                     title = "{0} " + current.GetString(Resource.String.manutenzioni);
                 }
-                else if (ODL == 1)
+                else if (ODL == (int)TIPOMAN.ODL)
                 {
                     title = "{0} " + current.GetString(Resource.String.ordini_di_lavoro);
                 }
@@ -1159,11 +1159,11 @@ namespace migapp
                 // Query Man
                 if (string.IsNullOrEmpty(idStruttur)) // Manutenzioni
                 {
-                    if (ODL == 0) // Stato Manutenzioni
+                    if (ODL == (int)TIPOMAN.ODS) // Stato Manutenzioni
                     {
                         manTable = LocalQuery.GetAllMan(new int[] { 1 });
                     }
-                    else if (ODL == 1) // Stato OdL
+                    else if (ODL == (int)TIPOMAN.ODL) // Stato OdL
                     {
                         manTable = LocalQuery.GetAllMan(new int[] { 2, 3, 5 });
                     }
