@@ -135,7 +135,7 @@ namespace migapp
             BtnAdd.Click += (object sender, EventArgs e) =>
             {
                 var intent = new Intent(this, typeof(SearchElem));
-                intent.PutExtra("Mode", 0); // Mode: 0 - Crea
+                intent.PutExtra("Mode", (int)MODE.CREATE);
                 StartActivity(intent);
             };
 
