@@ -417,7 +417,7 @@ namespace migapp
                                     if (Global.GPermessi.CanSeeNewMan)
                                     {
                                         Intent intent3 = new Intent(this, typeof(ManList));
-                                        intent3.PutExtra("ODL", 1);
+                                        intent3.PutExtra("ODL", (int)TIPOMAN.ODL);
                                         Global.PopDialog(this, "Error ConfNewMan \nLa manutenzione è stata creata in stato richiesto.\n" + err, intent3);
                                     }
                                     else
@@ -429,7 +429,7 @@ namespace migapp
                             else
                             {
                                 Intent intent2 = new Intent(this, typeof(ManList));
-                                intent2.PutExtra("ODL", 1);
+                                intent2.PutExtra("ODL", (int)TIPOMAN.ODL);
                                 Global.PopDialog(this, "Error NewMan \nLa manutenzione non è stata ricreata.\n" + rett.Item2, intent2);
                             }
                         }
