@@ -589,11 +589,11 @@ namespace migapp
             PopUpMenuPittPres.MenuItemClick += (s, arg) =>
             {
                 // Items are matched by ItemId. The first item takes a photo with the camera, the
-                // second picks from the gallery. Argument 0 means the present set.
+                // second picks from the gallery.
                 if (arg.Item.ItemId == firstPitPres.ItemId)
-                    AddPittogrammiPhoto(0);
+                    AddPittogrammiPhoto((int)PitAss.PIT_PRES);
                 else if(arg.Item.ItemId == secondPitPres.ItemId)
-                    AddPittogrammiGallery(0);
+                    AddPittogrammiGallery((int)PitAss.PIT_PRES);
             };
 
             DBManager dBManager2 = new DBManager();
@@ -670,11 +670,10 @@ namespace migapp
             };
             PopUpMenuPittAss.MenuItemClick += (s, arg) =>
             {
-                // Argument 1 sends the photo to the absent set, F_Escludi=1.
                 if (arg.Item.ItemId == firstPitAss.ItemId)
-                    AddPittogrammiPhoto(1);
+                    AddPittogrammiPhoto((int)PitAss.PIT_ASS);
                 else if(arg.Item.ItemId == secondPitAss.ItemId)
-                    AddPittogrammiGallery(1);
+                    AddPittogrammiGallery((int)PitAss.PIT_ASS);
             };
 
             ModifyRitiroBtn.Click += ShowStatusDialog;
@@ -1503,7 +1502,7 @@ namespace migapp
                     gridview.Adapter = galRitiriAdapter_Pres;
                 });
                 dBManager.OpenConnection();
-                using (var d = LocalQuery.GetPITT_Ritiri(IdRitiro, 0, dBManager))
+                using (var d = LocalQuery.GetPITT_Ritiri(IdRitiro, (int)PitAss.PIT_PRES, dBManager))
                 {
                     foreach (DataRow row in d.Tables[0].Rows)
                     {
@@ -1601,7 +1600,7 @@ namespace migapp
                     gridview.Adapter = galRitiriAdapter_Ass;
                 });
                 dBManager.OpenConnection();
-                using (var d = LocalQuery.GetPITT_Ritiri(IdRitiro, 1, dBManager))
+                using (var d = LocalQuery.GetPITT_Ritiri(IdRitiro, (int)PitAss.PIT_ASS, dBManager))
                 {
                     foreach (DataRow row in d.Tables[0].Rows)
                     {
@@ -2009,7 +2008,7 @@ namespace migapp
                         Glide.With(this).AsBitmap().Load(array).Apply(myOptions).Into(new BumpTech.GlideLib.Requests.Target.BitmapImageViewTarget(imageView));
                         // A new thumbnail is appended to the open adapter, so the photo shows
                         // without rebuilding the whole gallery.
-                        if(F_Escludi == 0)
+                        if(F_Escludi == (int)PitAss.PIT_PRES)
                         {
                             galRitiriAdapter_Pres.AddImage(new Tuple<ImageView, string>(imageView, name));
                             galRitiriAdapter_Pres.NotifyDataSetChanged();
@@ -2071,7 +2070,7 @@ namespace migapp
                         // Codes 0 and 1 are photo picks, and the code is the F_Escludi value
                         // itself. Codes 5 to 7 are supplier fields, 8 is waste codes, and 9 is
                         // containers.
-                        if (requestCode == 0 || requestCode == 1)
+                        if (requestCode == (int)PitAss.PIT_PRES || requestCode == (int)PitAss.PIT_ASS)
                         {
                             RunOnUiThread(() => {
                                 Load.FindViewById<TextView>(Resource.Id.loadingtxt).Text = GetString(Resource.String.IT_SendPhoto);
