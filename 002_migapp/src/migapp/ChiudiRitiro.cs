@@ -138,11 +138,11 @@ namespace migapp
             // The numbers are lookup types for ArchivList and also the request codes
             // OnActivityResult switches on: 5 carrier, 7 destination, 10 second plate, 11 driver,
             // 12 plate.
-            TxtTrasportatore.Click += delegate { TxtDetailClick(5); };
+            TxtTrasportatore.Click += delegate { TxtDetailClick((int)Global.Archive.RIF_ForniTrasp); };
             TxtTargaDue.Click += delegate { TxtDetailClick(10); };
-            TxtAutista.Click += delegate { TxtDetailClick(11); };
+            TxtAutista.Click += delegate { TxtDetailClick((int)Global.Archive.RIF_Autista); };
             TxtTarga.Click += delegate { TxtDetailClick(12); };
-            TxtDestinatario.Click += delegate { TxtDetailClick(7); };
+            TxtDestinatario.Click += delegate { TxtDetailClick((int)Global.Archive.RIF_ForniDest); };
 
             // Next walks the cards in the order absent pictograms, present pictograms, details,
             // containers; only one card is meant to be visible at a time.
@@ -566,7 +566,7 @@ namespace migapp
         {
             // Driver and plate lookups are filtered by carrier, so a carrier must be chosen first;
             // carrier and destination do not depend on it.
-            if (type != 5 && type != 7) //5 e 7 primo campo
+            if (type != (int)Global.Archive.RIF_ForniTrasp && type != (int)Global.Archive.RIF_ForniDest)
             {
                 if (TxtTrasportatore.Text == "")
                 {
@@ -857,10 +857,10 @@ namespace migapp
         private void SelectCONTFromList()
         {
             var list = new Intent(this, typeof(ArchivList));
-            list.PutExtra("Type", 9);
+            list.PutExtra("Type", (int)Global.Archive.RIF_ContenitoriWListaPres);
             list.PutExtra("IdRitiro", IdRitiro);
             list.PutExtra("Multiple", true);
-            StartActivityForResult(list, 9);            
+            StartActivityForResult(list, (int)Global.Archive.RIF_ContenitoriWListaPres);            
             OverridePendingTransition(Resource.Animation.act_slide_in_right, Resource.Animation.act_slide_out_left);
         }
         #endregion
@@ -1062,7 +1062,7 @@ namespace migapp
                         // A new carrier is saved to the server and locally before the fields are
                         // changed. Driver and plates then reset because they depend on the
                         // carrier.
-                        if (requestCode == 5 && Global.GlobalService.SaveForniRitiro(Helpers.Settings.Database, Helpers.Settings.Username, Helpers.Settings.Password, IdRitiro.ToString(), codice, requestCode, ref ErrMsg))
+                        if (requestCode == (int)Global.Archive.RIF_ForniTrasp && Global.GlobalService.SaveForniRitiro(Helpers.Settings.Database, Helpers.Settings.Username, Helpers.Settings.Password, IdRitiro.ToString(), codice, requestCode, ref ErrMsg))
                         {
                             if (LocalQuery.SaveForniRitiro(IdRitiro, codice, requestCode))
                             {
@@ -1083,7 +1083,7 @@ namespace migapp
                                 });
                             }
                         }
-                        else if (requestCode == 5)
+                        else if (requestCode == (int)Global.Archive.RIF_ForniTrasp)
                         {
                             RunOnUiThread(delegate
                             {
@@ -1093,14 +1093,14 @@ namespace migapp
 
                         // The destination is only shown here; it is sent later with the checks and
                         // the closure.
-                        if (requestCode == 7)
+                        if (requestCode == (int)Global.Archive.RIF_ForniDest)
                         {
                             RunOnUiThread(delegate
                             {
                                 TxtDestinatario.Text = codice;
                             });
                         }
-                        else if (requestCode == 9)
+                        else if (requestCode == (int)Global.Archive.RIF_ContenitoriWListaPres)
                         {
                             int[] Ids = data.GetIntArrayExtra("Id");
                             string[] Matr = data.GetStringArrayExtra("Matricola");
@@ -1162,7 +1162,7 @@ namespace migapp
                                     TxtTargaDue.Text = codice;
                             });
                         }
-                        else if (requestCode == 11)
+                        else if (requestCode == (int)Global.Archive.RIF_Autista)
                         {
                             // DataScad is the driver's authorisation expiry; red means expired
                             // before the closing day, which blocks Next; orange means it expires
