@@ -175,15 +175,15 @@ namespace migapp
             {
                 // Types 5, 6 and 7 serve both as the picker's type and as the request code.
                 // OnActivityResult turns them back into carrier, broker and destination.
-                TxtDetailClick(5);
+                TxtDetailClick((int)Global.Archive.RIF_ForniTrasp);
             };
             TxtIntermediario.Click += delegate
             {
-                TxtDetailClick(6);
+                TxtDetailClick((int)Global.Archive.RIF_ForniInterm);
             };
             TxtDestinatario.Click += delegate
             {
-                TxtDetailClick(7);
+                TxtDetailClick((int)Global.Archive.RIF_ForniDest);
             };
 
             TxtNota.ImeOptions = ImeAction.Done;
@@ -1312,10 +1312,10 @@ namespace migapp
             var Activity = new Intent(this, typeof(ArchivList));
             // Type 8 opens the list in multiple mode to pick waste codes. The same 8 is the
             // request code handled in OnActivityResult.
-            Activity.PutExtra("Type", 8);
+            Activity.PutExtra("Type", (int)Global.Archive.RIF_CERWListaPres);
             Activity.PutExtra("IdRitiro", IdRitiro);
             Activity.PutExtra("Multiple", true);
-            StartActivityForResult(Activity, 8);
+            StartActivityForResult(Activity, (int)Global.Archive.RIF_CERWListaPres);
             OverridePendingTransition(Resource.Animation.list_slide_in_up, Resource.Animation.default_close_to_left);
         }
 
@@ -1449,10 +1449,10 @@ namespace migapp
             var Activity = new Intent(this, typeof(ArchivList));
             // Type 9 with request code 9 returns containers, handled by the code 9 branch of
             // OnActivityResult.
-            Activity.PutExtra("Type", 9);
+            Activity.PutExtra("Type", (int)Global.Archive.RIF_ContenitoriWListaPres);
             Activity.PutExtra("IdRitiro", IdRitiro);
             Activity.PutExtra("Multiple", true);
-            StartActivityForResult(Activity, 9);
+            StartActivityForResult(Activity, (int)Global.Archive.RIF_ContenitoriWListaPres);
             OverridePendingTransition(Resource.Animation.list_slide_in_up, Resource.Animation.default_close_to_left);
         }
 
@@ -2120,7 +2120,7 @@ namespace migapp
                                 }
                             }
                         }
-                        else if (requestCode >= 5 && requestCode <= 7)
+                        else if (requestCode >= (int)Global.Archive.RIF_ForniTrasp && requestCode <= (int)Global.Archive.RIF_ForniDest)
                         {
                             // The code is the field type as well: 5 carrier, 6 broker, 7
                             // destination. It goes to the service and local store as is. These
@@ -2129,18 +2129,18 @@ namespace migapp
                             {
                                 if (LocalQuery.SaveForniRitiro(IdRitiro, codice, requestCode))
                                 {
-                                    if (requestCode == 5)
+                                    if (requestCode == (int)Global.Archive.RIF_ForniTrasp)
                                     {
                                         RunOnUiThread(() => {
                                             TxtTrasportatore.Text = codice;
                                         });
-                                    } else if (requestCode == 6)
+                                    } else if (requestCode == (int)Global.Archive.RIF_ForniInterm)
                                     {
                                         RunOnUiThread(() => {
                                             TxtIntermediario.Text = codice;
                                         });
                                     }
-                                    else if (requestCode == 7)
+                                    else if (requestCode == (int)Global.Archive.RIF_ForniDest)
                                     {
                                         RunOnUiThread(() => {
                                             TxtDestinatario.Text = codice;
@@ -2155,7 +2155,7 @@ namespace migapp
                                 }
                             }
                         }
-                        else if (requestCode == 8)
+                        else if (requestCode == (int)Global.Archive.RIF_CERWListaPres)
                         {
                             int[] arr = data.GetIntArrayExtra("IdCer");
                             string[] Description = data.GetStringArrayExtra("Descrizione");
@@ -2196,7 +2196,7 @@ namespace migapp
                                 });
                             }
                         }
-                        else if (requestCode == 9)
+                        else if (requestCode == (int)Global.Archive.RIF_ContenitoriWListaPres)
                         {
                             int[] arr = data.GetIntArrayExtra("Id");
                             string[] matricola = data.GetStringArrayExtra("Matricola");
