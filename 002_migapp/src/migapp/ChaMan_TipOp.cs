@@ -255,7 +255,7 @@ namespace migapp
                         inte.PutExtra("IdMan", idman);
                         // Type 19 and request code 8 set the archive mode and how the activity
                         // routes the result.
-                        inte.PutExtra("Type", 19);
+                        inte.PutExtra("Type", (int)Global.Archive.ODLTipOp);
                         inte.PutExtra("Multiple", true);
 
                         Load.Dismiss();
