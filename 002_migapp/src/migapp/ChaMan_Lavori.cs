@@ -266,7 +266,7 @@ namespace migapp
                         // code 5 sets the mode and result routing.
                         inte.PutExtra("IdStr", idstr);
                         inte.PutExtra("IsOdlSing", IsOdlSing);
-                        inte.PutExtra("Type", 0);
+                        inte.PutExtra("Type", (int)Global.Archive.ODLLavori);
                         inte.PutExtra("Multiple", true);
 
                         Load.Dismiss();
