@@ -535,7 +535,7 @@ namespace migapp
                     {
                         Intent intent = new Intent(this, typeof(ArchivList));
                         // Request code 1 ties the returned part code to OnActivityResult below.
-                        intent.PutExtra("Type", 2);
+                        intent.PutExtra("Type", (int)Global.Archive.Ricambi);
                         Load.Dismiss();
                         StartActivityForResult(intent, 1);
                     }
