@@ -1733,7 +1733,7 @@ namespace migapp
                             {
                                 var Activity = new Intent(context, typeof(SliderRitiroGalleryFragment));
                                 Activity.PutExtra("IdRitiro", IdRitiro);
-                                Activity.PutExtra("Type", 0);
+                                Activity.PutExtra("Type", (int)PitAss.PIT_PRES);
                                 Activity.PutExtra("Position", position);
                                 ((Activity)context).Finish();
                                 context.StartActivity(Activity);
@@ -1814,7 +1814,7 @@ namespace migapp
                             {
                                 var Activity = new Intent(context, typeof(SliderRitiroGalleryFragment));
                                 Activity.PutExtra("IdRitiro", IdRitiro);
-                                Activity.PutExtra("Type", 1);
+                                Activity.PutExtra("Type", (int)PitAss.PIT_ASS);
                                 Activity.PutExtra("Position", position);
                                 ((Activity)context).Finish();
                                 context.StartActivity(Activity);
