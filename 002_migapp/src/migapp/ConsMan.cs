@@ -409,7 +409,7 @@ namespace migapp
                                     {
                                         // Users who cannot see new jobs get a confirmation and go
                                         // back to ManList instead of opening the new job.
-                                        Global.PopDialog(this, GetString(Resource.String.ManSave), Resource.Drawable.mig, 16973892, GravityFlags.Center, WithOk: true, false, manListIntent);
+                                        Global.PopDialog(this, GetString(Resource.String.ManSave), Resource.Drawable.mig, Android.Resource.Style.TextAppearanceMedium, GravityFlags.Center, WithOk: true, false, manListIntent);
                                     }
                                 }
                                 else
@@ -422,7 +422,7 @@ namespace migapp
                                     }
                                     else
                                     {
-                                        Global.PopDialog(this, GetString(Resource.String.exception) + "\n" + GetString(Resource.String.Error) + "\n" + err, Resource.Drawable.mig, 16973892, GravityFlags.Center, WithOk: true, false, manListIntent);
+                                        Global.PopDialog(this, GetString(Resource.String.exception) + "\n" + GetString(Resource.String.Error) + "\n" + err, Resource.Drawable.mig, Android.Resource.Style.TextAppearanceMedium, GravityFlags.Center, WithOk: true, false, manListIntent);
                                     }
                                 }
                             }
