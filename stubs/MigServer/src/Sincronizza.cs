@@ -1,5 +1,5 @@
 // Replacement of the MIG server for development: Sincronizza, the app's synchronisation
-// (client side: LocalQuery.AllSync in LocalQuery.3.cs). The request is the gzip of the app's
+// (client side: LocalQuery.AllSync in LocalQuery.Sync.cs). The request is the gzip of the app's
 // DataSet XML without schema; the server applies it to its data, then answers with the gzip of a
 // DataSet XML with inline schema holding every table AllSync reads, typed as the app casts them.
 using System;
