@@ -1,5 +1,5 @@
 // Replacement of the MIG server for development: the readings screen's operations (RegMisure,
-// proxy WebServC.5.cs): one measure/counter reading sent as it is taken (SetRegis), and the
+// proxy WebServC.UploadsAndWaste.cs): one measure/counter reading sent as it is taken (SetRegis), and the
 // readings kept on the device sent together, answered with the database's reading points
 // (SyncRegis). Same proxy rules as MigAppService.cs: names, order and ref parameters.
 using System;
