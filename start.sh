@@ -5,5 +5,5 @@
 set -e
 cd "$(dirname "$0")"
 MIGSERVER_KEEP=1 bash stubs/MigServer/run.sh >&2
-dotnet build 002_migapp/migapp.csproj -nologo -v q -clp:NoSummary >&2
-exec mono 002_migapp/bin/Debug/net48/Android.exe 002_migapp/bin/Debug/net48/migapp.dll "$@"
+dotnet build migapp/migapp.csproj -nologo -v q -clp:NoSummary >&2
+exec mono migapp/bin/Debug/net48/Android.exe migapp/bin/Debug/net48/migapp.dll "$@"

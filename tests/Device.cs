@@ -25,7 +25,7 @@ namespace MIGApp.Tests
             foreach (var e in Directory.GetFileSystemEntries(data)) { if (Directory.Exists(e)) Directory.Delete(e, true); else File.Delete(e); }
             if (!loaded)
             {
-                Host.Load(Path.Combine(Root, "002_migapp", "bin", "Debug", "net48", "migapp.dll"), data);
+                Host.Load(Path.Combine(Root, "migapp", "bin", "Debug", "net48", "migapp.dll"), data);
                 loaded = true;
             }
             Xamarin.Essentials.Preferences.Clear();

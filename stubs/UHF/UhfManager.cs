@@ -1,6 +1,6 @@
 // Stand-in for the handheld's UHF RFID reader: the vendor's Java class com.handheld.UHF.UhfManager,
 // the device's implementation of the binding's ICommendManager, and its Tools. UHF.csproj builds
-// it into the binding's assembly (001_UHF references stubs/Android, so stubs/Android can't see
+// it into the binding's assembly (UHF references stubs/Android, so stubs/Android can't see
 // it); the text screen's `uhf <epc>` reaches it through Android.DeviceFeed.
 using System;
 using System.Collections.Generic;
