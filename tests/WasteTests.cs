@@ -23,6 +23,19 @@ namespace MIGApp.Tests
             Device.Act("click action_waste");
         }
 
+        /// <summary>Closes RR/2 from its request screen and accepts the papers: the closing wizard opens.</summary>
+        static void OpenClosingWizard()
+        {
+            LoginToWaste();
+            OpenRequest(0);
+            Device.Act("click ModifyRitiroBtn");
+            Device.Act("click " + S(migapp.Resource.String.Closed));
+            Device.Act("click Ok");
+            Device.Act("click Ok");
+            Device.WaitFor(S(migapp.Resource.String.WantClsResPaper));
+            Device.Act("click BtnYes");
+        }
+
         /// <summary>Opens a pickup request from the list (RR/2 is row 0, RR/1 row 1).</summary>
         static string OpenRequest(int row)
         {
@@ -320,14 +333,7 @@ namespace MIGApp.Tests
         [Fact]
         public void ClosingWizardChecksTheDriverAndClosesTheRequest()
         {
-            LoginToWaste();
-            OpenRequest(0);
-            Device.Act("click ModifyRitiroBtn");
-            Device.Act("click " + S(migapp.Resource.String.Closed));
-            Device.Act("click Ok");
-            Device.Act("click Ok");
-            Device.WaitFor(S(migapp.Resource.String.WantClsResPaper));
-            Device.Act("click BtnYes");
+            OpenClosingWizard();
             // absent pictograms, present pictograms, details
             Assert.Contains("[gall2] GridView", Device.WaitFor("[ChiudiRitiro]"));
             Device.Act("click btnNext");
@@ -382,14 +388,7 @@ namespace MIGApp.Tests
         [Fact]
         public void ClosingWizardOfflineAsksToRetryLater()
         {
-            LoginToWaste();
-            OpenRequest(0);
-            Device.Act("click ModifyRitiroBtn");
-            Device.Act("click " + S(migapp.Resource.String.Closed));
-            Device.Act("click Ok");
-            Device.Act("click Ok");
-            Device.WaitFor(S(migapp.Resource.String.WantClsResPaper));
-            Device.Act("click BtnYes");
+            OpenClosingWizard();
             Device.WaitFor("[ChiudiRitiro]");
             Device.Act("click btnNext");
             Device.Act("click btnNext");
