@@ -50,10 +50,8 @@ namespace migapp
         {
             string[] parts = WorkTime.Text.Split(":");
             int minutes = Convert.ToInt32(parts[1]);
-            string sHour = Convert.ToString(parts[0]);
-            int iHour = Convert.ToInt32(sHour.ToString());
-            int totalMinutes = iHour * 60 + minutes;
-            return totalMinutes;
+            int iHour = Convert.ToInt32(parts[0]);
+            return iHour * 60 + minutes;
         }
 
         protected override void OnCreate(Bundle savedInstanceState)
