@@ -246,5 +246,20 @@ namespace MIGApp.Tests
             lock (Android.App.Job.JobScheduler.Log) Assert.Contains("finished 123 (rescheduled)", Android.App.Job.JobScheduler.Log);
             Login();
         }
+
+        [Fact]
+        public void BackgroundJobWithSslChosenSendsNoLoginOverPlainHttp()
+        {
+            Connect();
+            Login();
+            // the setting a login with SSL leaves (the replacement server has no https)
+            migapp.Helpers.Settings.SSL = true;
+            Device.Act("back");
+            Device.Act("back");
+            Device.WaitFor("(the app is closed)");
+            NewOrderOnServer(1007);
+            Device.Act("job 123");
+            Assert.Equal("0", Sql(DeviceDb, "SELECT COUNT(*) FROM Storico WHERE Id=1007"));
+        }
     }
 }

@@ -244,7 +244,7 @@ namespace migapp
                 Log.Debug("MIGAppService", "INSIDE Catch TRY");
                 WebServC srv = new WebServC
                 {
-                    Url = "http://" + Settings.Service + "/MIGAppService/WebService.asmx",
+                    Url = "http" + (Settings.SSL ? "s" : "") + "://" + Settings.Service + "/MIGAppService/WebService.asmx",
                     Timeout = 600000
                 };
 
