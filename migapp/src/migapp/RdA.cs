@@ -581,20 +581,20 @@ namespace migapp
                 try
                 {
                     bool IsConn = Global.IsConn();
-                    // GetRicambio is called inside this UI-thread callback, not on the worker
-                    // thread. Exceptions it throws are not caught by the try around it.
+                    int IdRicam = 0;
+                    string PrzListCod = "";
+                    string Description = "";
+                    bool Active = false;
+                    string CodRicChiave = "";
+                    int? IdLegRicChiave = null;
+                    // GetRicambio runs here on the worker thread, inside the try; the UI-thread
+                    // callback only shows its result.
+                    bool found = IsConn && Global.GlobalService.GetRicambio(Settings.Database, Settings.Username, Settings.Password, text.ToString(), ref IdRicam, ref PrzListCod, ref Description, ref Active, ref IdLegRicChiave, ref CodRicChiave);
                     RunOnUiThread(() => {
                         Load.Dismiss();
                         if (IsConn)
                         {
-                            int IdRicam = 0;
-                            string PrzListCod = "";
-                            string Description = "";
-                            bool Active = false;
-                            string CodRicChiave = "";
-                            int? IdLegRicChiave = null;
-
-                            if (!Global.GlobalService.GetRicambio(Settings.Database, Settings.Username, Settings.Password, text.ToString(), ref IdRicam, ref PrzListCod, ref Description, ref Active, ref IdLegRicChiave, ref CodRicChiave))
+                            if (!found)
                             {
                                 Global.PopDialog(this, this.GetString(Resource.String.Opps), false);
                                 return;
@@ -611,6 +611,7 @@ namespace migapp
                 {
                     RunOnUiThread(() =>
                     {
+                        Load.Dismiss();
                         Global.PopDialog(this, ex.Message, true);
                     });
                 }
