@@ -349,8 +349,8 @@ namespace migapp
         }
 
         /// <summary>
-        /// The DbService timeout is lowered to 5 seconds here and never restored, so every later
-        /// DbService call keeps the 5-second limit.
+        /// The DbService timeout is lowered to 5 seconds for the probe and set back to 600000 ms
+        /// (10 minutes) afterwards, as IsConn does for GlobalService.
         /// </summary>
         public static bool IsDbConn()
         {
@@ -364,7 +364,7 @@ namespace migapp
             {
                 isConnected = false;
             }
-
+            DbService.Timeout = 600000;
             return isConnected;
         }
 
