@@ -1316,9 +1316,10 @@ namespace migapp
                 else if (isDownloadsDocument(uri))
                 {
                     string id = DocumentsContract.GetDocumentId(uri);
-                    // The downloads document id is parsed as a number. A non-numeric id throws
-                    // here, outside the try block.
-                    uri = ContentUris.WithAppendedId(Uri.Parse("content://downloads/public_downloads"), Convert.ToInt64(id));
+                    // A numeric downloads document id is the row in public_downloads. An id with
+                    // a text prefix keeps the document URI, which is then queried itself.
+                    if (long.TryParse(id, out long downloadId))
+                        uri = ContentUris.WithAppendedId(Uri.Parse("content://downloads/public_downloads"), downloadId);
                 }
                 else if (isMediaDocument(uri))
                 {
