@@ -2095,7 +2095,9 @@ namespace migapp
                                 }
                                 catch (Exception e)
                                 {
-                                    Global.PopDialog(this, e.Message, true);
+                                    RunOnUiThread(() => {
+                                        Global.PopDialog(this, e.Message, true);
+                                    });
                                 }
                             }
                             else if (data.ClipData != null)
