@@ -2102,23 +2102,32 @@ namespace migapp
                             }
                             else if (data.ClipData != null)
                             {
-                                using (ClipData clipData = data.ClipData)
+                                try
                                 {
-                                    // Each clip item is uploaded on its own, so an error on one
-                                    // does not undo the earlier uploads.
-                                    for (int i = 0; i < clipData.ItemCount; i++)
+                                    using (ClipData clipData = data.ClipData)
                                     {
-                                        string PathtoUri = Global.GetPathFromUri(this, clipData.GetItemAt(i).Uri);
-                                        byte[] Arr;
-                                        using (var bitmap = MediaStore.Images.Media.GetBitmap(ContentResolver, clipData.GetItemAt(i).Uri))
-                                        using (var streamBitmap = new System.IO.MemoryStream())
+                                        // Each clip item is uploaded on its own, so an error on one
+                                        // does not undo the earlier uploads.
+                                        for (int i = 0; i < clipData.ItemCount; i++)
                                         {
-                                            bitmap.Compress(Bitmap.CompressFormat.Jpeg, 80, streamBitmap);
-                                            Arr = streamBitmap.ToArray();
+                                            string PathtoUri = Global.GetPathFromUri(this, clipData.GetItemAt(i).Uri);
+                                            byte[] Arr;
+                                            using (var bitmap = MediaStore.Images.Media.GetBitmap(ContentResolver, clipData.GetItemAt(i).Uri))
+                                            using (var streamBitmap = new System.IO.MemoryStream())
+                                            {
+                                                bitmap.Compress(Bitmap.CompressFormat.Jpeg, 80, streamBitmap);
+                                                Arr = streamBitmap.ToArray();
+                                            }
+                                            SaveSendPittogramma(requestCode, Arr);
+                                            Arr = null;
                                         }
-                                        SaveSendPittogramma(requestCode, Arr);
-                                        Arr = null;
                                     }
+                                }
+                                catch (Exception e)
+                                {
+                                    RunOnUiThread(() => {
+                                        Global.PopDialog(this, e.Message, true);
+                                    });
                                 }
                             }
                         }
